@@ -1,0 +1,1463 @@
+using System.Windows.Forms;
+using System.Security.Permissions;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using std;
+
+internal partial class Module1
+{
+    internal static unsafe void* PlacementNew(uint _Size, void* _Where)
+    {
+        return _Where;
+    }
+
+    internal static unsafe void DestroyExceptionPtr(std.exception_ptr* a)
+    {
+        __ExceptionPtrDestroy(a);
+    }
+
+    [SpecialName]
+    internal static unsafe std.exception_ptr* CopyExceptionPtr(std.exception_ptr* a, std.exception_ptr* _Rhs)
+    {
+        __ExceptionPtrCopy(a, _Rhs);
+        return a;
+    }
+
+    internal static int GetMaxIntValue()
+    {
+        return int.MaxValue;
+    }
+
+    internal static unsafe void* AllocateBytes(uint _Bytes)
+    {
+        return @new(_Bytes);
+    }
+
+    internal static uint GetSizeValue(uint _Len)
+    {
+        return _Len;
+    }
+
+    internal static unsafe void ResetContainerBase(std._Container_base0* a)
+    {
+    }
+
+    internal static unsafe void AssignContainerBase(std._Container_base0* a, std._Container_base0* _Right)
+    {
+    }
+
+    internal static unsafe void InitContainerAllocator(
+        std._Container_base0* a,
+        std._Fake_allocator* _Al
+    )
+    {
+    }
+
+    internal static unsafe void InitIteratorBase(std._Iterator_base0* a, void* _Right)
+    {
+    }
+
+    [SpecialName]
+    internal static unsafe std._Iterator_base12* CopyIteratorState(std._Iterator_base12* a, std._Iterator_base12* _Right)
+    {
+        // A copied iterator shares the source's proxy but starts unlinked from the next-iterator
+        // chain. Copying _Mynextiter would splice it into another iterator's list.
+        a->_Mynextiter = null;
+        a->_Myproxy = _Right->_Myproxy;
+        return a;
+    }
+
+    internal static unsafe std._Iterator_base12* AssignIteratorState(std._Iterator_base12* a, std._Iterator_base12* _Right)
+    {
+        // Assignment changes only the proxy and leaves this iterator's own _Mynextiter link as it
+        // was.
+        a->_Myproxy = _Right->_Myproxy;
+        return a;
+    }
+
+    internal static unsafe std._Fake_proxy_ptr_impl* InitFakeProxyPtr(std._Fake_proxy_ptr_impl* a, std._Fake_allocator* _Unnamed_0, std._Container_base0* _Unnamed_1)
+    {
+        return a;
+    }
+
+    internal static unsafe void ResetFakeProxyPtr(std._Fake_proxy_ptr_impl* a)
+    {
+    }
+
+    internal static unsafe void DestroyRefCount(std._Ref_count_base* a)
+    {
+    }
+
+    internal static unsafe void* GetRefCountTargetOrNull(std._Ref_count_base* a, type_info* _Unnamed_0)
+    {
+        return (void*)0;
+    }
+
+    internal static unsafe std._Ref_count_base* InitRefCount(std._Ref_count_base* a)
+    {
+        // Both counts start at 1 for the first owner. Releasing the last use later drops the weak
+        // count held on behalf of the users.
+        a->_Uses = 1;
+        a->_Weaks = 1;
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool ActivateCheckWithDialog(
+        ActivateCheck* a,
+        [MarshalAs(UnmanagedType.U1)] bool showDialog,
+        int* arv,
+        std.BasicString* installerFolder
+    )
+    {
+        // showDialog is passed to cms in two argument positions.
+        return cms(a, showDialog, showDialog, arv, installerFolder);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsBizFlagSet()
+    {
+        return biz;
+    }
+
+    internal static unsafe void ReleaseLocatableService(LocatableService* a)
+    {
+    }
+
+    [SpecialName]
+    internal static unsafe std.ReferenceHolder* AssignHandle(std.ReferenceHolder* a, std.ReferenceHolder* _Right)
+    {
+        return a;
+    }
+
+    internal static unsafe boost.detail.shared_count* InitSharedCount(boost.detail.shared_count* a)
+    {
+        a->pi_ = null;
+        return a;
+    }
+
+    internal static unsafe void ReleaseSharedCount(boost.detail.shared_count* a)
+    {
+        // A null pi_ marks an empty handle, and nothing is released for it. The pointer is passed
+        // to cni as a 32-bit uint.
+        void* ptr_10 = a->pi_;
+        if (ptr_10 != (void*)0)
+        {
+            cni((uint)ptr_10);
+        }
+    }
+
+    internal static unsafe void SwapSharedCount(
+        boost.detail.shared_count* a,
+        boost.detail.shared_count* r
+    )
+    {
+        // Only the count pointers are exchanged, so neither use count changes.
+        boost.detail.sp_counted_base* ptr_11 = r->pi_;
+        r->pi_ = a->pi_;
+        a->pi_ = ptr_11;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsSharedCountEmpty(boost.detail.shared_count* a)
+    {
+        return (a->pi_ == (void*)0) ? true : false;
+    }
+
+    internal static unsafe boost.detail.weak_count* InitWeakCount(boost.detail.weak_count* a)
+    {
+        a->pi_ = null;
+        return a;
+    }
+
+    internal static void ClearAnyPointers(
+        boost.detail.sp_any_pointer _Red,
+        boost.detail.sp_any_pointer _Red_parent,
+        boost.detail.sp_any_pointer _Pg
+    )
+    {
+    }
+
+    internal static unsafe void DismissScopeGuard(boost.signals2.detail.scope_guard_impl_base* a)
+    {
+        a->dismissed_ = true;
+    }
+
+    [SpecialName]
+    internal static unsafe boost.signals2.detail.scope_guard_impl_base* MoveScopeGuard2(
+        boost.signals2.detail.scope_guard_impl_base* a,
+        boost.signals2.detail.scope_guard_impl_base* other
+    )
+    {
+        // The source is marked dismissed so that only the destination guard runs its cleanup.
+        // Without this, the action would fire twice.
+        a->dismissed_ = other->dismissed_;
+        other->dismissed_ = true;
+        return a;
+    }
+
+    internal static unsafe boost.detail.variant.copy_into* SetVariantStorage(
+        boost.detail.variant.copy_into* a,
+        void* storage
+    )
+    {
+        a->storage_ = storage;
+        return a;
+    }
+
+    internal static unsafe void ReleaseSlotCount(boost.CountedHandle* a)
+    {
+        void* ptr_9 = a->pn.pi_;
+        if (ptr_9 != (void*)0)
+        {
+            cni((uint)ptr_9);
+        }
+    }
+
+    internal static unsafe void ReleaseHiCount(boost.hi* a)
+    {
+        void* ptr_13 = a->pn.pi_;
+        if (ptr_13 != (void*)0)
+        {
+            cni((uint)ptr_13);
+        }
+    }
+
+    internal static unsafe boost.signals2.connection* InitConnection(
+        boost.signals2.connection* a
+    )
+    {
+        ((int*)a)[0] = 0;
+        ((int*)a)[1] = 0;
+        return a;
+    }
+
+    internal static unsafe void DisconnectConnection(boost.signals2.connection* a)
+    {
+        cor((boost.ConnectionHandle*)a);
+    }
+
+    internal static unsafe void ReleaseHmCount(boost.hm* a)
+    {
+        void* ptr_7 = a->pn.pi_;
+        if (ptr_7 != (void*)0)
+        {
+            cni((uint)ptr_7);
+        }
+    }
+
+    internal static unsafe boost.signals2.scoped_connection* InitScopedConnection(
+        boost.signals2.scoped_connection* a
+    )
+    {
+        ((int*)a)[0] = 0;
+        ((int*)a)[1] = 0;
+        return a;
+    }
+
+    internal static unsafe boost.optional_ns.in_place_init_t* MakeInPlaceInit(
+        boost.optional_ns.in_place_init_t* a,
+        boost.optional_ns.in_place_init_t.init_tag _Unnamed_0
+    )
+    {
+        return a;
+    }
+
+    internal static unsafe boost.optional_ns.in_place_init_if_t* MakeInPlaceInitIf(
+        boost.optional_ns.in_place_init_if_t* a,
+        boost.optional_ns.in_place_init_if_t.init_tag _Unnamed_0
+    )
+    {
+        return a;
+    }
+
+    internal static unsafe boost.signals2.mutex* InitMutex(
+        boost.signals2.mutex* a
+    )
+    {
+        // The critical section must be initialized before any lock and deleted exactly once by
+        // DestroyMutex.
+        InitializeCriticalSection((_RTL_CRITICAL_SECTION*)a);
+        return a;
+    }
+
+    internal static unsafe void DestroyMutex(boost.signals2.mutex* a)
+    {
+        DeleteCriticalSection((_RTL_CRITICAL_SECTION*)a);
+    }
+
+    [SpecialName]
+    internal static unsafe boost.parameter.aux.use_default_tag* AssignUseDefaultTag(
+        boost.parameter.aux.use_default_tag* a,
+        boost.parameter.aux.use_default_tag* _Unnamed_0
+    )
+    {
+        return a;
+    }
+
+    internal static void InitBetVersion()
+    {
+        // Stores the value that VersionCodeToVersionDouble gives for OfficeVer.OhnePrefix in bet.
+        bet = VersionCodeToVersionDouble(OfficeVer.OhnePrefix);
+    }
+
+    internal static unsafe void ShutdownActivationHelper(FNEActivationHelperWin* a)
+    {
+        ehu((FNEActivationHelperBase*)a);
+    }
+
+    internal static unsafe void* DeleteActivateCheck(
+        ActivateCheck* a,
+        uint _Flags
+    )
+    {
+        // cpv always runs first. Bit 0 of _Flags additionally frees the 188-byte block, and the
+        // returned pointer must not be used once it is set.
+        cpv(a);
+        if ((_Flags & 1U) != 0U)
+        {
+            delete(a, 188U);
+        }
+        return a;
+    }
+
+    internal static unsafe void ResetProgInfo(ProgInfo* a)
+    {
+        csa((std.VectorBase*)a);
+    }
+
+    internal static unsafe void ReleaseHoCount(std.ho* a)
+    {
+        void* ptr_3 = a->_Sharedcount;
+        if (ptr_3 != (void*)0)
+        {
+            cmg((uint)ptr_3);
+        }
+    }
+
+    internal static unsafe void ReleaseHnCount(std.BufferHeader* a)
+    {
+        void* ptr_14 = a->_Sharedcount;
+        if (ptr_14 != (void*)0)
+        {
+            cmg((uint)ptr_14);
+        }
+    }
+
+    internal static unsafe std.BufferHeader* MoveHnFrom(std.BufferHeader* a, std.BufferHeader* _Right)
+    {
+        // Ownership passes without touching the count. The source is nulled so its later release
+        // does not decrement the shared count a second time.
+        a->_Ptr = _Right->_Ptr;
+        a->_Sharedcount = _Right->_Sharedcount;
+        _Right->_Ptr = null;
+        _Right->_Sharedcount = null;
+        return a;
+    }
+
+    internal static unsafe boost.signals2.detail.connection_body_base* GetConnectionBody(boost.hm* a)
+    {
+        return a->sp;
+    }
+
+    internal static unsafe boost.ConnectionHandle* InitHl(boost.ConnectionHandle* a)
+    {
+        ((int*)a)[0] = 0;
+        ((int*)a)[1] = 0;
+        return a;
+    }
+
+    internal static unsafe boost.signals2.detail.foreign_weak_ptr_impl_base* GetForeignWeakPtrImpl(
+        boost.ix* a
+    )
+    {
+        return a->sp;
+    }
+
+    internal static unsafe boost.ix* SetForeignWeakPtrImpl(
+        boost.ix* a,
+        boost.signals2.detail.foreign_weak_ptr_impl_base* p
+    )
+    {
+        a->sp = p;
+        return a;
+    }
+
+    internal static unsafe boost.exception_detail.error_info_container* GetErrorInfoContainer(
+        boost.exception_detail.iz* a
+    )
+    {
+        return a->px_;
+    }
+
+    internal static unsafe boost.exception_detail.iz* CopyErrorInfoContainer(
+        boost.exception_detail.iz* a,
+        boost.exception_detail.iz* x
+    )
+    {
+        cry(a, x->px_);
+        return a;
+    }
+
+    internal static unsafe boost.exception_detail.iz* InitErrorInfoContainer(
+        boost.exception_detail.iz* a
+    )
+    {
+        a->px_ = null;
+        return a;
+    }
+
+    internal static unsafe void ResetHc(std.VectorBase* a)
+    {
+        csa(a);
+    }
+
+    internal static unsafe uint FindCharAt(
+        std.StringBuffer* a,
+        [MarshalAs(UnmanagedType.U2)] char _Ch,
+        uint _Off
+    )
+    {
+        char* ptr = (char*)a;
+        // Wide strings keep up to 7 chars plus terminator inline, which is 16 bytes. A capacity of
+        // 8 or more means the characters are on the heap at _Bx._Ptr.
+        if (8U <= a->_Myres)
+        {
+            ptr = a->_Bx._Ptr;
+        }
+        return cwe(ptr, a->_Mysize, _Off, _Ch);
+    }
+
+    internal static unsafe std.StringBuffer* AssignString(std.StringBuffer* a, std.StringBuffer* _Right)
+    {
+        // Guards self-assignment. Otherwise csc would reset the string before csh copies from that
+        // same string.
+        if (a != _Right)
+        {
+            csc(a);
+            csh(a, _Right);
+        }
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsStringEmpty(std.BasicString* a)
+    {
+        return (a->_Mysize == 0U) ? true : false;
+    }
+
+    internal static unsafe uint GetStringLength(std.BasicString* a)
+    {
+        return a->_Mysize;
+    }
+
+    internal static unsafe sbyte* GetStringData(std.BasicString* a)
+    {
+        sbyte* ptr = (sbyte*)a;
+        // Narrow strings keep up to 15 chars plus terminator inline. A capacity of 16 or more
+        // means the data is at _Bx._Ptr.
+        if (16U <= a->_Myres)
+        {
+            ptr = a->_Bx._Ptr;
+        }
+        return ptr;
+    }
+
+    internal static unsafe std.BasicString* AssignCString2(std.BasicString* a, sbyte* _Ptr)
+    {
+        sbyte* ptr = _Ptr;
+        // The length scan needs a non-null, zero-terminated input. An empty string gives 0 and
+        // "abc" gives 3.
+        if (*_Ptr != 0)
+        {
+            do
+            {
+                ptr += 1;
+            }
+            while (*ptr != 0);
+        }
+        int num = (int)(ptr - _Ptr);
+        return cre(a, _Ptr, (uint)num);
+    }
+
+    internal static unsafe std.BasicString* AssignStringCopy(std.BasicString* a, std.BasicString* _Right)
+    {
+        // Skips self-assignment. Otherwise csq would be handed a pointer into the buffer it is
+        // about to overwrite.
+        if (a != _Right)
+        {
+            sbyte* ptr = (sbyte*)_Right;
+            if (16U <= _Right->_Myres)
+            {
+                ptr = _Right->_Bx._Ptr;
+            }
+            csq(a, ptr, _Right->_Mysize);
+        }
+        return a;
+    }
+
+    internal static unsafe std.BasicString* AssignStringFromString(std.BasicString* a, std.BasicString* _Right)
+    {
+        if (a != _Right)
+        {
+            // Guards self-assignment. Otherwise csm would reset the string before csv reads from
+            // it.
+            csm(a);
+            csv(a, _Right);
+        }
+        return a;
+    }
+
+    internal static unsafe std.ComparableKey* GetAllocatorRef(std.ComparableKey* a)
+    {
+        return a;
+    }
+
+    internal static unsafe std.kb* InitKb(std.kb* a)
+    {
+        a->_Ptr = null;
+        a->_Sharedcount = null;
+        return a;
+    }
+
+    internal static unsafe void ReleaseKc(boost.kc* a)
+    {
+        void* ptr_5 = a->pn.pi_;
+        if (ptr_5 != (void*)0)
+        {
+            cni((uint)ptr_5);
+        }
+    }
+
+    internal static unsafe void DestroyMembersType(boost.signals2.detail.iu.members_type* a)
+    {
+    }
+
+    internal static unsafe void DestroyKf(std.kf* a)
+    {
+    }
+
+    internal static unsafe void DestroyKg(std.kg* a)
+    {
+    }
+
+    internal static unsafe void DestroyKj(std.kj* a)
+    {
+    }
+
+    internal static unsafe void DestroyKk(std.kk* a)
+    {
+    }
+
+    internal static unsafe void ReleaseKm(std.km* a)
+    {
+        void* ptr_15 = a->_Sharedcount;
+        if (ptr_15 != (void*)0)
+        {
+            cmg((uint)ptr_15);
+        }
+    }
+
+    internal static unsafe void ReleaseKb(std.kb* a)
+    {
+        void* ptr_16 = a->_Sharedcount;
+        if (ptr_16 != (void*)0)
+        {
+            cmg((uint)ptr_16);
+        }
+    }
+
+    internal static unsafe void DestroyKp(boost.kp* a)
+    {
+    }
+
+    internal static unsafe void DestroyKs(boost.VoidHandle* a)
+    {
+    }
+
+    internal static unsafe std.Allocator* CastHcToKt(std.VectorBase* a)
+    {
+        return (std.Allocator*)a;
+    }
+
+    internal static unsafe std.kv* CastHbToKv(std.StringBuffer* a)
+    {
+        return (std.kv*)a;
+    }
+
+    internal static unsafe void ResetStringEmpty(std.StringBuffer* a)
+    {
+        a->_Mysize = 0U;
+        // Capacity 7 is below the wide-string threshold of 8, so readers take the inline buffer,
+        // which now holds just the terminator.
+        a->_Myres = 7U;
+        a->_Bx._Buf[0] = '\0';
+    }
+
+    internal static unsafe std.kv* PassThroughKv(std.StringBuffer* a, std.kv* _Right)
+    {
+        return _Right;
+    }
+
+    internal static unsafe void AssignStringWithAllocator(
+        std.StringBuffer* a,
+        std.StringBuffer* _Right,
+        std._Equal_allocators _Unnamed_0
+    )
+    {
+        // Unlike AssignString, there is no self-assignment check here, so a and _Right must
+        // differ.
+        csc(a);
+        csh(a, _Right);
+    }
+
+    internal static unsafe void DestroyKjBxty(std.kj._Bxty* a)
+    {
+    }
+
+    internal static unsafe char* GetKjData(std.kj* a)
+    {
+        char* ptr = (char*)a;
+        if (8U <= a->_Myres)
+        {
+            ptr = a->_Bx._Ptr;
+        }
+        return ptr;
+    }
+
+    internal static unsafe char* GetKjBuffer(std.kj* a)
+    {
+        char* ptr = (char*)a;
+        if (8U <= a->_Myres)
+        {
+            ptr = a->_Bx._Ptr;
+        }
+        return ptr;
+    }
+
+    internal static unsafe std.ComparableKey* CastGtToJy(std.BasicString* a)
+    {
+        return (std.ComparableKey*)a;
+    }
+
+    internal static unsafe std.ComparableKey* CastGtToAllocator(std.BasicString* a)
+    {
+        return (std.ComparableKey*)a;
+    }
+
+    internal static unsafe void ResetGtEmpty(std.BasicString* a)
+    {
+        a->_Mysize = 0U;
+        // Capacity 15 is below the narrow threshold of 16, so the reset string reads from its
+        // inline buffer.
+        a->_Myres = 15U;
+        a->_Bx._Buf[0] = 0;
+    }
+
+    internal static unsafe std.ComparableKey* PassThroughJy(std.BasicString* a, std.ComparableKey* _Right)
+    {
+        return _Right;
+    }
+
+    internal static unsafe uint GetGtLength(std.BasicString* a)
+    {
+        return a->_Mysize;
+    }
+
+    internal static unsafe std.BasicString* AssignCStringToGt(std.BasicString* a, sbyte* _Ptr)
+    {
+        sbyte* ptr = _Ptr;
+        if (*_Ptr != 0)
+        {
+            do
+            {
+                ptr += 1;
+            }
+            while (*ptr != 0);
+        }
+        int num = (int)(ptr - _Ptr);
+        return csq(a, _Ptr, (uint)num);
+    }
+
+    internal static unsafe void AssignStringFromGt(
+        std.BasicString* a,
+        std.BasicString* _Right,
+        std.er _Unnamed_0
+    )
+    {
+        sbyte* ptr = (sbyte*)_Right;
+        if (16U <= _Right->_Myres)
+        {
+            ptr = _Right->_Bx._Ptr;
+        }
+        csq(a, ptr, _Right->_Mysize);
+    }
+
+    internal static unsafe void AssignStringWithAllocatorGt(
+        std.BasicString* a,
+        std.BasicString* _Right,
+        std._Equal_allocators _Unnamed_0
+    )
+    {
+        // No self-assignment check, so a and _Right must be distinct strings.
+        csm(a);
+        csv(a, _Right);
+    }
+
+    internal static unsafe void DestroyKkBxty(std.kk._Bxty* a)
+    {
+    }
+
+    internal static unsafe sbyte* GetKkData(std.kk* a)
+    {
+        sbyte* ptr = (sbyte*)a;
+        if (16U <= a->_Myres)
+        {
+            ptr = a->_Bx._Ptr;
+        }
+        return ptr;
+    }
+
+    internal static unsafe sbyte* GetKkBuffer(std.kk* a)
+    {
+        sbyte* ptr = (sbyte*)a;
+        if (16U <= a->_Myres)
+        {
+            ptr = a->_Bx._Ptr;
+        }
+        return ptr;
+    }
+
+    internal static unsafe std.ComparableKey* PassThroughAllocator(std.ComparableKey* a, std.ComparableKey* _Al)
+    {
+        return a;
+    }
+
+    internal static int GetNoPosition()
+    {
+        // Signed "no position" result. Callers compare against -1.
+        return -1;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool AreIntsEqual(int* _Left, int* _Right)
+    {
+        return (*_Left == *_Right) ? true : false;
+    }
+
+    internal static unsafe uint GetCStringLength(sbyte* _First)
+    {
+        sbyte* ptr = _First;
+        // Counts bytes up to, not including, the terminator. An empty string yields 0.
+        if (*_First != 0)
+        {
+            do
+            {
+                ptr += 1;
+            }
+            while (*ptr != 0);
+        }
+        return (uint)((int)(ptr - _First));
+    }
+
+    internal static unsafe void* GetMembersTypePointer(boost.signals2.detail.iu.members_type* a)
+    {
+        return a;
+    }
+
+    internal static unsafe std.lf* ReturnLf(std.lf* a)
+    {
+        return a;
+    }
+
+    internal static unsafe uint* MaxUintPointer(uint* _Left, uint* _Right)
+    {
+        // On equal values, the left pointer is returned.
+        uint* result = (*_Left >= *_Right) ? _Left : _Right;
+        return result;
+    }
+
+    internal static unsafe std.Allocator* CastLiToKt(std.ZeroedContainer* a)
+    {
+        return (std.Allocator*)a;
+    }
+
+    internal static unsafe std.kv* CastKfToKv(std.kf* a)
+    {
+        return (std.kv*)a;
+    }
+
+    internal static unsafe std.kv* CastHbToKvAlt(std.StringBuffer* a)
+    {
+        return (std.kv*)a;
+    }
+
+    internal static unsafe void NoOpStringAssign(std.StringBuffer* a, std.StringBuffer* _Right)
+    {
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsKjSmall(std.kj* a)
+    {
+        // True when the capacity is 8 or more, that is, when the data lives at _Bx._Ptr rather
+        // than inline.
+        return (8U <= a->_Myres) ? true : false;
+    }
+
+    internal static unsafe std.kv* PassThroughKvAllocator(std.kv* a, std.kv* _Al)
+    {
+        return a;
+    }
+
+    internal static unsafe std.ComparableKey* CastKgToJy(std.kg* a)
+    {
+        return (std.ComparableKey*)a;
+    }
+
+    internal static unsafe std.ComparableKey* CastKgToJyAlt(std.kg* a)
+    {
+        return (std.ComparableKey*)a;
+    }
+
+    internal static unsafe void NoOpGtAssign(std.BasicString* a, std.BasicString* _Right)
+    {
+    }
+
+    internal static unsafe uint GetGtMaxSize(std.BasicString* a)
+    {
+        return 2147483647U;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsKkSmall(std.kk* a)
+    {
+        // True when the capacity is 16 or more, that is, when the data lives at _Bx._Ptr.
+        return (16U <= a->_Myres) ? true : false;
+    }
+
+    internal static unsafe sbyte* AllocateArray(std.ComparableKey* a, uint _Count)
+    {
+        void* result;
+
+        // Same size split as the other allocators, but here the count is already in bytes and has
+        // no upper check.
+        if (_Count >= 4096U)
+        {
+            result = dfu(_Count);
+        }
+        else if (_Count != 0U)
+        {
+            result = @new(_Count);
+        }
+        else
+        {
+            result = (void*)0;
+        }
+        return (sbyte*)result;
+    }
+
+    internal static unsafe void CopyByte(sbyte* _Left, sbyte* _Right)
+    {
+        *_Left = *_Right;
+    }
+
+    internal static unsafe sbyte* MoveBytes(
+        sbyte* _First1,
+        sbyte* _First2,
+        uint _Count
+    )
+    {
+        // memmove is used so the source and destination ranges may overlap.
+        memmove(_First1, _First2, _Count);
+        return _First1;
+    }
+
+    internal static unsafe void CopyChar(char* _Left, char* _Right)
+    {
+        *((short*)_Left) = *((short*)_Right);
+    }
+
+    internal static unsafe uint GetWideStringLength(char* _First)
+    {
+        char* ptr = _First;
+        if (*((short*)_First) != 0)
+        {
+            do
+            {
+                ptr += 1;
+            }
+            while (*((short*)ptr) != 0);
+        }
+        // The difference of char pointers is in characters, not bytes. For example, "ab" gives 2.
+        return (uint)(ptr - _First);
+    }
+
+    internal static unsafe char* MoveWideChars(
+        char* _First1,
+        char* _First2,
+        uint _Count
+    )
+    {
+        // The count is in wide chars and the shift converts it to bytes. For example, 5 chars
+        // become 10 bytes. memmove allows the ranges to overlap.
+        memmove(_First1, _First2, _Count << 1);
+        return _First1;
+    }
+
+    internal static unsafe void* GetKpPointer(boost.kp* a)
+    {
+        return a;
+    }
+
+    internal static unsafe boost.kp* ReturnKp(boost.kp* a)
+    {
+        return a;
+    }
+
+    internal static unsafe void ReleaseSlotRange(
+        boost.signals2.detail.iu* a,
+        uint n,
+        boost.le* _Unnamed_0
+    )
+    {
+        // Walks backward from the last element of the array whose base pointer sits at byte offset
+        // 84 and whose element count sits at offset 88, releasing the shared count of the last n
+        // elements. For example, with a count of 5 and n = 2, the elements at indexes 4 and 3 are
+        // released, in that order. With n = 0 the loop does not run.
+        boost.CountedHandle* ptr = *(boost.CountedHandle**)((byte*)a + 84) + *(int*)((byte*)a + 88) - 1;
+        boost.CountedHandle* ptr_4 = ptr - n;
+        if (ptr > ptr_4)
+        {
+            uint num;
+            do
+            {
+                num = (uint)ptr->pn.pi_;
+                if (num != 0)
+                {
+                    cni(num);
+                }
+                ptr -= 1;
+            }
+            while (ptr > ptr_4);
+        }
+    }
+
+    internal static unsafe std.kv* CastKfToKvAlt(std.kf* a)
+    {
+        return (std.kv*)a;
+    }
+
+    internal static unsafe uint GetStringMaxSize(std.StringBuffer* a)
+    {
+        return 2147483646U;
+    }
+
+    internal static unsafe void CheckKjOffset(std.kj* a, uint _Off)
+    {
+        // An offset equal to the size is accepted as the end position. Only a larger offset calls
+        // cuu.
+        if (a->_Mysize < _Off)
+        {
+            cuu();
+        }
+    }
+
+    internal static unsafe char* AllocateWideChars(std.kv* a, uint _Count)
+    {
+        // The range check runs before the doubling because the byte count is a 32-bit uint. For
+        // example, 2147483648 × 2 wraps to 0 and would request an empty block.
+        if (_Count > 2147483647U)
+        {
+            ckx();
+        }
+        uint num = _Count * 2U;
+        void* result;
+        // Blocks of 4096 bytes or more go through dfu and smaller ones through new. A count of
+        // zero allocates nothing and yields null.
+        if (num >= 4096U)
+        {
+            result = dfu(num);
+        }
+        else if (num != 0U)
+        {
+            result = @new(num);
+        }
+        else
+        {
+            result = (void*)0;
+        }
+        return (char*)result;
+    }
+
+    internal static unsafe void CheckKkOffset(std.kk* a, uint _Off)
+    {
+        // An offset equal to the size is allowed. Only a larger offset calls cuw.
+        if (a->_Mysize < _Off)
+        {
+            cuw();
+        }
+    }
+
+    internal static unsafe uint GetAllocatorMaxSize(std.ComparableKey* _Unnamed_0)
+    {
+        return uint.MaxValue;
+    }
+
+    internal static unsafe void* GetAlignedStoragePointer(boost.detail.aligned_storage.lo* a)
+    {
+        return a;
+    }
+
+    internal static unsafe std.lf* CastIuToLf(boost.signals2.detail.iu* a)
+    {
+        return (std.lf*)a;
+    }
+
+    internal static unsafe void ReleaseSlot(
+        boost.signals2.detail.iu* _Unnamed_0,
+        boost.CountedHandle* where
+    )
+    {
+        void* ptr = where->pn.pi_;
+        if (ptr != (void*)0)
+        {
+            cni((uint)ptr);
+        }
+    }
+
+    internal static unsafe uint GetKvMaxSize(std.kv* _Unnamed_0)
+    {
+        return 2147483647U;
+    }
+
+    internal static unsafe void ReleaseSlotWithTag(
+        boost.signals2.detail.iu* a,
+        boost.CountedHandle* where,
+        boost.le* _Unnamed_0
+    )
+    {
+        void* ptr = where->pn.pi_;
+        if (ptr != (void*)0)
+        {
+            cni((uint)ptr);
+        }
+    }
+
+    internal static unsafe void* DeleteSlot(boost.CountedHandle* a, uint _Flags)
+    {
+        void* ptr = a->pn.pi_;
+        if (ptr != (void*)0)
+        {
+            cni((uint)ptr);
+        }
+        // Bit 0 of _Flags frees the 8-byte handle after its count is released. Without the bit,
+        // only the count is dropped.
+        if ((_Flags & 1U) != 0U)
+        {
+            delete(a, 8U);
+        }
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool CompareStrings(std.BasicString* _Left, std.BasicString* _Right)
+    {
+        return EqualsString(_Left, _Right);
+    }
+
+    internal static unsafe void DisconnectBody(
+        boost.signals2.detail.connection_body_base* a,
+        boost.signals2.detail.hk* _Lock_arg
+    )
+    {
+        if (a->connected != false)
+        {
+            // The flag is cleared before den is called, so a repeated disconnect sees false and
+            // den runs at most once per body.
+            a->connected = false;
+            den(a, _Lock_arg);
+        }
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsHmEmpty(boost.hm* p, void* _Unnamed_0)
+    {
+        return (p->sp == (void*)0) ? true : false;
+    }
+
+    internal static unsafe std.chrono.Ticks* SetChronoValue(
+        std.chrono.Ticks* a,
+        long* _Val
+    )
+    {
+        a->__rep = *_Val;
+        return a;
+    }
+
+    internal static unsafe std.jf* WriteStringToStream(std.jf* _Ostr, std.BasicString* _Str)
+    {
+        sbyte* ptr = (sbyte*)_Str;
+        if (16U <= _Str->_Myres)
+        {
+            ptr = _Str->_Bx._Ptr;
+        }
+        return der(_Ostr, ptr, _Str->_Mysize);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool CompareStringToCString(std.BasicString* _Left, sbyte* _Right)
+    {
+        return EqualsCString(_Left, _Right);
+    }
+
+    internal static unsafe SignalsServiceLegacy* CreateSignalsService(q.__l2.SignalsHandle* _Unnamed_0)
+    {
+        SignalsServiceLegacy* result;
+        // The 100-byte block is allocated raw and constructed separately. The finally block frees
+        // it only if ConstructSignalsService throws, so a partially built object never leaks.
+        SignalsServiceLegacy* ptr = (SignalsServiceLegacy*)@new(100U);
+        bool flag = false;
+        try
+        {
+            if (ptr != (void*)0)
+            {
+                result = ConstructSignalsService(ptr);
+                // The flag is set only after construction returns. It is also set on the null path
+                // so that delete is never reached with a block that was not allocated.
+                flag = true;
+            }
+            else
+            {
+                result = (SignalsServiceLegacy*)((void*)0);
+                flag = true;
+            }
+        }
+        finally
+        {
+            if (!flag)
+            {
+                // The size passed to delete matches the 100 bytes allocated above.
+                delete(ptr, 100U);
+            }
+        }
+        return result;
+    }
+
+    internal static unsafe std.BufferHeader* InitHn(std.BufferHeader* a)
+    {
+        a->_Ptr = null;
+        a->_Sharedcount = null;
+        return a;
+    }
+
+    internal static unsafe std.BufferHeader* MoveHoToHn(std.BufferHeader* a, std.ho* _Right)
+    {
+        // Same transfer as a move between two BufferHeader values: the source is emptied so only
+        // the destination releases the count.
+        a->_Ptr = _Right->_Ptr;
+        a->_Sharedcount = _Right->_Sharedcount;
+        _Right->_Ptr = null;
+        _Right->_Sharedcount = null;
+        return a;
+    }
+
+    internal static unsafe std.BufferHeader* ReturnHn(std.BufferHeader* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe void MoveKb(std.kb* a, std.kb* _Right)
+    {
+        a->_Ptr = _Right->_Ptr;
+        a->_Sharedcount = _Right->_Sharedcount;
+        _Right->_Ptr = null;
+        _Right->_Sharedcount = null;
+    }
+
+    internal static unsafe std.BasicString* ReturnGt(std.BasicString* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe uint* MinUintPointer(uint* _Left, uint* _Right)
+    {
+        // On equal values, the left pointer is returned.
+        uint* result = (*_Right >= *_Left) ? _Left : _Right;
+        return result;
+    }
+
+    internal static unsafe std.StringBuffer* ReturnHb(std.StringBuffer* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe std.kv* ReturnKv(std.kv* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe std.BasicString* ReturnGtValue(std.BasicString* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe std.BasicString* ReturnGtRef(std.BasicString* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe std.ComparableKey* ReturnJy(std.ComparableKey* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe void DestroyValidProductRange(
+        ProgInfo.ValidProductAndLevel* _First,
+        ProgInfo.ValidProductAndLevel* _Last,
+        std.Allocator* _Al
+    )
+    {
+    }
+
+    internal static unsafe void DestroyCharPtr(char** _Obj)
+    {
+    }
+
+    internal static unsafe void AssignCharPtr(char** _Obj, char** _Unnamed_0)
+    {
+        *_Obj = *_Unnamed_0;
+    }
+
+    internal static unsafe void NoOpKvSwap(
+        std.kv* _Left,
+        std.kv* _Unnamed_0
+    )
+    {
+    }
+
+    internal static unsafe char* ReturnCharPtr(char* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroySBytePtr(sbyte** _Obj)
+    {
+    }
+
+    internal static unsafe void NoOpJyAssign(
+        std.ComparableKey* _Left,
+        std.ComparableKey* _Unnamed_0
+    )
+    {
+    }
+
+    internal static unsafe void AssignSBytePtr(sbyte** _Obj, sbyte** _Unnamed_0)
+    {
+        *_Obj = *_Unnamed_0;
+    }
+
+    internal static unsafe sbyte* ReturnSBytePtr(sbyte* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void AssignSBytePtrAlt(sbyte** _Obj, sbyte** _Unnamed_0)
+    {
+        *_Obj = *_Unnamed_0;
+    }
+
+    internal static unsafe void NoOpJyAssignAlt(std.ComparableKey* _Left, std.ComparableKey* _Unnamed_0)
+    {
+    }
+
+    internal static unsafe std.kj* ReturnKj(std.kj* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe void AssignCharPtrAlt(char** _Obj, char** _Unnamed_0)
+    {
+        *_Obj = *_Unnamed_0;
+    }
+
+    internal static unsafe std.kj* ReturnKjValue(std.kj* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe std.kk* ReturnKk(std.kk* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe std.kk* ReturnKkValue(std.kk* _Val)
+    {
+        return _Val;
+    }
+
+    internal static uint GetCount(uint _Count)
+    {
+        return _Count;
+    }
+
+    internal static unsafe void* AllocateRaw(uint _Bytes)
+    {
+        if (_Bytes >= 4096U)
+        {
+            return dfu(_Bytes);
+        }
+        if (_Bytes != 0U)
+        {
+            return @new(_Bytes);
+        }
+        return (void*)0;
+    }
+
+    internal static uint ScaleCountToBytes(uint _Count)
+    {
+        // Checked before the shift for the same reason as the wide-char allocation: counts above
+        // 2147483647 would wrap when doubled.
+        if (_Count > 2147483647U)
+        {
+            ckx();
+        }
+        return _Count << 1;
+    }
+
+    internal static unsafe void ImbueLocale(boost.algorithm.is_iless* a)
+    {
+        cml((std.locale*)a);
+    }
+
+    internal static unsafe void DestroyMyFacet(std.MultiSetBase* a)
+    {
+        dau((std.MultiSetImpl*)a);
+    }
+
+    internal static unsafe void DestroyNfFacet(std.mr* a)
+    {
+        dbh((std.nf*)a);
+    }
+
+    internal static unsafe void DestroyMxFacet(std.MultiMapBase* a)
+    {
+        daq((std.MultiMapImpl*)a);
+    }
+
+    internal static unsafe void DestroyLicensingService(LicensingServiceWin* a)
+    {
+        cyh((LicensingService*)a);
+    }
+
+    internal static unsafe void DestroyMwFacet(std.MapBase* a)
+    {
+        dam((std.MapImpl*)a);
+    }
+
+    internal static unsafe std.ho* InitHo(std.ho* a)
+    {
+        a->_Ptr = null;
+        a->_Sharedcount = null;
+        return a;
+    }
+
+    internal static unsafe std.km* InitKm(std.km* a)
+    {
+        a->_Ptr = null;
+        a->_Sharedcount = null;
+        return a;
+    }
+
+    internal static unsafe void DestroyMw(std.MapImpl* a)
+    {
+        dam(a);
+    }
+
+    internal static unsafe void DestroyMx(std.MultiMapImpl* a)
+    {
+        daq(a);
+    }
+
+    internal static unsafe void DestroyMy(std.MultiSetImpl* a)
+    {
+        dau(a);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsSentryOk(std.jf.sentry* a)
+    {
+        return a->_Ok;
+    }
+
+    internal static unsafe std.ho* MoveHo(std.ho* a, std.ho* _Right)
+    {
+        a->_Ptr = _Right->_Ptr;
+        a->_Sharedcount = _Right->_Sharedcount;
+        _Right->_Ptr = null;
+        _Right->_Sharedcount = null;
+        return a;
+    }
+
+    internal static unsafe void DestroyNb(std.nb* a)
+    {
+        dba(a);
+    }
+
+    internal static unsafe std.nb* InitNb(std.nb* a)
+    {
+        a->_Myfirst = null;
+        a->_Mylast = null;
+        a->_Myend = null;
+        return a;
+    }
+
+    internal static unsafe boost.signals2.detail.connection_body_base* GetHmConnectionBody(
+        boost.hm* a
+    )
+    {
+        return a->sp;
+    }
+
+    internal static unsafe int GetFtValue(boost.FallbackTypeHolder* a)
+    {
+        // A negative stored value n encodes the result -1 - n. For example, -1 gives 0 and -3
+        // gives 2, while non-negative values pass through. The result is never negative, and
+        // int.MinValue maps to int.MaxValue without overflow.
+        int num = a->_Rep;
+        if (num < 0)
+        {
+            return -1 - num;
+        }
+        return num;
+    }
+
+    internal static unsafe int GetFuValue(boost.fu* a)
+    {
+        int num = a->_Rep;
+        if (num < 0)
+        {
+            return -1 - num;
+        }
+        return num;
+    }
+
+    internal static unsafe void* GetKsPointer(boost.VoidHandle* a)
+    {
+        return a;
+    }
+
+    internal static unsafe boost.VoidHandle* ReturnKs(boost.VoidHandle* a)
+    {
+        return a;
+    }
+
+    internal static unsafe void DestroyNf(std.nf* a)
+    {
+        dbh(a);
+    }
+
+    internal static unsafe std.kv* ReturnKvAlt(std.kv* a)
+    {
+        return a;
+    }
+}

@@ -1,0 +1,157 @@
+using System;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Net;
+using System.Text;
+using System.Timers;
+using System.Windows.Forms;
+using System.Threading;
+using System.Collections.Generic;
+namespace NetworkYelling
+{
+    class Hit
+    {
+        public String MachineName;
+        public String MachineIDString;
+        public System.ValueType When;
+        public Hit(String machineName,
+                   String machineIDStrong,
+                   System.ValueType when)
+        {
+            MachineName = machineName;
+            MachineIDString = machineIDStrong;
+            When = when;
+        }
+    }
+
+    class Receive
+    {
+        public static UdpClient m_udpClient;
+        public static List<Hit> m_hits = new List<Hit>();
+        public static Thread m_thread;
+        public static uint m_mySerialNumber;
+
+        static public int GetMyMachineID()
+        {
+            NetworkInterface[] nics = null;
+            NetworkInterface nic = null;
+            System.Net.NetworkInformation.PhysicalAddress physicalAddress = null;
+            byte[] bytes = null;
+            int result = 0;
+
+            /*
+             * Iterate over the list of network interfaces and find the IDs that
+             * correspond to any active network adapters. Combine all the bytes
+             * together to create a single integer by multiplying each byte by
+             * a power of 256 and adding them all together.
+             */
+            nics = NetworkInterface.GetAllNetworkInterfaces();
+            for (int n = 0; n < nics.Length; n++)
+            {
+                nic = nics[n];
+                if (nic.OperationalStatus != OperationalStatus.Up)
+                    continue;
+
+                physicalAddress = nic.GetPhysicalAddress();
+                    
+                bytes = physicalAddress.GetAddressBytes();
+                for (int i = 0; i < bytes.Length; i++)
+                {
+                    result = result + bytes[i] * (int)Math.Pow(256, i % 4);
+                }
+            }
+            return result;
+        }
+
+    }
+
+    public class NetworkYelling
+    {
+        public static UdpClient m_udpclient;
+        public int m_port;
+        public static IPEndPoint m_endpoint;
+        public static IPAddress m_ipaddress;
+        public static uint m_serialnumber;
+        public bool Failed;
+
+        /*
+         * These functions are used to send and receive network notifications
+         * s running Activate applications.
+         */
+        public static System.Timers.Timer m_timerYell;
+
+        public NetworkYelling()
+        {
+        }
+
+        /*
+         * Called when the application timer expires. We send out a yell and also
+         *  adjust our timing based on our doubling schedule.
+         */
+        public static void YellEvent(object obj, ElapsedEventArgs e)
+        {
+            /*
+             * If we have reached our limit, don't ajust our time. We will just keep
+             * yelling at the same time interval.
+             */
+            m_yellInterval = m_yellInterval * 2;
+            if (m_yellInterval > m_maxYellInterval)
+            {
+                m_yellInterval = m_maxYellInterval;
+            }
+
+            m_timerYell.Interval = m_yellInterval;
+
+            Send();
+        }
+        /*
+        * Return the name of the machine the application is running on.
+        */
+        public static String GetMyMachineName()
+        {
+            String machineName = System.Environment.MachineName;
+            return machineName;
+        }
+        public static String GetMyName()
+        {
+            String userName = Environment.UserName;
+            return userName;
+        }
+        /*
+        * Send a yell. Note that this uses our UDP socket that is already
+        * bound to the UDP endpoint. DotNet UdpClient is not your classic
+        * UDP piece. It uses a TCP-like syntax so we can not "connect" and
+        * then send. We have to target our packets or they won't go out
+        * the wire.
+        */
+        public static void Send()
+        {
+            Byte[] sendBytes = null;
+            String n = null;
+            String temp = null;
+            sendBytes = null;
+
+            n = System.Environment.MachineName;
+            temp = "NetworkYelling:" +
+                   "serial=" +
+                   m_serialnumber +
+                   "; machineName=" +
+                   n +
+                   "; machineID=" +
+                   Receive.GetMyMachineID() +
+                   "; fullSerial=" +
+                   m_serialnumber +
+                   "; userName=" +
+                   Environment.UserName +
+                   ";";
+
+            sendBytes = Encoding.ASCII.GetBytes(temp);
+            m_udpclient.Send(sendBytes, sendBytes.Length, m_endpoint);
+        }
+        public static string m_ipAddressString = "230.0.0.0";
+        public static int m_portBase = 8887;
+        public static int m_appCode = 1;
+        public static int m_yellInterval = 1000000;
+        public static int m_maxYellInterval = 86400000; /* Max once per day */
+    }
+}
