@@ -16,7 +16,7 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.AddIns
 
     [ComVisible(true)]
     [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
-    public class AddInContainerDialog : ChemDrawForm
+    public partial class AddInContainerDialog : ChemDrawForm
     {
         private Context context;
         private SizeF? currentScaleFactor;
