@@ -7,6 +7,7 @@ using System.Timers;
 using System.Windows.Forms;
 using System.Threading;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 namespace NetworkYelling
 {
     class Hit
@@ -30,6 +31,38 @@ namespace NetworkYelling
         public static List<Hit> m_hits = new List<Hit>();
         public static Thread m_thread;
         public static uint m_mySerialNumber;
+        public static int m_myMachineID;
+
+        /*
+         * Read the yells on our socket and record a hit for each one that carries
+         * our serial number and comes from another machine (our own yells come
+         * back to us). Ends when the socket is closed.
+         */
+        static public void Listen()
+        {
+            IPEndPoint from = null;
+            Match m = null;
+            try
+            {
+                while (true)
+                {
+                    m = Regex.Match(Encoding.ASCII.GetString(m_udpClient.Receive(ref from)),
+                                    "^NetworkYelling:serial=(\\d+); machineName=([^;]*); machineID=(-?\\d+);");
+                    if (m.Success && m.Groups[1].Value == m_mySerialNumber.ToString() &&
+                        m.Groups[3].Value != m_myMachineID.ToString())
+                    {
+                        lock (m_hits)
+                            m_hits.Add(new Hit(m.Groups[2].Value, m.Groups[3].Value, DateTime.Now));
+                    }
+                }
+            }
+            catch (SocketException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+        }
 
         static public int GetMyMachineID()
         {
@@ -82,6 +115,46 @@ namespace NetworkYelling
 
         public NetworkYelling()
         {
+            /*
+             * Bind our sockets, start listening and start the yell timer. The
+             * NETWORKYELLING_ADDRESS environment variable replaces the address.
+             */
+            try
+            {
+                m_ipAddressString = Environment.GetEnvironmentVariable("NETWORKYELLING_ADDRESS") ?? m_ipAddressString;
+                m_ipaddress = IPAddress.Parse(m_ipAddressString);
+                m_port = m_portBase + m_appCode;
+                m_endpoint = new IPEndPoint(m_ipaddress, m_port);
+                m_udpclient = new UdpClient();
+                bool multicast = (m_ipaddress.GetAddressBytes()[0] & 0xF0) == 0xE0;
+                Receive.m_udpClient = new UdpClient(new IPEndPoint(multicast ? IPAddress.Any : m_ipaddress, m_port));
+                if (multicast)
+                    Receive.m_udpClient.JoinMulticastGroup(m_ipaddress);
+                Receive.m_mySerialNumber = m_serialnumber;
+                Receive.m_myMachineID = Receive.GetMyMachineID();
+                Receive.m_thread = new Thread(Receive.Listen);
+                Receive.m_thread.IsBackground = true;
+                Receive.m_thread.Start();
+                m_timerYell = new System.Timers.Timer(m_yellInterval);
+                m_timerYell.Elapsed += YellEvent;
+                m_timerYell.Start();
+            }
+            catch (Exception)
+            {
+                Failed = true;
+                Stop();
+            }
+        }
+
+        /*
+         * Stop yelling and listening.
+         */
+        public static void Stop()
+        {
+            m_timerYell?.Dispose();
+            m_udpclient?.Close();
+            Receive.m_udpClient?.Close();
+            Receive.m_thread?.Join();
         }
 
         /*
