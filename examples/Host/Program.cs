@@ -10,6 +10,7 @@ namespace Host
     {
         private static readonly Dictionary<string, Func<string[], int>> Jobs = new Dictionary<string, Func<string[], int>>
         {
+            ["addin-api"] = AddInApiJob.Run,
         };
 
         [STAThread]
