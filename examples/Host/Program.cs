@@ -10,6 +10,8 @@ namespace Host
     {
         private static readonly Dictionary<string, Func<string[], int>> Jobs = new Dictionary<string, Func<string[], int>>
         {
+            ["reaxys-proxy"] = ReaxysProxyJob.Run,
+            ["controls"] = ControlsJob.Run,
             ["addin-api"] = AddInApiJob.Run,
         };
 

@@ -28,7 +28,7 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Common
             }
 
 
-            if (Uri.TryCreate(uriString, UriKind.RelativeOrAbsolute, out Uri uri))
+            if (Uri.TryCreate(uriString, UriKind.Absolute, out Uri uri))
             {
                 try
                 {
