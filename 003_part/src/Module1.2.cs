@@ -29,22 +29,6 @@ internal partial class Module1
         hfs((boost.yk*)tracker);
     }
 
-    internal static unsafe void ShowLicenseDialog(SignalsLicenseSystemWin* licenseSystem)
-    {
-        using (LibActivate.SignalsLicenseSystemDialog dialog = new LibActivate.SignalsLicenseSystemDialog())
-        {
-            // The dialog is shown in the taskbar only when there is no main application window to
-            // parent it, so the user can still find it.
-            dialog.ShowInTaskbar = GetApplicationMainWindowHandle() == null;
-            dialog.ShowDialog();
-        }
-    }
-
-    internal static unsafe void ReleaseUtf8String(UTF8String* text)
-    {
-        irc((UTF8StringBase*)text);
-    }
-
     internal static unsafe sbyte* TakePointer(msclr.interop.details.yi* holder)
     {
         // Ownership moves to the caller and the holder is left null, so freeing the holder
@@ -207,29 +191,6 @@ internal partial class Module1
     internal static unsafe boost.signals2.detail.connection_body_base** PassThroughBodyPointer(boost.signals2.detail.connection_body_base** _Arg)
     {
         return _Arg;
-    }
-
-    /// <summary>
-    /// logical_which selects the stored alternative: 0 is destroyed with hdw, 1 with hea, and 2 as
-    /// a weak pointer; any other index goes to gvz.
-    /// </summary>
-    internal static unsafe void DestroyVariantStorage(int internal_which, int logical_which, boost.detail.variant.destroyer* visitor, void* storage)
-    {
-        switch (logical_which)
-        {
-            case 0:
-                hdw((boost.ha*)storage);
-                break;
-            case 1:
-                hea((boost.he*)storage);
-                break;
-            case 2:
-                hjt((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0u);
-                break;
-            default:
-                gvz();
-                break;
-        }
     }
 
     internal static unsafe void ReleaseHolderBuffer(boost.signals2.detail.hf* holder, boost.hb* buffer)
@@ -439,11 +400,6 @@ internal partial class Module1
         if ((flags & 1u) != 0u)
             delete((void*)storage, 16ul);
         return (void*)storage;
-    }
-
-    internal static unsafe void ClearFunctionBuffer(boost.detail.function.function_buffer* function_obj_ptr)
-    {
-        hkd((std.ys*)function_obj_ptr);
     }
 
     internal static unsafe void InvokeFunctionManager(boost.detail.function.function_buffer* in_buffer, boost.detail.function.function_buffer* out_buffer, boost.detail.function.functor_manager_operation_type op, boost.detail.function.function_obj_tag tag)
@@ -685,12 +641,6 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe uint PTR_TO_UINT32(void* x)
-    {
-        // Only the low 32 bits of the address are kept.
-        return (uint)(ulong)x;
-    }
-
     internal static unsafe ao.BitQueue* ResetBitQueue(ao.BitQueue* queue)
     {
         hmk((std.aaa*)queue);
@@ -711,13 +661,6 @@ internal partial class Module1
     internal static unsafe void ClearBitQueue(ao.BitQueue* queue)
     {
         hmj((std.aaa*)queue);
-    }
-
-    internal static unsafe void csBase64FreeOutput(sbyte* output)
-    {
-        // A null output is skipped, so this can be called on a result that was never allocated.
-        if (output != null)
-            iqx((void*)output);
     }
 
     internal static unsafe void AssignFromPointer(std.aaa* vector, byte* _Val)
@@ -776,11 +719,6 @@ internal partial class Module1
     internal static unsafe bool StringNotEqualsPtr(std.gy* _Left, sbyte* _Right)
     {
         return !gde(_Left, _Right);
-    }
-
-    internal static unsafe byte* PassThroughBytePtr(byte* _Ptr)
-    {
-        return _Ptr;
     }
 
     internal static unsafe void NoOpReleaseBytes(std.aad* allocator, byte* _Ptr)

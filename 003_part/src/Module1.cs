@@ -828,11 +828,6 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe byte* IdentityBytePointer(byte* _Arg)
-    {
-        return _Arg;
-    }
-
     internal static unsafe void NoOpPbRelease(boost.multi_index.detail.pb* first, boost.multi_index.detail.pb* last)
     {
     }
@@ -901,17 +896,6 @@ internal partial class Module1
         return a;
     }
 
-    /// <summary>
-    /// a takes r's counted-base pointer and r is left empty. Anything a held before is overwritten
-    /// without release, so a should be empty on entry.
-    /// </summary>
-    internal static unsafe boost.detail.weak_count* MoveWeakCount(boost.detail.weak_count* a, boost.detail.weak_count* r)
-    {
-        *(long*)a = *(long*)r;
-        *(long*)r = 0L;
-        return a;
-    }
-
     internal static unsafe void SwapWeakCounts(boost.detail.weak_count* a, boost.detail.weak_count* r)
     {
         // Only the counted-base pointers are exchanged. No count is incremented or decremented.
@@ -926,12 +910,6 @@ internal partial class Module1
 
     internal static void DoNothingSecond()
     {
-    }
-
-    internal static unsafe boost.function_base* ClearFunctionBase(boost.function_base* a)
-    {
-        *(long*)a = 0L;
-        return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -955,23 +933,5 @@ internal partial class Module1
 
     internal static unsafe void NoOpVisitorRelease(boost.signals2.detail.tracked_objects_visitor* a, void* p)
     {
-    }
-
-    internal static unsafe boost.signals2.connection* AssignConnection(boost.signals2.connection* a, boost.signals2.connection* other)
-    {
-        // Self-assignment is skipped, so hff never runs on the connection that has just received
-        // the state.
-        if (other != a)
-        {
-            hfh((boost.hg*)a, (boost.hg*)other);
-            hff((boost.hg*)other);
-        }
-        return a;
-    }
-
-    internal static unsafe void DisconnectConnection(boost.signals2.connection* a)
-    {
-        // Goes through the same base type as AssignConnection.
-        fom((boost.hg*)a);
     }
 }

@@ -1,6 +1,12 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using std;
+using boost;
+using FunctionHolder = boost.detail.function.FunctionHolder;
+using MplTypeTag = boost.mpl.MplTypeTag;
+using MplVisitorTag = boost.mpl.MplVisitorTag;
+using VariantState = boost.detail.variant.VariantState;
 
 internal unsafe partial class Module1
 {
@@ -310,6 +316,7 @@ internal unsafe partial class Module1
 
 	/// <summary>
 	/// Ownership moves: the source is zeroed, so only the target later releases the count.
+	/// Anything the target held before is overwritten without release, so it should be empty on entry.
 	/// </summary>
 	internal static boost.detail.weak_count* MoveWeakCount(boost.detail.weak_count* target, boost.detail.weak_count* r)
 	{

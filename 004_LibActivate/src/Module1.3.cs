@@ -400,6 +400,7 @@ internal partial class Module1
     /// <summary>
     /// Dispatches on the logical index alone; internal_which and the visitor are not read, so the
     /// caller must already have turned a backup index into a logical one.
+    /// 0 is destroyed with dwz, 1 with dxc, and 2 as a weak pointer; any other index goes to drn.
     /// </summary>
     internal static unsafe void DestroyVariantStorage(int internal_which, int logical_which, boost.detail.variant.destroyer* visitor, void* storage)
     {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using std;
+using boost;
 
 internal partial class Module1
 {
@@ -700,122 +702,6 @@ internal partial class Module1
     internal static DialogResult ShowMessage(string s1, string s2, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
     {
         DialogResult result = System.Windows.Forms.MessageBox.Show(s1, s2, buttons, icon, defaultButton);
-        return result;
-    }
-
-    internal static void NameSplit(string name, ref string fname, ref string lname)
-    {
-        string trimmed = name.Trim();
-        int lastSpace = trimmed.LastIndexOf(' ');
-
-        if (lastSpace > 0)
-        {
-            fname = trimmed.Substring(0, lastSpace);
-        }
-        else
-        {
-            fname = "";
-        }
-
-        lname = trimmed.Substring(lastSpace + 1);
-    }
-
-    internal static RegistryHive GetWriteableRegistryBranch()
-    {
-        RegistryHive hive;
-        int cachedBranch = Module1.bpw;
-
-        switch (cachedBranch)
-        {
-            case 1:
-                {
-                    hive = RegistryHive.LocalMachine;
-                    break;
-                }
-
-            case 2:
-                {
-                    hive = RegistryHive.CurrentUser;
-                    break;
-                }
-
-            case 3:
-                {
-                    hive = RegistryHive.Users;
-                    break;
-                }
-
-            default:
-                {
-                    if (CheckForWriteableKey(RegistryHive.LocalMachine))
-                    {
-                        Module1.bpw = 1;
-                        hive = RegistryHive.LocalMachine;
-                    }
-                    else if (CheckForWriteableKey(RegistryHive.CurrentUser))
-                    {
-                        Module1.bpw = 2;
-                        hive = RegistryHive.CurrentUser;
-                    }
-                    else
-                    {
-                        Module1.bpw = 3;
-                        hive = RegistryHive.Users;
-                    }
-
-                    break;
-                }
-        }
-
-        return hive;
-    }
-
-    internal static RegistryKey OpenSubkeyIfDataExists(string pathname, [MarshalAs(UnmanagedType.U1)] bool hkcu_first)
-    {
-        if (hkcu_first)
-        {
-            RegistryKey userKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(pathname);
-
-            if (userKey != null)
-            {
-                return userKey;
-            }
-        }
-
-        RegistryKey machineKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(pathname);
-
-        if (machineKey != null || hkcu_first)
-        {
-            return machineKey;
-        }
-
-        return Microsoft.Win32.Registry.CurrentUser.OpenSubKey(pathname);
-    }
-
-    internal static long GetFNECallHomeTime()
-    {
-        RegistryKey key = OpenFNECallHomeSecurityKey();
-        long time, result;
-
-        if (key == null)
-        {
-            result = -1;
-        }
-        else
-        {
-            time = GetTimeFromOpenKey(key, "FNECallHome", true);
-            key.Close();
-
-            if (time == -1 || time == 1)
-            {
-                result = -1;
-            }
-            else
-            {
-                result = time;
-            }
-        }
-
         return result;
     }
 

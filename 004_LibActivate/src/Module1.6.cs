@@ -415,6 +415,7 @@ internal partial class Module1
 
     internal unsafe static void csBase64FreeOutput(sbyte* output)
     {
+        // A null output is skipped, so this can be called on a result that was never allocated.
         if (output != null) FreeMemory(output);
     }
 

@@ -234,6 +234,7 @@ internal partial class Module1
 
     internal static unsafe void DisconnectConnection(boost.signals2.connection* a)
     {
+        // Goes through the same base type as AssignConnection.
         cor((boost.ConnectionHandle*)a);
     }
 
