@@ -13,6 +13,9 @@ namespace Host
             ["reaxys-proxy"] = ReaxysProxyJob.Run,
             ["controls"] = ControlsJob.Run,
             ["addin-api"] = AddInApiJob.Run,
+            ["addin"] = AddInJob.Run,
+            ["signals-open"] = SignalsJob.Run,
+            ["signals-save"] = SignalsJob.Run,
         };
 
         [STAThread]

@@ -121,7 +121,7 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Controls
         public void DeleteCookie(string cookie)
         {
             string uri = this.browser.Source.GetLeftPart(UriPartial.Authority);
-            this.browser.CoreWebView2.CookieManager.DeleteCookies(uri, cookie);
+            this.browser.CoreWebView2.CookieManager.DeleteCookies(cookie, uri);
         }
 
         public void ClearLocalStorage()
