@@ -74,8 +74,9 @@ namespace cs
 
 namespace g
 {
-    internal struct acx { }
-    internal struct fg { }
+    // The encoding's character predicate (a member-function pointer): a NativeCode index of a Func<IntPtr, sbyte, bool>.
+    internal struct acx { internal uint pmf; }
+    internal struct fg { internal ulong pmf; }
     internal struct lq { }
 }
 
