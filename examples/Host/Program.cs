@@ -16,6 +16,9 @@ namespace Host
             ["addin"] = AddInJob.Run,
             ["signals-open"] = SignalsJob.Run,
             ["signals-save"] = SignalsJob.Run,
+            ["licence-check"] = LicenceCheckJob.Run,
+            ["licensing-dialog"] = LicensingDialogJob.Run,
+            ["signals-licence"] = SignalsLicenceJob.Run,
         };
 
         [STAThread]

@@ -7,7 +7,7 @@ internal struct _RTL_CRITICAL_SECTION { }
 [StructLayout(LayoutKind.Sequential, Size = 188)]
 internal struct ActivateCheck { }
 internal struct ActivationRegEntry { }
-internal enum ActivationReturnValue { }
+internal enum ActivationReturnValue { Activated, NotAttempted, Cancelled, Refused }
 internal struct AllocatorBinding { }
 internal struct AlternateFallbackTypeHolder
 {
