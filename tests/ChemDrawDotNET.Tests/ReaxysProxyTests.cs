@@ -34,15 +34,16 @@ namespace ChemDrawDotNET.Tests
         private static DialogResult ShowAndSave(ReaxysProxyDialog dialog, Action<ReaxysProxyDialog, Button> afterSave = null)
         {
             var save = dialog.Controls.OfType<Button>().Single(b => b.Name == "saveButton");
-            dialog.Shown += (s, e) =>
+            // Both run from the dialog's own loop; the second only while the click left it open.
+            dialog.Shown += (s, e) => dialog.BeginInvoke((Action)save.PerformClick);
+            if (afterSave != null)
             {
-                save.PerformClick();
-                if (afterSave != null)
+                dialog.Shown += (s, e) => dialog.BeginInvoke((Action)(() =>
                 {
                     afterSave(dialog, save);
-                    dialog.Close();
-                }
-            };
+                    dialog.DialogResult = DialogResult.Abort;
+                }));
+            }
             return dialog.ShowDialog();
         }
 
@@ -61,15 +62,15 @@ namespace ChemDrawDotNET.Tests
         {
             using (var dialog = new ReaxysProxyDialog { ProxyURL = "http://bad host/" })
             {
-                bool openAfterSave = false, enabledAfterSave = true, enabledAfterEdit = false;
-                var output = CaptureNativeOutput(() => ShowAndSave(dialog, (d, save) =>
+                bool enabledAfterSave = true, enabledAfterEdit = false;
+                var result = DialogResult.None;
+                var output = CaptureNativeOutput(() => result = ShowAndSave(dialog, (d, save) =>
                 {
-                    openAfterSave = d.Visible && d.DialogResult == DialogResult.None;
                     enabledAfterSave = save.Enabled;
                     d.ProxyURL = "http://localhost/";
                     enabledAfterEdit = save.Enabled;
                 }));
-                Assert.True(openAfterSave);
+                Assert.Equal(DialogResult.Abort, result);
                 Assert.False(enabledAfterSave);
                 Assert.True(enabledAfterEdit);
                 Assert.Contains("TaskDialog: URL is invalid", output);

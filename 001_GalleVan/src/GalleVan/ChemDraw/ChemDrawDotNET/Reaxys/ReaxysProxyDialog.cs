@@ -75,13 +75,15 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Reaxys
         }
 
         /// <summary>
-        /// Save's DialogResult is OK. Returning without changes closes the dialog with OK, which is
-        /// how empty text restores the default.
+        /// Save closes the dialog with OK when the text is empty (restore the default) or a valid URL.
+        /// The result is set here, after validation, because a button's own DialogResult closes a
+        /// modal form at once under some runtimes.
         /// </summary>
         private void SaveButton_Click(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(proxyURLText.Text))
             {
+                DialogResult = DialogResult.OK;
                 return;
             }
 
@@ -96,8 +98,12 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Reaxys
                 taskDialog.AddButton("Close");
                 taskDialog.Run();
                 saveButton.Enabled = false; // Prevent an endless loop
-                // None cancels the OK result so the form stays open for correction.
+                // None keeps the form open for correction.
                 DialogResult = DialogResult.None;
+            }
+            else
+            {
+                DialogResult = DialogResult.OK;
             }
         }
 
@@ -196,7 +202,6 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Reaxys
             // saveButton
             //
             this.saveButton.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
-            this.saveButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.saveButton.Enabled = false;
             this.saveButton.Location = new System.Drawing.Point(299, 159);
             this.saveButton.Name = "saveButton";
