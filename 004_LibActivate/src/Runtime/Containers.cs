@@ -46,10 +46,10 @@ internal unsafe partial class Module1
         byte* first = (byte*)Rd(vector, 0, ps), last = (byte*)Rd(vector, ps, ps);
         if (last == (byte*)Rd(vector, 2 * ps, ps))
         {
-            ulong count = (ulong)(last - first) / size, cap = count, max = (ps == 4 ? uint.MaxValue : ulong.MaxValue) / size;
+            ulong count = (ulong)(last - first) / size, max = (ps == 4 ? uint.MaxValue : ulong.MaxValue) / size;
             if (count == max)
                 throw new ArgumentException("vector too long");
-            ulong newCap = cap > max - cap / 2 ? max : Math.Max(count + 1, cap + cap / 2);
+            ulong newCap = count > max - count / 2 ? max : Math.Max(count + 1, count + count / 2);
             byte* fresh = (byte*)AllocateBlock(newCap * size);
             memmove(fresh, first, count * size);
             LowFree(first);

@@ -374,11 +374,12 @@ internal unsafe partial class Module1
         }
     }
 
-    // ~basic_filebuf: restore a borrowed get area, close a file it opened (CloseFile), then the base.
+    // ~basic_filebuf: give back the get area saved while _Mychar was in use (_Reset_back), close a file it
+    // opened (CloseFile), then the base.
     private static void FilebufDestroy(byte* fb)
     {
-        if (*(uint*)(fb + 76) != 0)
-            RestoreInternalBuffer((ManagedStream*)fb);
+        if (*(uint*)(fb + 76) != 0 && gkz((StreamState*)fb) == (sbyte*)fb + 60)
+            gku((StreamState*)fb, (sbyte*)*(uint*)(fb + 80), (sbyte*)*(uint*)(fb + 80), (sbyte*)*(uint*)(fb + 84));
         if (fb[72] != 0)
             CloseFile((ManagedStream*)fb);
         StreambufDestroy(fb);
