@@ -19,6 +19,7 @@ namespace Host
             ["licence-check"] = LicenceCheckJob.Run,
             ["licensing-dialog"] = LicensingDialogJob.Run,
             ["signals-licence"] = SignalsLicenceJob.Run,
+            ["yell"] = YellJob.Run,
         };
 
         [STAThread]
