@@ -526,7 +526,7 @@ internal partial class Module1
     internal static unsafe ProgInfo.ValidProductAndLevel* AdvanceIteratorPair(std.IteratorPair* self)
     {
         *((int*)self) = *((int*)((nint)self + 4));
-        var current = *((ProgInfo.ValidProductAndLevel**)((nint)self + 4));
+        var current = (ProgInfo.ValidProductAndLevel*)*(uint*)((nint)self + 4);
         return current;
     }
 

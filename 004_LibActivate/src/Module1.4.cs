@@ -10,38 +10,38 @@ internal partial class Module1
 {
     internal static unsafe FNELicense* ReadLicensePointer(BufferCursor* cursor)
     {
-        FNELicense* license = *(FNELicense**)cursor;
+        FNELicense* license = (FNELicense*)*(uint*)cursor;
         return license;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNotEqualPointer(LicensePointer* left, LicensePointer* _Right)
     {
-        return *(FNELicense**)left != *(FNELicense**)_Right;
+        return *(uint*)left != *(uint*)_Right;
     }
 
     internal static unsafe LicensePointer* AdvancePointer(LicensePointer* pointer)
     {
-        *(byte**)pointer = *(byte**)pointer + 88;
+        *(uint*)pointer = *(uint*)pointer + 88;
         return pointer;
     }
 
     internal static unsafe FNELicense* DerefLicense(LicensePointer* pointer)
     {
-        FNELicense* license = *(FNELicense**)pointer;
+        FNELicense* license = (FNELicense*)*(uint*)pointer;
         return license;
     }
 
     internal static unsafe LicensePointer* ClearPointer(LicensePointer* pointer)
     {
-        *(FNELicense**)pointer = null;
+        *(uint*)pointer = 0;
         return pointer;
     }
 
     internal static unsafe FNELicense* GetElementAt(ActivatedLicenseSet* set, uint _Pos)
     {
         ContainerData* data = (ContainerData*)set;
-        FNELicense* element = (FNELicense*)(*(byte**)data + _Pos * 88u);
+        FNELicense* element = (FNELicense*)(*(uint*)data + _Pos * 88u);
         return element;
     }
 
@@ -49,34 +49,34 @@ internal partial class Module1
     internal static unsafe bool IsEmptyRange(ActivatedLicenseSet* set)
     {
         ContainerData* data = (ContainerData*)set;
-        return *(void**)data == *(void**)((byte*)data + 4);
+        return *(uint*)data == *(uint*)((byte*)data + 4);
     }
 
     internal static unsafe LicensePointer* ReadEndPointer(ActivatedLicenseSet* set, LicensePointer* result)
     {
         ContainerData* data = (ContainerData*)set;
-        *(void**)result = *(void**)((byte*)data + 4);
+        *(uint*)result = *(uint*)((byte*)data + 4);
         return result;
     }
 
     internal static unsafe BufferCursor* ReadEndPointer(ActivatedLicenseSet* set, BufferCursor* result)
     {
         ContainerData* data = (ContainerData*)set;
-        *(void**)result = *(void**)((byte*)data + 4);
+        *(uint*)result = *(uint*)((byte*)data + 4);
         return result;
     }
 
     internal static unsafe LicensePointer* ReadBeginPointer(ActivatedLicenseSet* set, LicensePointer* result)
     {
         ContainerData* data = (ContainerData*)set;
-        *(void**)result = *(void**)data;
+        *(uint*)result = *(uint*)data;
         return result;
     }
 
     internal static unsafe BufferCursor* ReadBeginPointer(ActivatedLicenseSet* set, BufferCursor* result)
     {
         ContainerData* data = (ContainerData*)set;
-        *(void**)result = *(void**)data;
+        *(uint*)result = *(uint*)data;
         return result;
     }
 
@@ -102,11 +102,11 @@ internal partial class Module1
 
         if (glj((std.codecvt_base*)codecvt))
         {
-            *(CodecvtFacet**)((byte*)stream + 56) = null;
+            *(uint*)((byte*)stream + 56) = 0;
         }
         else
         {
-            *(CodecvtFacet**)((byte*)stream + 56) = codecvt;
+            *(uint*)((byte*)stream + 56) = (uint)codecvt;
             glx((StreamState*)stream);
         }
     }
@@ -248,19 +248,19 @@ internal partial class Module1
 
     internal static unsafe BufferCursor* InitLicenseHandle(BufferCursor* cursor, FNELicense* license, std._Container_base0* container)
     {
-        *(FNELicense**)cursor = license;
+        *(uint*)cursor = (uint)license;
         return cursor;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool EqualsPointer(LicensePointer* left, LicensePointer* _Right)
     {
-        return *(FNELicense**)left == *(FNELicense**)_Right;
+        return *(uint*)left == *(uint*)_Right;
     }
 
     internal static unsafe LicensePointer* InitPointer(LicensePointer* pointer, FNELicense* _Parg, std._Container_base0* _Pvector)
     {
-        *(FNELicense**)pointer = _Parg;
+        *(uint*)pointer = (uint)_Parg;
         return pointer;
     }
 
@@ -295,8 +295,8 @@ internal partial class Module1
 
         if (gkz(state) != localBuffer)
         {
-            *(sbyte**)((byte*)stream + 80) = gkz(state);
-            *(sbyte**)((byte*)stream + 84) = gkw(state);
+            *(uint*)((byte*)stream + 80) = (uint)gkz(state);
+            *(uint*)((byte*)stream + 84) = (uint)gkw(state);
         }
 
         gku(state, localBuffer, localBuffer, localBuffer + 1);
@@ -308,8 +308,8 @@ internal partial class Module1
 
         if (gkz(state) == (sbyte*)stream + 60)
         {
-            sbyte* savedStart = *(sbyte**)((byte*)stream + 80);
-            gku(state, savedStart, savedStart, *(sbyte**)((byte*)stream + 84));
+            sbyte* savedStart = (sbyte*)*(uint*)((byte*)stream + 80);
+            gku(state, savedStart, savedStart, (sbyte*)*(uint*)((byte*)stream + 84));
         }
     }
 
@@ -317,11 +317,11 @@ internal partial class Module1
     {
         if (glj((std.codecvt_base*)_Newcvt))
         {
-            *(CodecvtFacet**)((byte*)stream + 56) = null;
+            *(uint*)((byte*)stream + 56) = 0;
         }
         else
         {
-            *(CodecvtFacet**)((byte*)stream + 56) = _Newcvt;
+            *(uint*)((byte*)stream + 56) = (uint)_Newcvt;
             glx((StreamState*)stream);
         }
     }
@@ -515,9 +515,9 @@ internal partial class Module1
     {
         ContainerData* data = (ContainerData*)set;
         FNELicense* buffer = AllocateLicenses((ContainerView*)set, _Newcapacity);
-        *(FNELicense**)data = buffer;
-        *(FNELicense**)((byte*)data + 4) = buffer;
-        *(FNELicense**)((byte*)data + 8) = (FNELicense*)((byte*)buffer + _Newcapacity * 88u);
+        *(uint*)data = (uint)buffer;
+        *(uint*)((byte*)data + 4) = (uint)buffer;
+        *(uint*)((byte*)data + 8) = (uint)((byte*)buffer + _Newcapacity * 88u);
     }
 
     internal static unsafe uint MaxElementCount(ContainerView* view)
@@ -606,16 +606,16 @@ internal partial class Module1
 
     internal static unsafe FNELicense* ReadFirstLicense(EntryVector* entries)
     {
-        *(FNELicense**)entries = *(FNELicense**)((byte*)entries + 4);
-        FNELicense* first = *(FNELicense**)((byte*)entries + 4);
+        *(uint*)entries = *(uint*)((byte*)entries + 4);
+        FNELicense* first = (FNELicense*)*(uint*)((byte*)entries + 4);
         return first;
     }
 
     internal static unsafe EntryVector* InitLicenseRange(EntryVector* entries, FNELicense* _Dest, ContainerView* _Al_)
     {
-        *(FNELicense**)entries = _Dest;
-        *(FNELicense**)((byte*)entries + 4) = _Dest;
-        *(ContainerView**)((byte*)entries + 8) = _Al_;
+        *(uint*)entries = (uint)_Dest;
+        *(uint*)((byte*)entries + 4) = (uint)_Dest;
+        *(uint*)((byte*)entries + 8) = (uint)_Al_;
         return entries;
     }
 
@@ -627,9 +627,9 @@ internal partial class Module1
 
     internal static unsafe void PushBackLicense2(EntryVector* entries, FNELicense* license)
     {
-        FNELicense** last = (FNELicense**)((byte*)entries + 4);
-        ehl(*last, license);
-        *last = (FNELicense*)((byte*)*last + 88);
+        uint* last = (uint*)((byte*)entries + 4);
+        ehl((FNELicense*)*last, license);
+        *last += 88;
     }
 
     internal static unsafe std._Facet_base** PassThroughFacetIter(std._Facet_base** _Arg)
@@ -743,8 +743,8 @@ internal partial class Module1
     internal static unsafe void LoadValidProducts(ProgInfo* info)
     {
         VectorBase* products = (VectorBase*)info;
-        byte* current = *(byte**)products;
-        byte* end = *(byte**)((byte*)products + 4);
+        byte* current = (byte*)*(uint*)products;
+        byte* end = (byte*)*(uint*)((byte*)products + 4);
 
         for (; current != end; current += 8)
         {
@@ -827,25 +827,25 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool NotEqualsSku(VectorIterator* left, VectorIterator* _Right)
     {
-        return *(SKU_FNELicense**)left != *(SKU_FNELicense**)_Right;
+        return *(uint*)left != *(uint*)_Right;
     }
 
     internal static unsafe SKU_FNELicense* GetSkuLicense(VectorIterator* iterator)
     {
-        return *(SKU_FNELicense**)iterator;
+        return (SKU_FNELicense*)*(uint*)iterator;
     }
 
     internal static unsafe AllocatorBinding* CopyEndSku(LicenseVectorView* view, AllocatorBinding* result)
     {
         LicenseVector* vector = (LicenseVector*)view;
-        *(void**)result = *(void**)((byte*)vector + 4);
+        *(uint*)result = *(uint*)((byte*)vector + 4);
         return result;
     }
 
     internal static unsafe AllocatorBinding* CopyBeginSku(LicenseVectorView* view, AllocatorBinding* result)
     {
         LicenseVector* vector = (LicenseVector*)view;
-        *(void**)result = *(void**)vector;
+        *(uint*)result = *(uint*)vector;
         return result;
     }
 
@@ -858,9 +858,9 @@ internal partial class Module1
     {
         SKU_FNELicense* result;
         LicenseVector* vector = (LicenseVector*)view;
-        SKU_FNELicense** last = (SKU_FNELicense**)((byte*)vector + 4);
+        uint* last = (uint*)((byte*)vector + 4);
 
-        if (*last != *(SKU_FNELicense**)((byte*)vector + 8))
+        if (*last != *(uint*)((byte*)vector + 8))
         {
             result = epb(view, value);
         }
@@ -894,9 +894,9 @@ internal partial class Module1
     {
         FNELicense* result;
         ContainerData* data = (ContainerData*)set;
-        FNELicense** last = (FNELicense**)((byte*)data + 4);
+        uint* last = (uint*)((byte*)data + 4);
 
-        if (*last != *(FNELicense**)((byte*)data + 8))
+        if (*last != *(uint*)((byte*)data + 8))
         {
             result = EmplaceBackLicense(set, value);
         }
@@ -911,10 +911,10 @@ internal partial class Module1
     internal static unsafe FNELicense* EmplaceBackLicense(ActivatedLicenseSet* set, FNELicense* value)
     {
         ContainerData* data = (ContainerData*)set;
-        FNELicense** last = (FNELicense**)((byte*)data + 4);
-        ehl(*last, value);
-        FNELicense* inserted = *last;
-        *last = (FNELicense*)((byte*)*last + 88);
+        uint* last = (uint*)((byte*)data + 4);
+        ehl((FNELicense*)*last, value);
+        FNELicense* inserted = (FNELicense*)*last;
+        *last += 88;
         return inserted;
     }
 }

@@ -63,8 +63,8 @@ internal partial class Module1
         // end at offset 4. An empty list (current == last) returns false and leaves the record
         // unchanged.
         std.VectorBase* validProducts = (std.VectorBase*)whatToActivate;
-        ProgInfo.ValidProductAndLevel* current = *(ProgInfo.ValidProductAndLevel**)validProducts;
-        ProgInfo.ValidProductAndLevel* last = *(ProgInfo.ValidProductAndLevel**)((byte*)validProducts + 4);
+        ProgInfo.ValidProductAndLevel* current = (ProgInfo.ValidProductAndLevel*)*(uint*)validProducts;
+        ProgInfo.ValidProductAndLevel* last = (ProgInfo.ValidProductAndLevel*)*(uint*)((byte*)validProducts + 4);
         while (current != last)
         {
             ProdCode prod = *(ProdCode*)current;
@@ -240,17 +240,17 @@ internal partial class Module1
     {
         // Each field is read before it is nulled, so the source ends empty and no longer refers to
         // the buffer now held by target.
-        FNELicense** source = (FNELicense**)_Right;
-        FNELicense* end = source[2];
-        source[2] = null;
-        FNELicense* last = source[1];
-        source[1] = null;
-        FNELicense* first = source[0];
-        source[0] = null;
-        FNELicense** destination = (FNELicense**)target;
-        destination[0] = first;
-        destination[1] = last;
-        destination[2] = end;
+        uint* source = (uint*)_Right;
+        FNELicense* end = (FNELicense*)source[2];
+        source[2] = 0;
+        FNELicense* last = (FNELicense*)source[1];
+        source[1] = 0;
+        FNELicense* first = (FNELicense*)source[0];
+        source[0] = 0;
+        uint* destination = (uint*)target;
+        destination[0] = (uint)first;
+        destination[1] = (uint)last;
+        destination[2] = (uint)end;
         return target;
     }
 
@@ -291,10 +291,10 @@ internal partial class Module1
 
     internal unsafe static std.ContainerRef* MakeTripleIterator(std.ContainerRef* result, std._One_then_variadic_args_t tag, std.ContainerView* _Val1, FNELicense** first, FNELicense** last, FNELicense** end)
     {
-        FNELicense** fields = (FNELicense**)result;
-        fields[0] = *first;
-        fields[1] = *last;
-        fields[2] = *end;
+        uint* fields = (uint*)result;
+        fields[0] = (uint)*first;
+        fields[1] = (uint)*last;
+        fields[2] = (uint)*end;
         return result;
     }
 
@@ -309,10 +309,10 @@ internal partial class Module1
 
     internal unsafe static std.ContainerData* InitThreePointerRange(std.ContainerData* data, FNELicense* _First, FNELicense* _Last, FNELicense* _End)
     {
-        FNELicense** fields = (FNELicense**)data;
-        fields[0] = _First;
-        fields[1] = _Last;
-        fields[2] = _End;
+        uint* fields = (uint*)data;
+        fields[0] = (uint)_First;
+        fields[1] = (uint)_Last;
+        fields[2] = (uint)_End;
         return data;
     }
 
@@ -359,8 +359,8 @@ internal partial class Module1
 
     internal unsafe static std._Container_proxy* InitContainerProxy(std._Container_proxy* proxy, std._Container_base12* _Mycont_)
     {
-        *(std._Container_base12**)proxy = _Mycont_;
-        *(void**)((byte*)proxy + 4) = null;
+        *(uint*)proxy = (uint)_Mycont_;
+        *(uint*)((byte*)proxy + 4) = 0;
         return proxy;
     }
 
@@ -493,21 +493,21 @@ internal partial class Module1
     internal unsafe static std.akh* MakeDequeIterator(std.akg* deque, std.akh* result)
     {
         uint offset = *(uint*)((byte*)deque + 12);
-        *(std.akg**)result = deque;
+        *(uint*)result = (uint)deque;
         *(uint*)((byte*)result + 4) = offset;
         return result;
     }
 
     internal unsafe static std.akh* InitDequeIterator(std.akh* iterator, uint offset, std._Container_base12* container)
     {
-        *(std._Container_base12**)iterator = container;
+        *(uint*)iterator = (uint)container;
         *(uint*)((byte*)iterator + 4) = offset;
         return iterator;
     }
 
     internal unsafe static std.akk* InitDequeBlockIterator(std.akk* iterator, uint _Off, std._Container_base12* _Pdeque)
     {
-        *(std._Container_base12**)iterator = _Pdeque;
+        *(uint*)iterator = (uint)_Pdeque;
         *(uint*)((byte*)iterator + 4) = _Off;
         return iterator;
     }
@@ -574,9 +574,9 @@ internal partial class Module1
         // The proxy and container are linked both ways, and the proxy starts with no iterator
         // list.
         std._Container_proxy* proxy = AllocateProxyBlock(_Al, 1u);
-        *(std._Container_base12**)proxy = container;
-        *(void**)((byte*)proxy + 4) = null;
-        *(std._Container_proxy**)container = proxy;
+        *(uint*)proxy = (uint)container;
+        *(uint*)((byte*)proxy + 4) = 0;
+        *(uint*)container = (uint)proxy;
     }
 
     internal unsafe static std.akm* ReturnAllocatorFor(std.akm* allocator, std.akj* source)
@@ -649,7 +649,7 @@ internal partial class Module1
 
     internal unsafe static std._Container_base12* ResetContainerHead(std._Container_base12* container)
     {
-        *(void**)container = null;
+        *(uint*)container = 0;
         return container;
     }
 
@@ -737,8 +737,8 @@ internal partial class Module1
 
     internal unsafe static void InitProxyFromContainer(std._Container_proxy* _Obj, std._Container_base12** container)
     {
-        *(std._Container_base12**)_Obj = *container;
-        *(void**)((byte*)_Obj + 4) = null;
+        *(uint*)_Obj = (uint)*container;
+        *(uint*)((byte*)_Obj + 4) = 0;
     }
 
     internal unsafe static byte** CopyPointerRange(byte** _First, byte** _Last, byte** _Dest)
@@ -754,7 +754,7 @@ internal partial class Module1
     internal unsafe static int CountPointersBetween(byte*** _First, byte*** _Last)
     {
         // The pointer difference counts elements, not bytes.
-        return (int)(*_Last - *_First);
+        return (int)((uint*)*_Last - (uint*)*_First);
     }
 
     internal unsafe static byte** AdvancePointerIter(byte*** _It, int _Off)
@@ -764,7 +764,7 @@ internal partial class Module1
 
     internal unsafe static byte** ValueInitPointerRange(byte** _UFirst, uint _Count)
     {
-        return ZeroFillPointers(_UFirst, _UFirst + _Count);
+        return ZeroFillPointers(_UFirst, (byte**)((uint*)_UFirst + _Count));
     }
 
     internal unsafe static void NoOpPointerRange(byte** _First, byte** _Last)
@@ -829,10 +829,10 @@ internal partial class Module1
 
     internal unsafe static byte** AdvanceDequeHead(std.akt* range)
     {
-        byte*** fields = (byte***)range;
+        uint* fields = (uint*)range;
         // Both pointers end equal, marking the range as holding nothing.
         fields[0] = fields[1];
-        return fields[1];
+        return (byte**)fields[1];
     }
 
     internal unsafe static void NoOpDequeCleanup(std.akt* range)
@@ -841,9 +841,9 @@ internal partial class Module1
 
     internal unsafe static std.akt* InitDequeWithPointer(std.akt* range, byte** _Dest)
     {
-        byte*** fields = (byte***)range;
-        fields[0] = _Dest;
-        fields[1] = _Dest;
+        uint* fields = (uint*)range;
+        fields[0] = (uint)_Dest;
+        fields[1] = (uint)_Dest;
         return range;
     }
 }

@@ -925,7 +925,7 @@ internal partial class Module1
         // 84 and whose element count sits at offset 88, releasing the shared count of the last n
         // elements. For example, with a count of 5 and n = 2, the elements at indexes 4 and 3 are
         // released, in that order. With n = 0 the loop does not run.
-        boost.CountedHandle* ptr = *(boost.CountedHandle**)((byte*)a + 84) + *(int*)((byte*)a + 88) - 1;
+        boost.CountedHandle* ptr = (boost.CountedHandle*)*(uint*)((byte*)a + 84) + *(int*)((byte*)a + 88) - 1;
         boost.CountedHandle* ptr_4 = ptr - n;
         if (ptr > ptr_4)
         {

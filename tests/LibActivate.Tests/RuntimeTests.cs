@@ -139,6 +139,24 @@ namespace LibActivate.Tests
             Assert.Equal(0u, words[0] | words[1] | words[2]);
         }
 
+        // A ProgInfo starts with a vector of 4-byte pointers to (product, level) pairs; the pair found is kept at +12/+16.
+        [Fact]
+        public void ProgInfoProductListIsWalkedInOrder()
+        {
+            int[] pairs = { (int)ProdCode.Prod31, 2, (int)ProdCode.Prod24, 1, (int)ProdCode.Prod31, 1, (int)ProdCode.Prod27, 5 };
+            int* info = New<int>(20), list = New<int>(32);
+            for (int i = 0; i < pairs.Length; i++)
+                list[i] = pairs[i];
+            info[0] = (int)list;
+            info[1] = info[2] = (int)(list + pairs.Length);
+
+            Assert.True(Module1.IsValidatedBy((ProgInfo*)info, ProdCode.Prod31, (LevCode)1));
+            Assert.Equal(((int)ProdCode.Prod24, 1), (info[3], info[4]));
+            Assert.False(Module1.IsValidatedBy((ProgInfo*)info, ProdCode.Prod31, (LevCode)3));
+            Module1.LoadValidProducts((ProgInfo*)info);
+            Assert.Equal(((int)ProdCode.Prod27, 5), (info[3], info[4]));
+        }
+
         [Fact]
         public void BitQueueKeepsBitsInOrderAcrossBlocks()
         {
