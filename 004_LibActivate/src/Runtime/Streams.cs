@@ -130,7 +130,7 @@ internal unsafe partial class Module1
     private static void SetState(byte* ios, int state)
     {
         int now = *(int*)(ios + 8) | state;
-        if (*(void**)(ios + 56) == null)
+        if (*(uint*)(ios + 56) == 0)
             now |= 4;
         *(int*)(ios + 8) = now;
         if ((now & *(int*)(ios + 12)) != 0)
@@ -157,7 +157,7 @@ internal unsafe partial class Module1
     internal static void gjq(std.jf* os)
     {
         byte* ios = IosOf(os);
-        void* sb = *(void**)(ios + 56);
+        void* sb = (void*)*(uint*)(ios + 56);
         if (sb != null && Sentry(ios) && Virtual<Func<IntPtr, int>>(sb, 13)((IntPtr)sb) == -1)
             SetState(ios, 4);
     }
@@ -166,7 +166,7 @@ internal unsafe partial class Module1
     internal static std.jf* der(std.jf* os, sbyte* p, uint n)
     {
         byte* ios = IosOf(os);
-        void* sb = *(void**)(ios + 56);
+        void* sb = (void*)*(uint*)(ios + 56);
         long width = *(long*)(ios + 32), pad = width <= 0 || width <= n ? 0 : width - n;
         int state = 0;
         if (!Sentry(ios))
@@ -221,7 +221,7 @@ internal unsafe partial class Module1
         bool copied = false;
         if (source != null && Sentry(ios))
         {
-            void* sb = *(void**)(ios + 56);
+            void* sb = (void*)*(uint*)(ios + 56);
             for (int meta = SbGet(source, 4, false); meta != -1 && Sputc(sb, (sbyte)meta) != -1;
                 meta = SbGet(source, 4, true) == -1 ? -1 : SbGet(source, 4, false))
                 copied = true;
