@@ -336,13 +336,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The element pointers sit at offsets 0 and 8, and the shift by 3 divides by the 8-byte
-    /// element size, so a gap of 40 bytes gives 5.
+    /// The first and last element pointers sit at offsets 0 and 4, and the shift by 3 divides by
+    /// the 8-byte element size, so a gap of 40 bytes gives 5.
     /// </summary>
     internal static unsafe uint VectorCount(std.VectorBase* self)
     {
         var storage = (std.PointerStorage*)self;
-        var count = (uint)(*((int*)((nint)storage + 8)) - *((int*)storage) >> 3);
+        var count = (uint)(*((int*)((nint)storage + 4)) - *((int*)storage) >> 3);
         return count;
     }
 

@@ -12,9 +12,9 @@ internal partial class Module1
     {
         std.agi* vector = (std.agi*)buffer;
         // Elements are 8 bytes wide, so the count is (end - begin) / 8, with end in the second
-        // word at offset 8 and begin in the first. For example, begin 0x1000 and end 0x1020 give
+        // word at offset 4 and begin in the first. For example, begin 0x1000 and end 0x1020 give
         // 4. An empty vector, where begin equals end, gives 0.
-        uint count = (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 3);
+        uint count = (uint)(*(int*)((nint)vector + 4) - *(int*)vector >> 3);
         return count;
     }
     internal static unsafe uint GetMaxSize(std.agb* allocator)

@@ -1,6 +1,7 @@
 // Stand-in for the Microsoft.Web.WebView2 package's Core types where Windows' browser runtime is absent.
 // A navigation fetches the page (file:, or http: on this machine) and runs, in Jint, the document-created
 // scripts and then the page's inline scripts; host objects are plain .NET objects. No layout, no drawing.
+// A navigation cancelled at its start completes unsuccessfully with OperationCanceled, as the real one does.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,6 +17,8 @@ using Jint.Native.Json;
 namespace Microsoft.Web.WebView2.Core
 {
     public enum CoreWebView2WebResourceContext { All }
+
+    public enum CoreWebView2WebErrorStatus { Unknown, OperationCanceled }
 
     public class CoreWebView2EnvironmentOptions
     {
@@ -133,6 +136,10 @@ namespace Microsoft.Web.WebView2.Core
             {
                 NavigationStarting?.Invoke(this, starting);
             }
+            if (starting.Cancel && !Closed)
+            {
+                NavigationCompleted?.Invoke(this, new CoreWebView2NavigationCompletedEventArgs(false, CoreWebView2WebErrorStatus.OperationCanceled));
+            }
             if (Closed || starting.Cancel)
             {
                 return;
@@ -149,7 +156,7 @@ namespace Microsoft.Web.WebView2.Core
             }
             if (!Closed)
             {
-                NavigationCompleted?.Invoke(this, new CoreWebView2NavigationCompletedEventArgs(page != null));
+                NavigationCompleted?.Invoke(this, new CoreWebView2NavigationCompletedEventArgs(page != null, CoreWebView2WebErrorStatus.Unknown));
             }
         }
 
@@ -268,7 +275,7 @@ namespace Microsoft.Web.WebView2.Core
             Headers = headers;
         }
 
-        internal string Uri { get; }
+        public string Uri { get; }
         internal string Method { get; }
         public CoreWebView2HttpRequestHeaders Headers { get; }
     }
@@ -322,11 +329,13 @@ namespace Microsoft.Web.WebView2.Core
 
     public class CoreWebView2NavigationCompletedEventArgs : EventArgs
     {
-        internal CoreWebView2NavigationCompletedEventArgs(bool isSuccess)
+        internal CoreWebView2NavigationCompletedEventArgs(bool isSuccess, CoreWebView2WebErrorStatus webErrorStatus)
         {
             IsSuccess = isSuccess;
+            WebErrorStatus = webErrorStatus;
         }
 
         public bool IsSuccess { get; }
+        public CoreWebView2WebErrorStatus WebErrorStatus { get; }
     }
 }

@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using GalleVan.ChemDraw.ChemDrawDotNET.Controls;
 using GalleVan.ChemDraw.ChemDrawDotNET.Signals;
 using Xunit;
 using static ChemDrawDotNET.Tests.AddInPanelTests;
@@ -99,6 +100,24 @@ namespace ChemDrawDotNET.Tests
                 Assert.Equal(DAV, opened);
                 Assert.Equal(DAV, saved);
                 Assert.Equal(new[] { "Bearer open", "Bearer save" }, server.Authorizations);
+            }
+        }
+
+        [Fact]
+        public void ARequestHeaderGoesOnlyToRequestsItsOwnFilterMatches()
+        {
+            using (var server = new PageServer("<p>page</p>"))
+            using (var form = new Form())
+            {
+                var browser = new ChemDrawWebBrowser();
+                form.Controls.Add(browser);
+                form.Show();
+                browser.InitializeAsync().Wait();
+                browser.AddRequestHeader("Authorization", "Bearer here", server.Url.AbsoluteUri + "*");
+                browser.AddRequestHeader("Authorization", "Bearer elsewhere", "http://signals.invalid/*");
+                browser.Navigate(server.Url);
+                Pump(() => server.Authorizations.Any());
+                Assert.Equal(new[] { "Bearer here" }, server.Authorizations);
             }
         }
 

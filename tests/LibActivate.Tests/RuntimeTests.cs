@@ -139,6 +139,18 @@ namespace LibActivate.Tests
             Assert.Equal(0u, words[0] | words[1] | words[2]);
         }
 
+        // A vector of 8-byte elements is three 4-byte words: first, last, end of storage; its count is last less first.
+        [Fact]
+        public void VectorCountLeavesTheSpareCapacityOut()
+        {
+            int* vector = New<int>(12), storage = New<int>(64);
+            vector[0] = (int)storage;
+            vector[1] = (int)(storage + 6);
+            vector[2] = (int)(storage + 16);
+            Assert.Equal(3u, Module1.GetElementCount((std.aft*)vector));
+            Assert.Equal(3u, Module1.VectorCount((std.VectorBase*)vector));
+        }
+
         // A ProgInfo starts with a vector of 4-byte pointers to (product, level) pairs; the pair found is kept at +12/+16.
         [Fact]
         public void ProgInfoProductListIsWalkedInOrder()

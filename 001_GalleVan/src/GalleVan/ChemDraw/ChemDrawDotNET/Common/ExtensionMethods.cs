@@ -19,10 +19,10 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Common
         {
             var screen = Screen.FromControl(form);
 
-            // Example: a 1920 x 1040 working area and a 500 x 300 form give a location of (710,
-            // 370).
-            int width = (screen.WorkingArea.Width - form.Size.Width) / 2;
-            int height = (screen.WorkingArea.Height - form.Size.Height) / 2;
+            // Example: a 1920 x 1040 working area at (0, 40) and a 500 x 300 form give a location
+            // of (710, 410).
+            int width = screen.WorkingArea.X + (screen.WorkingArea.Width - form.Size.Width) / 2;
+            int height = screen.WorkingArea.Y + (screen.WorkingArea.Height - form.Size.Height) / 2;
 
             form.Location = new System.Drawing.Point(width, height);
         }

@@ -4,6 +4,7 @@ using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using System.Threading.Tasks;
 using System.IO;
+using System.Text.RegularExpressions;
 using GalleVan.ChemDraw.ChemDrawDotNET.Common;
 
 namespace GalleVan.ChemDraw.ChemDrawDotNET.Controls
@@ -78,16 +79,20 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Controls
                
 
         /// <summary>
-        /// Each call adds another filter and another handler, and neither is ever removed. The
-        /// handler does not check the URI, so it sets its header on requests matched by any filter
-        /// added to this control.
+        /// Each call adds another filter and another handler, and neither is ever removed. Every
+        /// handler sees the requests matched by any filter added to this control, so it sets its
+        /// header only where its own filter (* any characters, ? one) matches the URI.
         /// </summary>
         public void AddRequestHeader(string headerField, string headerValue, string filterURL)
         {
             browser.CoreWebView2.AddWebResourceRequestedFilter(filterURL, CoreWebView2WebResourceContext.All);
+            Regex filter = new Regex("^" + Regex.Escape(filterURL).Replace(@"\*", ".*").Replace(@"\?", ".") + "$");
             browser.CoreWebView2.WebResourceRequested += (s, args) =>
             {
-                args.Request.Headers.SetHeader(headerField, headerValue);
+                if (filter.IsMatch(args.Request.Uri))
+                {
+                    args.Request.Headers.SetHeader(headerField, headerValue);
+                }
             };
         }
 
@@ -160,8 +165,10 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Controls
                 NavigatedEventArgs navigatedEventArgs = new NavigatedEventArgs() { Uri = this.browser.Source };
                 Navigated?.Invoke(this, navigatedEventArgs);
             }
-            else
+            else if (e.WebErrorStatus != CoreWebView2WebErrorStatus.OperationCanceled)
             {
+                // A navigation cancelled at its start, or superseded by a newer one, completes
+                // with OperationCanceled and is no error.
                 // The WebView2 completion args are passed as plain EventArgs. Subscribers can cast
                 // them to read the error status.
                 NavigationError?.Invoke(this, e);

@@ -85,12 +85,13 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Controls
 					// Draw the disabled button.                
 					ButtonRenderer.DrawButton(bufferedGraphics.Graphics, buttonArea, System.Windows.Forms.VisualStyles.PushButtonState.Disabled);
 
-					// Text is drawn only when the formatted value is a string. It uses GrayText
-					// and the grid's font rather than cellStyle.Font.
-					if (this.FormattedValue is string)
+					// Text is drawn only when the formatted value passed in is a string (a shared
+					// row's cell has no value of its own to read). It uses GrayText and the grid's
+					// font rather than cellStyle.Font.
+					if (formattedValue is string)
 					{
 						TextRenderer.DrawText(bufferedGraphics.Graphics,
-							(string)this.FormattedValue,
+							(string)formattedValue,
 							this.DataGridView.Font,
 							buttonArea, SystemColors.GrayText,
 							TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.PreserveGraphicsTranslateTransform);

@@ -33,11 +33,14 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Controls
 
             var textBounds = CalculateLabelBounds(graphics);
 
-            var format = new StringFormat();
-            format.Alignment = StringAlignment.Center;
-            format.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.Hide;
+            using (var format = new StringFormat())
+            using (var brush = new SolidBrush(this.ForeColor))
+            {
+                format.Alignment = StringAlignment.Center;
+                format.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.Hide;
 
-            graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), textBounds, format);
+                graphics.DrawString(this.Text, this.Font, brush, textBounds, format);
+            }
         }
 
         private void DrawWithoutText(PaintEventArgs paintEvent)

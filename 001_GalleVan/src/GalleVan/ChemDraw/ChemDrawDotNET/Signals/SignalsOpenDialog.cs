@@ -201,21 +201,31 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Signals
             CloseNavigationAlert();
             if (signInDialog == null)
             {
-                // Deferred with BeginInvoke so the modal loop does not run inside the browser's
-                // Navigating callback. The field is cleared when the prompt closes, allowing a
-                // later prompt.
+                // Made at once, so that navigations cancelled before it shows find it and queue no
+                // second prompt. Shown with BeginInvoke so the modal loop does not run inside the
+                // browser's Navigating callback. The field is cleared when the prompt closes,
+                // allowing a later prompt.
+                signInDialog = new AlertDialog();
+                signInDialog.DialogIcon = SystemIcons.Warning;
+                signInDialog.MainInstruction = "Sign in to Signals to continue";
+                signInDialog.Content = "You are signed out of Signals. Sign in to open an online drawing, or select “This Computer…” to open a drawing locally.";
+                signInDialog.OKButtonLabel = "Sign In";
+                signInDialog.ButtonClicked += SignInDialog_ButtonClicked;
+                AlertDialog prompt = signInDialog;
+
                 this.BeginInvoke(
                     new Action(() =>
                     {
-                        signInDialog = new AlertDialog();
-                        signInDialog.DialogIcon = SystemIcons.Warning;
-                        signInDialog.MainInstruction = "Sign in to Signals to continue";
-                        signInDialog.Content = "You are signed out of Signals. Sign in to open an online drawing, or select “This Computer…” to open a drawing locally.";
-                        signInDialog.OKButtonLabel = "Sign In";
-                        signInDialog.ButtonClicked += SignInDialog_ButtonClicked;
-
-                        signInDialog.ShowDialog(NativeWindow.FromHandle(Handle));
-                        signInDialog = null;
+                        // Reload may have closed it before it was shown.
+                        if (!prompt.IsDisposed)
+                        {
+                            prompt.ShowDialog(NativeWindow.FromHandle(Handle));
+                            prompt.Dispose();
+                        }
+                        if (signInDialog == prompt)
+                        {
+                            signInDialog = null;
+                        }
                     }
                     )
                 );
@@ -273,6 +283,7 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Signals
                         navigationErrorAlert.ButtonClicked += NavigationAlert_ButtonClicked;
 
                         navigationErrorAlert.ShowDialog(NativeWindow.FromHandle(Handle));
+                        navigationErrorAlert?.Dispose();
                         navigationErrorAlert = null;
                     }
                     )

@@ -218,20 +218,30 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Signals
             CloseNavigationAlert();
             if (signInDialog == null)
             {
-                // Deferred so the modal loop does not run inside the Navigating callback. The
+                // Made at once, so navigations cancelled before it shows queue no second prompt.
+                // Shown later so the modal loop does not run inside the Navigating callback. The
                 // field is cleared when the prompt closes.
+                signInDialog = new AlertDialog();
+                signInDialog.DialogIcon = SystemIcons.Warning;
+                signInDialog.MainInstruction = "Sign in to Signals to continue";
+                signInDialog.Content = "You are signed out of Signals. Sign in to save your drawing online, or click “This Computer…” to save your drawing locally.";
+                signInDialog.OKButtonLabel = "Sign In";
+                signInDialog.ButtonClicked += SignInDialog_ButtonClicked;
+                AlertDialog prompt = signInDialog;
+
                 this.BeginInvoke(
                     new Action(() =>
                     {
-                        signInDialog = new AlertDialog();
-                        signInDialog.DialogIcon = SystemIcons.Warning;
-                        signInDialog.MainInstruction = "Sign in to Signals to continue";
-                        signInDialog.Content = "You are signed out of Signals. Sign in to save your drawing online, or click “This Computer…” to save your drawing locally.";
-                        signInDialog.OKButtonLabel = "Sign In";
-                        signInDialog.ButtonClicked += SignInDialog_ButtonClicked;
-
-                        signInDialog.ShowDialog(NativeWindow.FromHandle(Handle));
-                        signInDialog = null;
+                        // Reload may have closed it before it was shown.
+                        if (!prompt.IsDisposed)
+                        {
+                            prompt.ShowDialog(NativeWindow.FromHandle(Handle));
+                            prompt.Dispose();
+                        }
+                        if (signInDialog == prompt)
+                        {
+                            signInDialog = null;
+                        }
                     }
                     )
                 );
@@ -288,6 +298,7 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Signals
                         navigationErrorAlert.ButtonClicked += NavigationAlert_ButtonClicked;
 
                         navigationErrorAlert.ShowDialog(NativeWindow.FromHandle(Handle));
+                        navigationErrorAlert?.Dispose();
                         navigationErrorAlert = null;
                     }
                     )
