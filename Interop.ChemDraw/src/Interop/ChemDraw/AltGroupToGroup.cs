@@ -16,8 +16,7 @@ namespace Interop.ChemDraw
     {
         /// <summary>
         /// The DispIds on these members are the dispatch numbers the server exposes, and late-bound
-        /// callers resolve the member through them, so each must stay equal to the server's value
-        /// even when members are reordered.
+        /// callers resolve the member through them, so each must stay equal to the server's value.
         /// </summary>
         [DispId(0x13)]
         void Delete();
@@ -67,8 +66,8 @@ namespace Interop.ChemDraw
         [DispId(0x60020005)]
         void Add([In, MarshalAs(UnmanagedType.BStr)] string Keyword, [In, MarshalAs(UnmanagedType.BStr)] string Content);
         /// <summary>
-        /// Removal is keyed by keyword alone, so every annotation matching that keyword is handed
-        /// to the server in one call.
+        /// Removal is keyed by keyword alone; which annotations with that keyword go is decided by
+        /// the server.
         /// </summary>
         [DispId(0x60020006)]
         void Remove([In, MarshalAs(UnmanagedType.BStr)] string Keyword);
@@ -193,7 +192,7 @@ namespace Interop.ChemDraw
         public virtual extern IChemDrawObjectTag MakeObjectTag([In, MarshalAs(UnmanagedType.BStr)] string name, [In] bool duplicatesAllowed);
         /// <summary>
         /// The explicit IChemDrawObject implementations route calls made through the base interface
-        /// to the same COM slots as the public members above.
+        /// to the same COM object as the public members above.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern void IChemDrawObject.Delete();

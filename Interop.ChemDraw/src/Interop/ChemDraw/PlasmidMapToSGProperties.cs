@@ -248,8 +248,8 @@ namespace Interop.ChemDraw
 namespace Interop.ChemDraw
 {
     /// <summary>
-    /// This is a COM-created reaction scheme. Its public members here declare no DispId, so
-    /// late-bound calls go by name.
+    /// This is a COM-created reaction scheme. Unlike most classes here, its public members declare
+    /// no DispId.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("D716300D-8CBF-40FF-9C58-9CCEA0F34348")]

@@ -24,7 +24,7 @@ namespace Interop.ChemDraw
 		public virtual extern IChemDrawObjectTag GetObjectTag([In][MarshalAs(UnmanagedType.BStr)] string name);
 
 		/// <summary>
-		/// Explicit IChemDrawObject members share one native slot with the public virtual methods.
+		/// Explicit IChemDrawObject members answer calls made through an IChemDrawObject reference.
 		/// Both routes reach the same COM object, so deleting through either one invalidates the
 		/// wrapper for the other.
 		/// </summary>
