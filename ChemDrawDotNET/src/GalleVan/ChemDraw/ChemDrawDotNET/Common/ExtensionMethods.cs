@@ -21,10 +21,10 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Common
 
             // Example: a 1920 x 1040 working area at (0, 40) and a 500 x 300 form give a location
             // of (710, 410).
-            int width = screen.WorkingArea.X + (screen.WorkingArea.Width - form.Size.Width) / 2;
-            int height = screen.WorkingArea.Y + (screen.WorkingArea.Height - form.Size.Height) / 2;
+            int x = screen.WorkingArea.X + (screen.WorkingArea.Width - form.Size.Width) / 2;
+            int y = screen.WorkingArea.Y + (screen.WorkingArea.Height - form.Size.Height) / 2;
 
-            form.Location = new System.Drawing.Point(width, height);
+            form.Location = new System.Drawing.Point(x, y);
         }
     }
 }
