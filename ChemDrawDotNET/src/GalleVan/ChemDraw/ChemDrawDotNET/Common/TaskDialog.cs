@@ -115,18 +115,18 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Common
             }
 
             // All buttons go into one contiguous block of the structure size times the count.
-            IntPtr intPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(NativeMethods.TaskDialogButton)) * this.Buttons.Count);
-            IntPtr intPtr2 = intPtr;
+            IntPtr buttonArray = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(NativeMethods.TaskDialogButton)) * this.Buttons.Count);
+            IntPtr nextButton = buttonArray;
 
             foreach (var button in this.Buttons)
             {
-                Marshal.StructureToPtr(button, intPtr2, false);
+                Marshal.StructureToPtr(button, nextButton, false);
                 // The pointer advances by the marshalled size of each structure, so entries sit
                 // back to back in add order.
-                intPtr2 = (IntPtr)((long)intPtr2 + (long)Marshal.SizeOf(button));
+                nextButton = (IntPtr)((long)nextButton + Marshal.SizeOf(button));
             }
 
-            return intPtr;
+            return buttonArray;
         }
 	
 		#endregion
