@@ -133,7 +133,7 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Controls
             this.SplitWidth = this.ClientRectangle.Width - xOrigin + scaledSpaceBeforeArrow;
             // Example at 96 DPI with a width of 75: xOrigin = 75 - (6 + 5) = 64, SplitWidth = 75 -
             // 64 + 4 = 15, and the splitter sits at x 60.
-            int center = this.ClientRectangle.Width - this.SplitWidth;
+            int splitterX = this.ClientRectangle.Width - this.SplitWidth;
 
             // Use a dotted line as the splitter.
             int y1 = this.ClientRectangle.Top + 2;
@@ -143,7 +143,7 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Controls
             pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
             using (pen)
             {
-                paintEvent.Graphics.DrawLine(pen, center, y1, center, y2);
+                paintEvent.Graphics.DrawLine(pen, splitterX, y1, splitterX, y2);
             }
 
             // Draw the text.
