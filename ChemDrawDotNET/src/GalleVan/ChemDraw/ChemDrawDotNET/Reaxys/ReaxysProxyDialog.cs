@@ -114,7 +114,7 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Reaxys
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.PictureBox logoPictureBox;
         private System.Windows.Forms.Label instructionLabel1;
         private System.Windows.Forms.Label instructionLabel2;
         private System.Windows.Forms.LinkLabel detailsLinkLabel;
@@ -123,7 +123,7 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Reaxys
         private System.Windows.Forms.Label exampleLabel;
         private System.Windows.Forms.Label proxyURLLabel;
         private ChemDraw.ChemDrawDotNET.Controls.TextBox proxyURLText;
-        private ToolTip toolTip1;
+        private ToolTip toolTip;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -146,7 +146,7 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Reaxys
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ReaxysProxyDialog));
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.logoPictureBox = new System.Windows.Forms.PictureBox();
             this.instructionLabel1 = new System.Windows.Forms.Label();
             this.instructionLabel2 = new System.Windows.Forms.Label();
             this.detailsLinkLabel = new System.Windows.Forms.LinkLabel();
@@ -155,19 +155,19 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Reaxys
             this.exampleLabel = new System.Windows.Forms.Label();
             this.proxyURLLabel = new System.Windows.Forms.Label();
             this.proxyURLText = new GalleVan.ChemDraw.ChemDrawDotNET.Controls.TextBox();
-            this.toolTip1 = new ToolTip(this.components);
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            this.toolTip = new ToolTip(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.logoPictureBox)).BeginInit();
             this.SuspendLayout();
             //
-            // pictureBox1
+            // logoPictureBox
             //
-            this.pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
-            this.pictureBox1.Location = new System.Drawing.Point(164, 10);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(119, 34);
-            this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.pictureBox1.TabIndex = 1;
-            this.pictureBox1.TabStop = false;
+            this.logoPictureBox.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
+            this.logoPictureBox.Location = new System.Drawing.Point(164, 10);
+            this.logoPictureBox.Name = "pictureBox1";
+            this.logoPictureBox.Size = new System.Drawing.Size(119, 34);
+            this.logoPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.logoPictureBox.TabIndex = 1;
+            this.logoPictureBox.TabStop = false;
             //
             // instructionLabel1
             //
@@ -246,7 +246,7 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Reaxys
             this.proxyURLText.Name = "proxyURLText";
             this.proxyURLText.Size = new System.Drawing.Size(376, 20);
             this.proxyURLText.TabIndex = 9;
-            this.toolTip1.SetToolTip(this.proxyURLText, "Enter a blank string to restore default settings");
+            this.toolTip.SetToolTip(this.proxyURLText, "Enter a blank string to restore default settings");
             this.proxyURLText.TextChanged += new System.EventHandler(this.ProxyURLText_TextChanged);
             //
             // ReaxysProxyDialog
@@ -261,11 +261,11 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Reaxys
             this.Controls.Add(this.detailsLinkLabel);
             this.Controls.Add(this.instructionLabel2);
             this.Controls.Add(this.instructionLabel1);
-            this.Controls.Add(this.pictureBox1);
+            this.Controls.Add(this.logoPictureBox);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "ReaxysProxyDialog";
             this.Text = "Proxy Settings";
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.logoPictureBox)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
