@@ -89,12 +89,12 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Signals
             public async void HandleHeightChanged(float contentHeight)
             {
                 // ExecuteScriptAsync returns the result JSON-encoded, hence the deserialization.
-                var ratio = await dialog.browser.ExecuteScriptAsync("window.devicePixelRatio");
-                float ratioValue = JsonConvert.DeserializeObject<float>(ratio);
+                var ratioJson = await dialog.browser.ExecuteScriptAsync("window.devicePixelRatio");
+                float devicePixelRatio = JsonConvert.DeserializeObject<float>(ratioJson);
 
-                int difference = dialog.Size.Height - dialog.ClientSize.Height;
+                int frameHeight = dialog.Size.Height - dialog.ClientSize.Height;
 
-                int newHeight = (int)((contentHeight * ratioValue) + difference);
+                int newHeight = (int)((contentHeight * devicePixelRatio) + frameHeight);
 
                 // Minimum and maximum height are pinned to the same value so the user cannot
                 // resize vertically; width limits are kept.
