@@ -127,7 +127,7 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.AddIns
         {
             // Both arguments are encoded as single-quoted JavaScript string literals, so quotes in
             // the data cannot break the call. Empty data is passed as ''.
-            await this.webBrowser.ExecuteScriptAsync($"{"executeChemDrawAPIEventHandlers"}({JsonConvert.ToString(eventName, '\'')}, {JsonConvert.ToString(eventData, '\'')})");
+            await this.webBrowser.ExecuteScriptAsync($"executeChemDrawAPIEventHandlers({JsonConvert.ToString(eventName, '\'')}, {JsonConvert.ToString(eventData, '\'')})");
         }
 
         //==========================================================================================
