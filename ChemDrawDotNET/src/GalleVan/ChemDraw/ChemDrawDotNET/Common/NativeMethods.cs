@@ -54,10 +54,10 @@ namespace GalleVan.ChemDraw.ChemDrawDotNET.Common
             [FieldOffset(0)]
             private IntPtr mainIconHandle;
 
-            public IconUnion(int i)
+            public IconUnion(int resourceId)
             {
                 mainIconHandle = IntPtr.Zero;
-                mainIcon = i;
+                mainIcon = resourceId;
             }
         }
 
