@@ -16,11 +16,11 @@ namespace NetworkYelling
         public String MachineIDString;
         public System.ValueType When;
         public Hit(String machineName,
-                   String machineIDStrong,
+                   String machineIDString,
                    System.ValueType when)
         {
             MachineName = machineName;
-            MachineIDString = machineIDStrong;
+            MachineIDString = machineIDString;
             When = when;
         }
     }
@@ -109,7 +109,7 @@ namespace NetworkYelling
 
         /*
          * These functions are used to send and receive network notifications
-         * s running Activate applications.
+         * between machines running Activate applications.
          */
         public static System.Timers.Timer m_timerYell;
 
@@ -182,13 +182,11 @@ namespace NetworkYelling
         */
         public static String GetMyMachineName()
         {
-            String machineName = System.Environment.MachineName;
-            return machineName;
+            return System.Environment.MachineName;
         }
         public static String GetMyName()
         {
-            String userName = Environment.UserName;
-            return userName;
+            return Environment.UserName;
         }
         /*
         * Send a yell. Note that this uses our UDP socket that is already
@@ -200,16 +198,15 @@ namespace NetworkYelling
         public static void Send()
         {
             Byte[] sendBytes = null;
-            String n = null;
-            String temp = null;
-            sendBytes = null;
+            String machineName = null;
+            String message = null;
 
-            n = System.Environment.MachineName;
-            temp = "NetworkYelling:" +
+            machineName = System.Environment.MachineName;
+            message = "NetworkYelling:" +
                    "serial=" +
                    m_serialnumber +
                    "; machineName=" +
-                   n +
+                   machineName +
                    "; machineID=" +
                    Receive.GetMyMachineID() +
                    "; fullSerial=" +
@@ -218,7 +215,7 @@ namespace NetworkYelling
                    Environment.UserName +
                    ";";
 
-            sendBytes = Encoding.ASCII.GetBytes(temp);
+            sendBytes = Encoding.ASCII.GetBytes(message);
             m_udpclient.Send(sendBytes, sendBytes.Length, m_endpoint);
         }
         public static string m_ipAddressString = "230.0.0.0";
