@@ -24,7 +24,7 @@ namespace msclr
 
             protected virtual unsafe void Dispose(bool disposing)
             {
-                Module1.FreeNativeBuffer((void*)_ptr);
+                Module1.FreeNativeBuffer(_ptr);
             }
 
             public void Dispose()
