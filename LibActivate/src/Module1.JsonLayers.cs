@@ -25,7 +25,7 @@ internal partial class Module1
 
     internal static unsafe void* ToVoidPointer(boost.lo* a)
     {
-        return (void*)a;
+        return a;
     }
 
     internal static unsafe std.hw* ReadHeaderPointer(boost.multi_index.detail.fc* a)
@@ -36,8 +36,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsZeroByte(boost.nm* a)
     {
-        byte v = *(byte*)a;
-        return v == 0;
+        return *(byte*)a == 0;
     }
 
     internal static unsafe boost.nm* InitOptionalEmpty(boost.nm* a, std.gy* val)
@@ -180,7 +179,7 @@ internal partial class Module1
     internal static unsafe void DeleteTrackablePointee(boost.signals2.detail.trackable_pointee* x)
     {
         // The size argument passed to delete is 1.
-        delete((void*)x, 1ul);
+        delete(x, 1ul);
     }
 
     internal static unsafe std._Facet_base** IdentityFacetPointer(std._Facet_base** _Arg)
@@ -204,7 +203,7 @@ internal partial class Module1
 
     internal static unsafe void* IteratorToVoidPointer(std.hw* _It)
     {
-        return (void*)_It;
+        return _It;
     }
 
     internal static unsafe std.hw* IdentityHwPointer(std.hw* _Arg)
@@ -486,7 +485,7 @@ internal partial class Module1
 
     internal static unsafe void* LayerToVoidPointer(boost.property_tree.json_parser.detail.pg.layer* _It)
     {
-        return (void*)_It;
+        return _It;
     }
 
     internal static unsafe boost.property_tree.json_parser.detail.pg.layer* ReadLayerIterator(boost.property_tree.json_parser.detail.pg.layer** _It)
@@ -626,7 +625,7 @@ internal partial class Module1
     internal static unsafe void SwapSixteenByteBuffers(std.gy* a, std.la* _Starts_large, std.la* _Starts_small)
     {
         sbyte* large = *(sbyte**)_Starts_large;
-        memcpy((void*)_Starts_large, (void*)_Starts_small, 16ul);
+        memcpy(_Starts_large, _Starts_small, 16ul);
         *(sbyte**)_Starts_small = large;
     }
 
@@ -919,13 +918,13 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasTrackedFlag(boost.function_base* a)
+    internal static unsafe bool IsFunctionLowBitSet(boost.function_base* a)
     {
         // Tests only the lowest bit of the first word. IsFunctionEmpty tests the whole word.
         return (*(long*)a & 1L) != 0L;
     }
 
-    internal static unsafe boost.signals2.detail.tracked_objects_visitor* VisitSlotBase(boost.signals2.detail.tracked_objects_visitor* a, boost.signals2.slot_base* slot)
+    internal static unsafe boost.signals2.detail.tracked_objects_visitor* InitTrackedObjectsVisitor(boost.signals2.detail.tracked_objects_visitor* a, boost.signals2.slot_base* slot)
     {
         *(boost.signals2.slot_base**)a = slot;
         return a;
