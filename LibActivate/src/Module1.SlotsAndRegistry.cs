@@ -7,7 +7,7 @@ internal partial class Module1
     {
         // Moving a connection onto itself is skipped, because the target is released first and
         // would otherwise drop the very connection it is meant to keep.
-        if ((void*)other != (void*)target)
+        if (other != target)
         {
             // Order matters: the target's current connection is released, the other's state is
             // copied into the target, and the other is then emptied so the connection is owned
@@ -82,7 +82,7 @@ internal partial class Module1
         return (std.lm*)slot;
     }
 
-    internal static unsafe boost.detail.function.yo* GetTaggedPointer(boost.yk* function)
+    internal static unsafe boost.detail.function.yo* GetUntaggedPointer(boost.yk* function)
     {
         // The lowest bit of the stored word is a tag, not part of the address; masking it with -2
         // gives the aligned pointer, e.g. 0x1001 becomes 0x1000.
@@ -91,7 +91,7 @@ internal partial class Module1
 
     internal static unsafe void* MembersAsVoid(boost.signals2.detail.jz.members_type* members)
     {
-        return (void*)members;
+        return members;
     }
 
     internal static unsafe std.lz* PassThroughLz(std.lz* value)
@@ -106,20 +106,20 @@ internal partial class Module1
 
     internal static unsafe sbyte* FillBytes(sbyte* _First, ulong _Count, sbyte _Ch)
     {
-        return (sbyte*)memset((void*)_First, (int)_Ch, _Count);
+        return (sbyte*)memset(_First, _Ch, _Count);
     }
 
     internal static unsafe char* CopyChars(char* _First1, char* _First2, ulong _Count)
     {
         // The count is in characters and each is 2 bytes, so 5 characters move 10 bytes; memmove
         // keeps overlapping ranges correct.
-        memmove((void*)_First1, (void*)_First2, _Count * 2ul);
+        memmove(_First1, _First2, _Count * 2ul);
         return _First1;
     }
 
     internal static unsafe void* AsVoidPointer(boost.lk* value)
     {
-        return (void*)value;
+        return value;
     }
 
     internal static unsafe boost.lk* PassThroughLk(boost.lk* value)
@@ -129,7 +129,7 @@ internal partial class Module1
 
     internal static unsafe void* StorageAsVoid(boost.detail.aligned_storage.mf* storage)
     {
-        return (void*)storage;
+        return storage;
     }
 
     internal static unsafe std.lz* CastToLzStorage(boost.signals2.detail.jz* buffer)
@@ -390,16 +390,16 @@ internal partial class Module1
         // The storage is always destroyed; bit 0 of flags decides whether its 16 bytes are also
         // freed, so the returned pointer must not be used once that bit was set.
         if ((flags & 1u) != 0u)
-            delete((void*)storage, 16ul);
-        return (void*)storage;
+            delete(storage, 16ul);
+        return storage;
     }
 
     internal static unsafe void* DeleteHeStorage(boost.he* storage, uint flags)
     {
         hea(storage);
         if ((flags & 1u) != 0u)
-            delete((void*)storage, 16ul);
-        return (void*)storage;
+            delete(storage, 16ul);
+        return storage;
     }
 
     internal static unsafe void InvokeFunctionManager(boost.detail.function.function_buffer* in_buffer, boost.detail.function.function_buffer* out_buffer, boost.detail.function.functor_manager_operation_type op, boost.detail.function.function_obj_tag tag)
@@ -475,7 +475,7 @@ internal partial class Module1
 
     internal static unsafe void* AsVoidFromHb(boost.hb* _It)
     {
-        return (void*)_It;
+        return _It;
     }
 
     internal static unsafe void* PlacementNew(ulong size, void* _Where, i.__clr_placement_new_t tag)
@@ -486,13 +486,13 @@ internal partial class Module1
     /// <summary>
     /// 消息对话框
     /// </summary>
-    /// <param name="s1">消息对话框中显示的文本</param>
-    /// <param name="s2">消息对话框的标题栏文本</param>
+    /// <param name="text">消息对话框中显示的文本</param>
+    /// <param name="caption">消息对话框的标题栏文本</param>
     /// <param name="buttons">指定显示哪些按钮的 MessageBoxButtons 值</param>
     /// <param name="icon">要显示的图标</param>
-    internal static System.Windows.Forms.DialogResult ShowMessageBox(string s1,string s2, System.Windows.Forms.MessageBoxButtons buttons, System.Windows.Forms.MessageBoxIcon icon, System.Windows.Forms.MessageBoxDefaultButton defaultButton)
+    internal static System.Windows.Forms.DialogResult ShowMessageBox(string text,string caption, System.Windows.Forms.MessageBoxButtons buttons, System.Windows.Forms.MessageBoxIcon icon, System.Windows.Forms.MessageBoxDefaultButton defaultButton)
     {
-        return System.Windows.Forms.MessageBox.Show(s1,s2,buttons,icon,defaultButton);
+        return System.Windows.Forms.MessageBox.Show(text,caption,buttons,icon,defaultButton);
     }
 
     internal static void NameSplit(string name, ref string fname, ref string lname)
@@ -654,7 +654,7 @@ internal partial class Module1
         for (int i = 0; i < n; i++)
         {
             hlz(queue, (byte)(bits & 1));
-            bits = (byte)((uint)bits >> 1);
+            bits = (byte)(bits >> 1);
         }
     }
 
@@ -882,7 +882,7 @@ internal partial class Module1
 
     internal static unsafe void* AsVoidFromByte(byte* _It)
     {
-        return (void*)_It;
+        return _It;
     }
 
     internal static unsafe std._Container_proxy* PassThroughProxyValue(std._Container_proxy* _Val)
@@ -892,6 +892,6 @@ internal partial class Module1
 
     internal static unsafe void* AsVoidFromProxy(std._Container_proxy* _It)
     {
-        return (void*)_It;
+        return _It;
     }
 }
