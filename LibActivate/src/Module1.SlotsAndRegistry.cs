@@ -498,19 +498,19 @@ internal partial class Module1
     internal static void NameSplit(string name, ref string fname, ref string lname)
     {
         string subname = null;
-        int length;
+        int lastSpace;
 
         subname = name.Trim();
         // Everything after the last space is the last name and everything before it the first
         // name, e.g. "Mary Ann Smith" gives fname "Mary Ann" and lname "Smith". With no space the
         // whole trimmed text becomes lname and fname is empty. A null name throws.
-        length = subname.LastIndexOf(' ');
-        if (length > 0)
-            fname = subname.Substring(0, length);
+        lastSpace = subname.LastIndexOf(' ');
+        if (lastSpace > 0)
+            fname = subname.Substring(0, lastSpace);
         else
             fname = "";
-        // When length is -1 the start index is 0, so lname gets the whole trimmed string.
-        lname = subname.Substring(length + 1);
+        // When lastSpace is -1 the start index is 0, so lname gets the whole trimmed string.
+        lname = subname.Substring(lastSpace + 1);
     }
 
     internal static Microsoft.Win32.RegistryHive GetWriteableRegistryBranch()
