@@ -4,7 +4,7 @@ using Xunit;
 namespace LibActivate.Tests
 {
     // The runtime under the licence code: strings, shared counts, licence vectors and the bit queue, through
-    // Module1's own helpers. Objects live on the library's heap, which stays below 2 GiB for 004's 32-bit words.
+    // Module1's own helpers. Objects live on the library's heap, which stays below 2 GiB for the 32-bit build's words.
     public unsafe class RuntimeTests
     {
         private static T* New<T>(uint size) where T : unmanaged

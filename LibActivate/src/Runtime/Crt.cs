@@ -67,7 +67,7 @@ internal unsafe partial class Module1
         return time1 - time0;
     }
 
-    // 004's filebuf keeps its FILE* in an int, which holds the whole pointer in the 32-bit build.
+    // The 32-bit build's filebuf keeps its FILE* in an int, which holds the whole pointer there.
     private static IntPtr FileOf(int file)
     {
         return (IntPtr)(long)(uint)file;

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Threading;
 
-// The library's heap and the C++ runtime pieces under it. 004 keeps pointers in 32-bit words (some widened as
-// signed ints), so every block is carved from memory mapped below 2 GiB. Code pointers (vtable slots,
+// The library's heap and the C++ runtime pieces under it. The 32-bit build keeps pointers in 32-bit words
+// (some widened as signed ints), so every block is carved from memory mapped below 2 GiB. Code pointers (vtable slots,
 // boost::function managers, ios callbacks) can't fit a 32-bit slot either: a slot holds an index into NativeCode.
 internal unsafe partial class Module1
 {
@@ -260,7 +260,8 @@ internal unsafe partial class Module1
             return (T)NativeCode[(int)slotValue];
     }
 
-    // Slot i of the vtable that obj's first word points to; ps is the build's pointer size (004: 4, 003: 8).
+    // Slot i of the vtable that obj's first word points to; ps is the build's pointer size (4 in the 32-bit
+    // build, 8 in the 64-bit build).
     internal static T Virtual<T>(void* obj, int slot, int ps = 4) where T : Delegate
     {
         if (ps == 4)
@@ -268,7 +269,7 @@ internal unsafe partial class Module1
         return NativeFunction<T>(((ulong*)*(ulong*)obj)[slot]);
     }
 
-    // A pointer-sized word at off: 4 bytes in 004 (ps 4), 8 in 003 (ps 8).
+    // A pointer-sized word at off: 4 bytes in the 32-bit build (ps 4), 8 in the 64-bit build (ps 8).
     internal static ulong Rd(void* p, long off, int ps)
     {
         return ps == 4 ? *(uint*)((byte*)p + off) : *(ulong*)((byte*)p + off);

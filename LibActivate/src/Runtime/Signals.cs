@@ -1,7 +1,8 @@
 using System;
 
 // boost.signals2 connections, tracked-object variants, boost::function and boost.exception pieces, with the
-// pointer size ps (004: 4, 003: 8). A connection is a weak_ptr to its body: body, then count.
+// pointer size ps (4 in the 32-bit build, 8 in the 64-bit build). A connection is a weak_ptr to its body: body,
+// then count.
 // connection_body_base: vptr, _connected at ps, m_slot_refcount at 4 * ps; vtable slots 2 lock, 3 unlock,
 // 4 release_slot (writes a shared_ptr<void> to its second argument).
 internal unsafe partial class Module1

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-// iostreams as 004's 32-bit layout has them. basic_streambuf (56 bytes): vptr, _Gfirst, _Pfirst, _IGfirst,
+// iostreams as the 32-bit build lays them out. basic_streambuf (56 bytes): vptr, _Gfirst, _Pfirst, _IGfirst,
 // _IPfirst, _Gnext, _Pnext, _IGnext, _IPnext, _Gcount, _Pcount, _IGcount, _IPcount, _Plocale; filebuf adds
 // _Pcvt 56, _Mychar 60, _Wrotesome 61, _State 64, _Closef 72, _Myfile 76, _Set_eback 80, _Set_egptr 84;
 // stringbuf adds _Seekhigh 56, _Mystate 60. Virtual slots: 3 overflow, 6 underflow, 7 uflow, 9 xsputn, 13 sync.

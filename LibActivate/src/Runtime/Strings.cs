@@ -1,8 +1,9 @@
 using System;
 
 // std::string and std::wstring as both builds lay them out: a 16-byte inline buffer or a pointer at 0, the
-// size at 16 and the capacity after it, each a pointer-sized word (ps: 4 in 004, 8 in 003). w is the character
-// size; up to 16 / w - 1 characters stay inline. Heap pointers are written as 8 bytes, zero-extended in 004.
+// size at 16 and the capacity after it, each a pointer-sized word (ps: 4 in the 32-bit build, 8 in the 64-bit
+// build). w is the character size; up to 16 / w - 1 characters stay inline. Heap pointers are written as 8 bytes,
+// zero-extended in the 32-bit build.
 internal unsafe partial class Module1
 {
     internal static ulong StrSize(void* s, int ps)
