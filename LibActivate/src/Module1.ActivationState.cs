@@ -639,7 +639,7 @@ internal unsafe partial class Module1
 		return vector;
 	}
 
-	internal static char* GetStringData(StringBuffer* buffer)
+	internal static char* GetStringData(WideString* buffer)
 	{
 		char* result = (char*)buffer;
 		// The word at offset 20 holds the capacity in wide characters. At 8 or more, the text is
@@ -653,7 +653,7 @@ internal unsafe partial class Module1
 		return result;
 	}
 
-	internal static char* GetStringDataAt(StringBuffer* buffer, uint _Off)
+	internal static char* GetStringDataAt(WideString* buffer, uint _Off)
 	{
 		char* result = (char*)buffer;
 		if (8u <= (uint)*(int*)((sbyte*)buffer + 20))
@@ -665,7 +665,7 @@ internal unsafe partial class Module1
 		return (char*)((sbyte*)result + (int)(_Off * 2u));
 	}
 
-	internal static StringBuffer* AppendCharacter(StringBuffer* buffer, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	internal static WideString* AppendCharacter(WideString* buffer, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
 		Module1.ebq(buffer, _Ch);
 		return buffer;

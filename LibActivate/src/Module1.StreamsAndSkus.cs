@@ -687,7 +687,7 @@ internal partial class Module1
         return new string(s);
     }
 
-    internal static unsafe string wGetString(StringBuffer* str)
+    internal static unsafe string wGetString(WideString* str)
     {
         char* s = (char*)str;
 
@@ -723,7 +723,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe char* GetWCStringData(StringBuffer* str)
+    internal static unsafe char* GetWCStringData(WideString* str)
     {
         char* data = (char*)str;
 

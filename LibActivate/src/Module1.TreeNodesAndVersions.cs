@@ -490,7 +490,7 @@ internal partial class Module1
     {
         fsg(left, _Right);
     }
-    internal static unsafe void SwapLargeSmallStrings(std.BasicString* str, std.kk* _Starts_large, std.kk* _Starts_small)
+    internal static unsafe void SwapLargeSmallStrings(std.BasicString* str, std.StringVal* _Starts_large, std.StringVal* _Starts_small)
     {
         // The first word of the large buffer is saved before the 16-byte copy overwrites it. It is
         // then written into the first word of the small buffer, so that pointer moves across

@@ -414,7 +414,7 @@ internal partial class Module1
     }
 
     internal static unsafe uint FindCharAt(
-        std.StringBuffer* a,
+        std.WideString* a,
         [MarshalAs(UnmanagedType.U2)] char _Ch,
         uint _Off
     )
@@ -429,7 +429,7 @@ internal partial class Module1
         return cwe(ptr, a->_Mysize, _Off, _Ch);
     }
 
-    internal static unsafe std.StringBuffer* AssignString(std.StringBuffer* a, std.StringBuffer* _Right)
+    internal static unsafe std.WideString* AssignString(std.WideString* a, std.WideString* _Right)
     {
         // Guards self-assignment. Otherwise csc would reset the string before csh copies from that
         // same string.
@@ -542,11 +542,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyKj(std.kj* a)
+    internal static unsafe void DestroyWideStringVal(std.WideStringVal* a)
     {
     }
 
-    internal static unsafe void DestroyKk(std.kk* a)
+    internal static unsafe void DestroyStringVal(std.StringVal* a)
     {
     }
 
@@ -581,12 +581,12 @@ internal partial class Module1
         return (std.Allocator*)a;
     }
 
-    internal static unsafe std.kv* CastHbToKv(std.StringBuffer* a)
+    internal static unsafe std.kv* CastHbToKv(std.WideString* a)
     {
         return (std.kv*)a;
     }
 
-    internal static unsafe void ResetStringEmpty(std.StringBuffer* a)
+    internal static unsafe void ResetStringEmpty(std.WideString* a)
     {
         a->_Mysize = 0U;
         // Capacity 7 is below the wide-string threshold of 8, so readers take the inline buffer,
@@ -595,14 +595,14 @@ internal partial class Module1
         a->_Bx._Buf[0] = '\0';
     }
 
-    internal static unsafe std.kv* PassThroughKv(std.StringBuffer* a, std.kv* _Right)
+    internal static unsafe std.kv* PassThroughKv(std.WideString* a, std.kv* _Right)
     {
         return _Right;
     }
 
     internal static unsafe void AssignStringWithAllocator(
-        std.StringBuffer* a,
-        std.StringBuffer* _Right,
+        std.WideString* a,
+        std.WideString* _Right,
         std._Equal_allocators _Unnamed_0
     )
     {
@@ -612,11 +612,11 @@ internal partial class Module1
         csh(a, _Right);
     }
 
-    internal static unsafe void DestroyKjBxty(std.kj._Bxty* a)
+    internal static unsafe void DestroyWideStringValBxty(std.WideStringVal._Bxty* a)
     {
     }
 
-    internal static unsafe char* GetKjData(std.kj* a)
+    internal static unsafe char* GetWideStringValData(std.WideStringVal* a)
     {
         char* ptr = (char*)a;
         if (8U <= a->_Myres)
@@ -626,7 +626,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe char* GetKjBuffer(std.kj* a)
+    internal static unsafe char* GetWideStringValBuffer(std.WideStringVal* a)
     {
         char* ptr = (char*)a;
         if (8U <= a->_Myres)
@@ -705,11 +705,11 @@ internal partial class Module1
         csv(a, _Right);
     }
 
-    internal static unsafe void DestroyKkBxty(std.kk._Bxty* a)
+    internal static unsafe void DestroyStringValBxty(std.StringVal._Bxty* a)
     {
     }
 
-    internal static unsafe sbyte* GetKkData(std.kk* a)
+    internal static unsafe sbyte* GetStringValData(std.StringVal* a)
     {
         sbyte* ptr = (sbyte*)a;
         if (16U <= a->_Myres)
@@ -719,7 +719,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe sbyte* GetKkBuffer(std.kk* a)
+    internal static unsafe sbyte* GetStringValBuffer(std.StringVal* a)
     {
         sbyte* ptr = (sbyte*)a;
         if (16U <= a->_Myres)
@@ -788,17 +788,17 @@ internal partial class Module1
         return (std.kv*)a;
     }
 
-    internal static unsafe std.kv* CastHbToKvAlt(std.StringBuffer* a)
+    internal static unsafe std.kv* CastHbToKvAlt(std.WideString* a)
     {
         return (std.kv*)a;
     }
 
-    internal static unsafe void NoOpStringAssign(std.StringBuffer* a, std.StringBuffer* _Right)
+    internal static unsafe void NoOpStringAssign(std.WideString* a, std.WideString* _Right)
     {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsKjSmall(std.kj* a)
+    internal static unsafe bool IsWideStringValLarge(std.WideStringVal* a)
     {
         // True when the capacity is 8 or more, that is, when the data lives at _Bx._Ptr rather
         // than inline.
@@ -830,7 +830,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsKkSmall(std.kk* a)
+    internal static unsafe bool IsStringValLarge(std.StringVal* a)
     {
         // True when the capacity is 16 or more, that is, when the data lives at _Bx._Ptr.
         return (16U <= a->_Myres) ? true : false;
@@ -948,12 +948,12 @@ internal partial class Module1
         return (std.kv*)a;
     }
 
-    internal static unsafe uint GetStringMaxSize(std.StringBuffer* a)
+    internal static unsafe uint GetStringMaxSize(std.WideString* a)
     {
         return 2147483646U;
     }
 
-    internal static unsafe void CheckKjOffset(std.kj* a, uint _Off)
+    internal static unsafe void CheckWideStringValOffset(std.WideStringVal* a, uint _Off)
     {
         // An offset equal to the size is accepted as the end position. Only a larger offset calls
         // cuu.
@@ -990,7 +990,7 @@ internal partial class Module1
         return (char*)result;
     }
 
-    internal static unsafe void CheckKkOffset(std.kk* a, uint _Off)
+    internal static unsafe void CheckStringValOffset(std.StringVal* a, uint _Off)
     {
         // An offset equal to the size is allowed. Only a larger offset calls cuw.
         if (a->_Mysize < _Off)
@@ -1187,7 +1187,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.StringBuffer* ReturnHb(std.StringBuffer* _Val)
+    internal static unsafe std.WideString* ReturnWideString(std.WideString* _Val)
     {
         return _Val;
     }
@@ -1271,7 +1271,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.kj* ReturnKj(std.kj* _Val)
+    internal static unsafe std.WideStringVal* ReturnWideStringVal(std.WideStringVal* _Val)
     {
         return _Val;
     }
@@ -1281,17 +1281,17 @@ internal partial class Module1
         *_Obj = *_Unnamed_0;
     }
 
-    internal static unsafe std.kj* ReturnKjValue(std.kj* _Val)
+    internal static unsafe std.WideStringVal* ReturnWideStringValAlt(std.WideStringVal* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.kk* ReturnKk(std.kk* _Val)
+    internal static unsafe std.StringVal* ReturnStringVal(std.StringVal* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.kk* ReturnKkValue(std.kk* _Val)
+    internal static unsafe std.StringVal* ReturnStringValAlt(std.StringVal* _Val)
     {
         return _Val;
     }

@@ -62,7 +62,7 @@ namespace std
     internal struct Allocator { }
     internal struct BasicString
     {
-        internal kk._Bxty _Bx;
+        internal StringVal._Bxty _Bx;
         internal uint _Mysize, _Myres;
     }
     internal struct BufferCursor { }
@@ -117,7 +117,7 @@ namespace std
     }
     internal struct kf { }
     internal struct kg { }
-    internal struct kj
+    internal struct WideStringVal
     {
         internal _Bxty _Bx;
         internal uint _Mysize, _Myres;
@@ -128,7 +128,7 @@ namespace std
             [FieldOffset(0)] internal char* _Ptr;
         }
     }
-    internal struct kk
+    internal struct StringVal
     {
         internal _Bxty _Bx;
         internal uint _Mysize, _Myres;
@@ -185,9 +185,9 @@ namespace std
     internal struct rw { }
     internal struct rx { }
     internal struct StreamBuffer { }
-    internal struct StringBuffer
+    internal struct WideString
     {
-        internal kj._Bxty _Bx;
+        internal WideStringVal._Bxty _Bx;
         internal uint _Mysize, _Myres;
     }
     internal struct StringIterator { }
