@@ -487,9 +487,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Reports every pair of keys as equal, whatever their contents.
+    /// Reports every pair of allocators as equal, whatever their contents.
     /// </summary>
-    internal static unsafe bool AlwaysEqualKeys(std.ComparableKey* _Lhs, std.ComparableKey* _Rhs)
+    internal static unsafe bool AlwaysEqualAllocators(std.CharAllocator* _Lhs, std.CharAllocator* _Rhs)
     {
         var result = true;
         return result;
@@ -658,7 +658,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ComparableKey* ForwardComparable(std.ComparableKey* _Arg)
+    internal static unsafe std.CharAllocator* ForwardCharAllocator(std.CharAllocator* _Arg)
     {
         var result = _Arg;
         return result;

@@ -584,7 +584,7 @@ internal partial class Module1
         std.fw* result = value;
         return result;
     }
-    internal static unsafe void ReleaseJyRange(std.ComparableKey* _Left, std.ComparableKey* _Right)
+    internal static unsafe void NoOpCharAllocatorPair(std.CharAllocator* _Left, std.CharAllocator* _Right)
     {
     }
     internal static unsafe void SwapStringPointers(sbyte** _Left, sbyte** _Right)

@@ -509,7 +509,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe std.ComparableKey* GetAllocatorRef(std.ComparableKey* a)
+    internal static unsafe std.CharAllocator* GetAllocatorRef(std.CharAllocator* a)
     {
         return a;
     }
@@ -581,9 +581,9 @@ internal partial class Module1
         return (std.Allocator*)a;
     }
 
-    internal static unsafe std.kv* CastHbToKv(std.WideString* a)
+    internal static unsafe std.WideCharAllocator* CastWideStringToAllocator(std.WideString* a)
     {
-        return (std.kv*)a;
+        return (std.WideCharAllocator*)a;
     }
 
     internal static unsafe void ResetStringEmpty(std.WideString* a)
@@ -595,7 +595,7 @@ internal partial class Module1
         a->_Bx._Buf[0] = '\0';
     }
 
-    internal static unsafe std.kv* PassThroughKv(std.WideString* a, std.kv* _Right)
+    internal static unsafe std.WideCharAllocator* PassThroughWideCharAllocator(std.WideString* a, std.WideCharAllocator* _Right)
     {
         return _Right;
     }
@@ -636,14 +636,14 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe std.ComparableKey* CastGtToJy(std.BasicString* a)
+    internal static unsafe std.CharAllocator* CastBasicStringToCharAllocator(std.BasicString* a)
     {
-        return (std.ComparableKey*)a;
+        return (std.CharAllocator*)a;
     }
 
-    internal static unsafe std.ComparableKey* CastGtToAllocator(std.BasicString* a)
+    internal static unsafe std.CharAllocator* CastBasicStringToAllocator(std.BasicString* a)
     {
-        return (std.ComparableKey*)a;
+        return (std.CharAllocator*)a;
     }
 
     internal static unsafe void ResetGtEmpty(std.BasicString* a)
@@ -655,7 +655,7 @@ internal partial class Module1
         a->_Bx._Buf[0] = 0;
     }
 
-    internal static unsafe std.ComparableKey* PassThroughJy(std.BasicString* a, std.ComparableKey* _Right)
+    internal static unsafe std.CharAllocator* PassThroughCharAllocator(std.BasicString* a, std.CharAllocator* _Right)
     {
         return _Right;
     }
@@ -729,7 +729,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe std.ComparableKey* PassThroughAllocator(std.ComparableKey* a, std.ComparableKey* _Al)
+    internal static unsafe std.CharAllocator* PassThroughAllocator(std.CharAllocator* a, std.CharAllocator* _Al)
     {
         return a;
     }
@@ -783,14 +783,14 @@ internal partial class Module1
         return (std.Allocator*)a;
     }
 
-    internal static unsafe std.kv* CastKfToKv(std.kf* a)
+    internal static unsafe std.WideCharAllocator* CastKfToWideCharAllocator(std.kf* a)
     {
-        return (std.kv*)a;
+        return (std.WideCharAllocator*)a;
     }
 
-    internal static unsafe std.kv* CastHbToKvAlt(std.WideString* a)
+    internal static unsafe std.WideCharAllocator* CastWideStringToAllocatorAlt(std.WideString* a)
     {
-        return (std.kv*)a;
+        return (std.WideCharAllocator*)a;
     }
 
     internal static unsafe void NoOpStringAssign(std.WideString* a, std.WideString* _Right)
@@ -805,19 +805,19 @@ internal partial class Module1
         return (8U <= a->_Myres) ? true : false;
     }
 
-    internal static unsafe std.kv* PassThroughKvAllocator(std.kv* a, std.kv* _Al)
+    internal static unsafe std.WideCharAllocator* PassThroughWideAllocator(std.WideCharAllocator* a, std.WideCharAllocator* _Al)
     {
         return a;
     }
 
-    internal static unsafe std.ComparableKey* CastKgToJy(std.kg* a)
+    internal static unsafe std.CharAllocator* CastKgToCharAllocator(std.kg* a)
     {
-        return (std.ComparableKey*)a;
+        return (std.CharAllocator*)a;
     }
 
-    internal static unsafe std.ComparableKey* CastKgToJyAlt(std.kg* a)
+    internal static unsafe std.CharAllocator* CastKgToCharAllocatorAlt(std.kg* a)
     {
-        return (std.ComparableKey*)a;
+        return (std.CharAllocator*)a;
     }
 
     internal static unsafe void NoOpGtAssign(std.BasicString* a, std.BasicString* _Right)
@@ -836,7 +836,7 @@ internal partial class Module1
         return (16U <= a->_Myres) ? true : false;
     }
 
-    internal static unsafe sbyte* AllocateArray(std.ComparableKey* a, uint _Count)
+    internal static unsafe sbyte* AllocateArray(std.CharAllocator* a, uint _Count)
     {
         void* result;
 
@@ -943,9 +943,9 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.kv* CastKfToKvAlt(std.kf* a)
+    internal static unsafe std.WideCharAllocator* CastKfToWideCharAllocatorAlt(std.kf* a)
     {
-        return (std.kv*)a;
+        return (std.WideCharAllocator*)a;
     }
 
     internal static unsafe uint GetStringMaxSize(std.WideString* a)
@@ -963,7 +963,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe char* AllocateWideChars(std.kv* a, uint _Count)
+    internal static unsafe char* AllocateWideChars(std.WideCharAllocator* a, uint _Count)
     {
         // The range check runs before the doubling because the byte count is a 32-bit uint. For
         // example, 2147483648 × 2 wraps to 0 and would request an empty block.
@@ -999,7 +999,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe uint GetAllocatorMaxSize(std.ComparableKey* _Unnamed_0)
+    internal static unsafe uint GetAllocatorMaxSize(std.CharAllocator* _Unnamed_0)
     {
         return uint.MaxValue;
     }
@@ -1026,7 +1026,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe uint GetKvMaxSize(std.kv* _Unnamed_0)
+    internal static unsafe uint GetWideCharAllocatorMaxSize(std.WideCharAllocator* _Unnamed_0)
     {
         return 2147483647U;
     }
@@ -1192,7 +1192,7 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.kv* ReturnKv(std.kv* _Arg)
+    internal static unsafe std.WideCharAllocator* ReturnWideCharAllocator(std.WideCharAllocator* _Arg)
     {
         return _Arg;
     }
@@ -1207,7 +1207,7 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.ComparableKey* ReturnJy(std.ComparableKey* _Arg)
+    internal static unsafe std.CharAllocator* ReturnCharAllocator(std.CharAllocator* _Arg)
     {
         return _Arg;
     }
@@ -1229,9 +1229,9 @@ internal partial class Module1
         *_Obj = *_Unnamed_0;
     }
 
-    internal static unsafe void NoOpKvSwap(
-        std.kv* _Left,
-        std.kv* _Unnamed_0
+    internal static unsafe void NoOpWideCharAllocatorSwap(
+        std.WideCharAllocator* _Left,
+        std.WideCharAllocator* _Unnamed_0
     )
     {
     }
@@ -1245,9 +1245,9 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void NoOpJyAssign(
-        std.ComparableKey* _Left,
-        std.ComparableKey* _Unnamed_0
+    internal static unsafe void NoOpCharAllocatorAssign(
+        std.CharAllocator* _Left,
+        std.CharAllocator* _Unnamed_0
     )
     {
     }
@@ -1267,7 +1267,7 @@ internal partial class Module1
         *_Obj = *_Unnamed_0;
     }
 
-    internal static unsafe void NoOpJyAssignAlt(std.ComparableKey* _Left, std.ComparableKey* _Unnamed_0)
+    internal static unsafe void NoOpCharAllocatorAssignAlt(std.CharAllocator* _Left, std.CharAllocator* _Unnamed_0)
     {
     }
 
@@ -1457,7 +1457,7 @@ internal partial class Module1
         dbh(a);
     }
 
-    internal static unsafe std.kv* ReturnKvAlt(std.kv* a)
+    internal static unsafe std.WideCharAllocator* ReturnWideCharAllocatorAlt(std.WideCharAllocator* a)
     {
         return a;
     }

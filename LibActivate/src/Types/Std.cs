@@ -73,7 +73,7 @@ namespace std
         internal _Ref_count_base* _Sharedcount { get => (_Ref_count_base*)rep; set => rep = (uint)value; }
     }
     internal struct codecvt_base { }
-    internal struct ComparableKey { }
+    internal struct CharAllocator { }
     internal struct ContainerData { }
     internal struct ContainerRef { }
     internal struct ContainerView { }
@@ -145,7 +145,7 @@ namespace std
         internal void* _Ptr { get => (void*)ptr; set => ptr = (uint)value; }
         internal _Ref_count_base* _Sharedcount { get => (_Ref_count_base*)rep; set => rep = (uint)value; }
     }
-    internal struct kv { }
+    internal struct WideCharAllocator { }
     internal struct la { }
     internal struct lf { }
     internal struct LicenseAccumulator { }
