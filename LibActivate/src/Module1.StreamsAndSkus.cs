@@ -411,7 +411,7 @@ internal partial class Module1
         return (ContainerView*)reference;
     }
 
-    internal static unsafe std.jf* FlushOutput(std.jf* _Ostr)
+    internal static unsafe std.ostream* FlushOutput(std.ostream* _Ostr)
     {
         gjq(_Ostr);
         return _Ostr;
@@ -419,7 +419,7 @@ internal partial class Module1
 
     internal static unsafe LicenseAccumulator* InsertStreamValue(LicenseAccumulator* _Os, ManagedStream** _Val)
     {
-        gjo((std.jf*)((byte*)_Os + 16), *_Val);
+        gjo((std.ostream*)((byte*)_Os + 16), *_Val);
         return _Os;
     }
 

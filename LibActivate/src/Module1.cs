@@ -1095,7 +1095,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe std.jf* WriteStringToStream(std.jf* _Ostr, std.BasicString* _Str)
+    internal static unsafe std.ostream* WriteStringToStream(std.ostream* _Ostr, std.BasicString* _Str)
     {
         sbyte* ptr = (sbyte*)_Str;
         if (16U <= _Str->_Myres)
@@ -1385,7 +1385,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsSentryOk(std.jf.sentry* a)
+    internal static unsafe bool IsSentryOk(std.ostream.sentry* a)
     {
         return a->_Ok;
     }
@@ -1399,12 +1399,12 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe void DestroyNb(std.nb* a)
+    internal static unsafe void DestroyVectorVal(std.VectorVal* a)
     {
         dba(a);
     }
 
-    internal static unsafe std.nb* InitNb(std.nb* a)
+    internal static unsafe std.VectorVal* InitVectorVal(std.VectorVal* a)
     {
         a->_Myfirst = null;
         a->_Mylast = null;

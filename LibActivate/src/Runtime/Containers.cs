@@ -71,7 +71,7 @@ internal unsafe partial class Module1
         VectorFree(vector, 4);
     }
 
-    internal static void dba(std.nb* vector)
+    internal static void dba(std.VectorVal* vector)
     {
         VectorFree(vector, 4);
     }

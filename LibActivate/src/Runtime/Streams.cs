@@ -122,7 +122,7 @@ internal unsafe partial class Module1
         return start - count;
     }
 
-    private static byte* IosOf(std.jf* os)
+    private static byte* IosOf(std.ostream* os)
     {
         return (byte*)os + ((int*)*(uint*)os)[1];
     }
@@ -143,18 +143,18 @@ internal unsafe partial class Module1
         if (*(int*)(ios + 8) != 0)
             return false;
         if (*(uint*)(ios + 60) != 0)
-            gjq((std.jf*)*(uint*)(ios + 60));
+            gjq((std.ostream*)*(uint*)(ios + 60));
         return *(int*)(ios + 8) == 0;
     }
 
     // ~sentry: unitbuf flushes after each insertion.
-    private static void SentryEnd(std.jf* os, byte* ios)
+    private static void SentryEnd(std.ostream* os, byte* ios)
     {
         if ((*(int*)(ios + 16) & 2) != 0)
             gjq(os);
     }
 
-    internal static void gjq(std.jf* os)
+    internal static void gjq(std.ostream* os)
     {
         byte* ios = IosOf(os);
         void* sb = (void*)*(uint*)(ios + 56);
@@ -163,7 +163,7 @@ internal unsafe partial class Module1
     }
 
     // operator<<(ostream&, string): padded to width with the fill character, left or right by adjustfield.
-    internal static std.jf* der(std.jf* os, sbyte* p, uint n)
+    internal static std.ostream* der(std.ostream* os, sbyte* p, uint n)
     {
         byte* ios = IosOf(os);
         void* sb = (void*)*(uint*)(ios + 56);
@@ -215,7 +215,7 @@ internal unsafe partial class Module1
     }
 
     // operator<<(ostream&, streambuf*): copies characters until the source ends or the stream refuses one.
-    internal static void gjo(std.jf* os, ManagedStream* source)
+    internal static void gjo(std.ostream* os, ManagedStream* source)
     {
         byte* ios = IosOf(os);
         bool copied = false;

@@ -101,7 +101,7 @@ namespace std
     internal struct hw { }
     internal struct ios_base { }
     internal struct IteratorPair { }
-    internal struct jf
+    internal struct ostream
     {
         [StructLayout(LayoutKind.Explicit, Size = 8)]
         internal struct sentry
@@ -162,7 +162,7 @@ namespace std
     internal struct MultiMapImpl { }
     internal struct MultiSetBase { }
     internal struct MultiSetImpl { }
-    internal unsafe struct nb
+    internal unsafe struct VectorVal
     {
         private uint first, last, end;
         internal void* _Myfirst { get => (void*)first; set => first = (uint)value; }
