@@ -238,7 +238,7 @@ internal partial class Module1
         cor((boost.ConnectionHandle*)a);
     }
 
-    internal static unsafe void ReleaseHmCount(boost.hm* a)
+    internal static unsafe void ReleaseConnectionBodyCount(boost.ConnectionBodyPtr* a)
     {
         void* ptr_7 = a->pn.pi_;
         if (ptr_7 != (void*)0)
@@ -356,12 +356,12 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe boost.signals2.detail.connection_body_base* GetConnectionBody(boost.hm* a)
+    internal static unsafe boost.signals2.detail.connection_body_base* GetConnectionBody(boost.ConnectionBodyPtr* a)
     {
         return a->sp;
     }
 
-    internal static unsafe boost.ConnectionHandle* InitHl(boost.ConnectionHandle* a)
+    internal static unsafe boost.ConnectionHandle* InitConnectionHandle(boost.ConnectionHandle* a)
     {
         ((int*)a)[0] = 0;
         ((int*)a)[1] = 0;
@@ -369,14 +369,14 @@ internal partial class Module1
     }
 
     internal static unsafe boost.signals2.detail.foreign_weak_ptr_impl_base* GetForeignWeakPtrImpl(
-        boost.ix* a
+        boost.ForeignWeakImplPtr* a
     )
     {
         return a->sp;
     }
 
-    internal static unsafe boost.ix* SetForeignWeakPtrImpl(
-        boost.ix* a,
+    internal static unsafe boost.ForeignWeakImplPtr* SetForeignWeakPtrImpl(
+        boost.ForeignWeakImplPtr* a,
         boost.signals2.detail.foreign_weak_ptr_impl_base* p
     )
     {
@@ -385,23 +385,23 @@ internal partial class Module1
     }
 
     internal static unsafe boost.exception_detail.error_info_container* GetErrorInfoContainer(
-        boost.exception_detail.iz* a
+        boost.exception_detail.refcount_ptr* a
     )
     {
         return a->px_;
     }
 
-    internal static unsafe boost.exception_detail.iz* CopyErrorInfoContainer(
-        boost.exception_detail.iz* a,
-        boost.exception_detail.iz* x
+    internal static unsafe boost.exception_detail.refcount_ptr* CopyErrorInfoContainer(
+        boost.exception_detail.refcount_ptr* a,
+        boost.exception_detail.refcount_ptr* x
     )
     {
         cry(a, x->px_);
         return a;
     }
 
-    internal static unsafe boost.exception_detail.iz* InitErrorInfoContainer(
-        boost.exception_detail.iz* a
+    internal static unsafe boost.exception_detail.refcount_ptr* InitErrorInfoContainer(
+        boost.exception_detail.refcount_ptr* a
     )
     {
         a->px_ = null;
@@ -1081,7 +1081,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsHmEmpty(boost.hm* p, void* _Unnamed_0)
+    internal static unsafe bool IsConnectionBodyPtrEmpty(boost.ConnectionBodyPtr* p, void* _Unnamed_0)
     {
         return (p->sp == (void*)0) ? true : false;
     }
@@ -1412,8 +1412,8 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe boost.signals2.detail.connection_body_base* GetHmConnectionBody(
-        boost.hm* a
+    internal static unsafe boost.signals2.detail.connection_body_base* GetConnectionBodyAlt(
+        boost.ConnectionBodyPtr* a
     )
     {
         return a->sp;

@@ -290,7 +290,7 @@ internal unsafe partial class Module1
 
     // refcount_ptr<error_info_container>::adopt: release the old container, keep and add_ref the new one
     // (the container's vtable: add_ref slot 3, release slot 4).
-    internal static void cry(boost.exception_detail.iz* holder, boost.exception_detail.error_info_container* px)
+    internal static void cry(boost.exception_detail.refcount_ptr* holder, boost.exception_detail.error_info_container* px)
     {
         if (holder->px_ != null)
             Virtual<Action<IntPtr>>(holder->px_, 4)((IntPtr)holder->px_);

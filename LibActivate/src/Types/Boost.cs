@@ -49,13 +49,13 @@ namespace boost
     {
         [FieldOffset(4)] internal detail.shared_count pn;
     }
-    internal unsafe struct hm
+    internal unsafe struct ConnectionBodyPtr
     {
         private uint px;
         internal signals2.detail.connection_body_base* sp { get => (signals2.detail.connection_body_base*)px; set => px = (uint)value; }
         internal detail.shared_count pn;
     }
-    internal unsafe struct ix
+    internal unsafe struct ForeignWeakImplPtr
     {
         private uint p;
         internal signals2.detail.foreign_weak_ptr_impl_base* sp { get => (signals2.detail.foreign_weak_ptr_impl_base*)p; set => p = (uint)value; }
@@ -164,7 +164,7 @@ namespace boost.detail.variant
 namespace boost.exception_detail
 {
     internal struct error_info_container { }
-    internal unsafe struct iz
+    internal unsafe struct refcount_ptr
     {
         private uint p;
         internal error_info_container* px_ { get => (error_info_container*)p; set => p = (uint)value; }
