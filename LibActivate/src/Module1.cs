@@ -336,7 +336,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ReleaseHnCount(std.BufferHeader* a)
+    internal static unsafe void ReleaseBufferHeaderCount(std.BufferHeader* a)
     {
         void* ptr_14 = a->_Sharedcount;
         if (ptr_14 != (void*)0)
@@ -345,7 +345,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.BufferHeader* MoveHnFrom(std.BufferHeader* a, std.BufferHeader* _Right)
+    internal static unsafe std.BufferHeader* MoveBufferHeader(std.BufferHeader* a, std.BufferHeader* _Right)
     {
         // Ownership passes without touching the count. The source is nulled so its later release
         // does not decrement the shared count a second time.
@@ -408,7 +408,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe void ResetHc(std.VectorBase* a)
+    internal static unsafe void ResetVectorBase(std.VectorBase* a)
     {
         csa(a);
     }
@@ -572,11 +572,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyKs(boost.VoidHandle* a)
+    internal static unsafe void DestroyVoidHandle(boost.VoidHandle* a)
     {
     }
 
-    internal static unsafe std.Allocator* CastHcToKt(std.VectorBase* a)
+    internal static unsafe std.Allocator* CastVectorBaseToAllocator(std.VectorBase* a)
     {
         return (std.Allocator*)a;
     }
@@ -646,7 +646,7 @@ internal partial class Module1
         return (std.CharAllocator*)a;
     }
 
-    internal static unsafe void ResetGtEmpty(std.BasicString* a)
+    internal static unsafe void ResetBasicStringEmpty(std.BasicString* a)
     {
         a->_Mysize = 0U;
         // Capacity 15 is below the narrow threshold of 16, so the reset string reads from its
@@ -660,12 +660,12 @@ internal partial class Module1
         return _Right;
     }
 
-    internal static unsafe uint GetGtLength(std.BasicString* a)
+    internal static unsafe uint GetBasicStringLength(std.BasicString* a)
     {
         return a->_Mysize;
     }
 
-    internal static unsafe std.BasicString* AssignCStringToGt(std.BasicString* a, sbyte* _Ptr)
+    internal static unsafe std.BasicString* AssignCStringToBasicString(std.BasicString* a, sbyte* _Ptr)
     {
         sbyte* ptr = _Ptr;
         if (*_Ptr != 0)
@@ -680,7 +680,7 @@ internal partial class Module1
         return csq(a, _Ptr, (uint)num);
     }
 
-    internal static unsafe void AssignStringFromGt(
+    internal static unsafe void AssignStringFromBasicString(
         std.BasicString* a,
         std.BasicString* _Right,
         std.er _Unnamed_0
@@ -694,7 +694,7 @@ internal partial class Module1
         csq(a, ptr, _Right->_Mysize);
     }
 
-    internal static unsafe void AssignStringWithAllocatorGt(
+    internal static unsafe void AssignBasicStringWithAllocator(
         std.BasicString* a,
         std.BasicString* _Right,
         std._Equal_allocators _Unnamed_0
@@ -778,7 +778,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.Allocator* CastLiToKt(std.ZeroedContainer* a)
+    internal static unsafe std.Allocator* CastZeroedContainerToAllocator(std.ZeroedContainer* a)
     {
         return (std.Allocator*)a;
     }
@@ -820,11 +820,11 @@ internal partial class Module1
         return (std.CharAllocator*)a;
     }
 
-    internal static unsafe void NoOpGtAssign(std.BasicString* a, std.BasicString* _Right)
+    internal static unsafe void NoOpBasicStringAssign(std.BasicString* a, std.BasicString* _Right)
     {
     }
 
-    internal static unsafe uint GetGtMaxSize(std.BasicString* a)
+    internal static unsafe uint GetBasicStringMaxSize(std.BasicString* a)
     {
         return 2147483647U;
     }
@@ -1144,14 +1144,14 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.BufferHeader* InitHn(std.BufferHeader* a)
+    internal static unsafe std.BufferHeader* InitBufferHeader(std.BufferHeader* a)
     {
         a->_Ptr = null;
         a->_Sharedcount = null;
         return a;
     }
 
-    internal static unsafe std.BufferHeader* MoveHoToHn(std.BufferHeader* a, std.ho* _Right)
+    internal static unsafe std.BufferHeader* MoveHoToBufferHeader(std.BufferHeader* a, std.ho* _Right)
     {
         // Same transfer as a move between two BufferHeader values: the source is emptied so only
         // the destination releases the count.
@@ -1162,7 +1162,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe std.BufferHeader* ReturnHn(std.BufferHeader* _Arg)
+    internal static unsafe std.BufferHeader* ReturnBufferHeader(std.BufferHeader* _Arg)
     {
         return _Arg;
     }
@@ -1175,7 +1175,7 @@ internal partial class Module1
         _Right->_Sharedcount = null;
     }
 
-    internal static unsafe std.BasicString* ReturnGt(std.BasicString* _Arg)
+    internal static unsafe std.BasicString* ReturnBasicString(std.BasicString* _Arg)
     {
         return _Arg;
     }
@@ -1197,12 +1197,12 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.BasicString* ReturnGtValue(std.BasicString* _Val)
+    internal static unsafe std.BasicString* ReturnBasicStringValue(std.BasicString* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.BasicString* ReturnGtRef(std.BasicString* _Val)
+    internal static unsafe std.BasicString* ReturnBasicStringRef(std.BasicString* _Val)
     {
         return _Val;
     }
@@ -1330,7 +1330,7 @@ internal partial class Module1
         cml((std.locale*)a);
     }
 
-    internal static unsafe void DestroyMyFacet(std.MultiSetBase* a)
+    internal static unsafe void DestroyMultiSetBase(std.MultiSetBase* a)
     {
         dau((std.MultiSetImpl*)a);
     }
@@ -1340,7 +1340,7 @@ internal partial class Module1
         dbh((std.nf*)a);
     }
 
-    internal static unsafe void DestroyMxFacet(std.MultiMapBase* a)
+    internal static unsafe void DestroyMultiMapBase(std.MultiMapBase* a)
     {
         daq((std.MultiMapImpl*)a);
     }
@@ -1350,7 +1350,7 @@ internal partial class Module1
         cyh((LicensingService*)a);
     }
 
-    internal static unsafe void DestroyMwFacet(std.MapBase* a)
+    internal static unsafe void DestroyMapBase(std.MapBase* a)
     {
         dam((std.MapImpl*)a);
     }
@@ -1369,17 +1369,17 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe void DestroyMw(std.MapImpl* a)
+    internal static unsafe void DestroyMapImpl(std.MapImpl* a)
     {
         dam(a);
     }
 
-    internal static unsafe void DestroyMx(std.MultiMapImpl* a)
+    internal static unsafe void DestroyMultiMapImpl(std.MultiMapImpl* a)
     {
         daq(a);
     }
 
-    internal static unsafe void DestroyMy(std.MultiSetImpl* a)
+    internal static unsafe void DestroyMultiSetImpl(std.MultiSetImpl* a)
     {
         dau(a);
     }
@@ -1442,12 +1442,12 @@ internal partial class Module1
         return num;
     }
 
-    internal static unsafe void* GetKsPointer(boost.VoidHandle* a)
+    internal static unsafe void* GetVoidHandlePointer(boost.VoidHandle* a)
     {
         return a;
     }
 
-    internal static unsafe boost.VoidHandle* ReturnKs(boost.VoidHandle* a)
+    internal static unsafe boost.VoidHandle* ReturnVoidHandle(boost.VoidHandle* a)
     {
         return a;
     }

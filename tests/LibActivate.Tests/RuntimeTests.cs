@@ -29,9 +29,9 @@ namespace LibActivate.Tests
         public void NarrowStringIsAssignedFoundErasedAndCompared(string text)
         {
             std.BasicString* s = New<std.BasicString>(24), copy = New<std.BasicString>(24);
-            Module1.ResetGtEmpty(s);
-            Module1.ResetGtEmpty(copy);
-            Module1.AssignCStringToGt(s, C(text));
+            Module1.ResetBasicStringEmpty(s);
+            Module1.ResetBasicStringEmpty(copy);
+            Module1.AssignCStringToBasicString(s, C(text));
             Assert.Equal(text, Module1.GetString(s));
             Assert.Equal(text.Length < 16, Module1.GetStringData(s) == (sbyte*)s);
             Assert.True((ulong)Module1.GetStringData(s) < 0x80000000UL);
@@ -114,11 +114,11 @@ namespace LibActivate.Tests
             Module1.InitEmptyVector(set);
             uint* words = (uint*)set;
             FNELicense* license = New<FNELicense>(88);
-            Module1.ResetGtEmpty(Module1.GetLicenseName(license));
-            Module1.ResetGtEmpty(Module1.GetLicenseDescription(license));
+            Module1.ResetBasicStringEmpty(Module1.GetLicenseName(license));
+            Module1.ResetBasicStringEmpty(Module1.GetLicenseDescription(license));
             for (int i = 0; i < 5; i++)
             {
-                Module1.AssignCStringToGt(Module1.GetLicenseName(license), C("feature number " + i));
+                Module1.AssignCStringToBasicString(Module1.GetLicenseName(license), C("feature number " + i));
                 *((byte*)license + 48) = (byte)(i % 2);
                 FNELicense* added = Module1.eqa(set, (int)(i == 3 ? words[0] : words[1]), license);
                 Assert.True(Module1.LicensesEqual(added, license));
