@@ -90,7 +90,7 @@ internal partial class Module1
 
     internal static unsafe void* GetRefCountTargetOrNull(std._Ref_count_base* a, type_info* _Unnamed_0)
     {
-        return (void*)0;
+        return null;
     }
 
     internal static unsafe std._Ref_count_base* InitRefCount(std._Ref_count_base* a)
@@ -140,10 +140,9 @@ internal partial class Module1
     {
         // A null pi_ marks an empty handle, and nothing is released for it. The pointer is passed
         // to cni as a 32-bit uint.
-        void* ptr_10 = a->pi_;
-        if (ptr_10 != (void*)0)
+        if (a->pi_ != null)
         {
-            cni((uint)ptr_10);
+            cni((uint)a->pi_);
         }
     }
 
@@ -161,7 +160,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsSharedCountEmpty(boost.detail.shared_count* a)
     {
-        return (a->pi_ == (void*)0) ? true : false;
+        return a->pi_ == null;
     }
 
     internal static unsafe boost.detail.weak_count* InitWeakCount(boost.detail.weak_count* a)
@@ -207,19 +206,17 @@ internal partial class Module1
 
     internal static unsafe void ReleaseSlotCount(boost.CountedHandle* a)
     {
-        void* ptr_9 = a->pn.pi_;
-        if (ptr_9 != (void*)0)
+        if (a->pn.pi_ != null)
         {
-            cni((uint)ptr_9);
+            cni((uint)a->pn.pi_);
         }
     }
 
     internal static unsafe void ReleaseHiCount(boost.hi* a)
     {
-        void* ptr_13 = a->pn.pi_;
-        if (ptr_13 != (void*)0)
+        if (a->pn.pi_ != null)
         {
-            cni((uint)ptr_13);
+            cni((uint)a->pn.pi_);
         }
     }
 
@@ -240,10 +237,9 @@ internal partial class Module1
 
     internal static unsafe void ReleaseConnectionBodyCount(boost.ConnectionBodyPtr* a)
     {
-        void* ptr_7 = a->pn.pi_;
-        if (ptr_7 != (void*)0)
+        if (a->pn.pi_ != null)
         {
-            cni((uint)ptr_7);
+            cni((uint)a->pn.pi_);
         }
     }
 
@@ -329,19 +325,17 @@ internal partial class Module1
 
     internal static unsafe void ReleaseHoCount(std.ho* a)
     {
-        void* ptr_3 = a->_Sharedcount;
-        if (ptr_3 != (void*)0)
+        if (a->_Sharedcount != null)
         {
-            cmg((uint)ptr_3);
+            cmg((uint)a->_Sharedcount);
         }
     }
 
     internal static unsafe void ReleaseBufferHeaderCount(std.BufferHeader* a)
     {
-        void* ptr_14 = a->_Sharedcount;
-        if (ptr_14 != (void*)0)
+        if (a->_Sharedcount != null)
         {
-            cmg((uint)ptr_14);
+            cmg((uint)a->_Sharedcount);
         }
     }
 
@@ -444,7 +438,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsStringEmpty(std.BasicString* a)
     {
-        return (a->_Mysize == 0U) ? true : false;
+        return a->_Mysize == 0U;
     }
 
     internal static unsafe uint GetStringLength(std.BasicString* a)
@@ -523,10 +517,9 @@ internal partial class Module1
 
     internal static unsafe void ReleaseKc(boost.kc* a)
     {
-        void* ptr_5 = a->pn.pi_;
-        if (ptr_5 != (void*)0)
+        if (a->pn.pi_ != null)
         {
-            cni((uint)ptr_5);
+            cni((uint)a->pn.pi_);
         }
     }
 
@@ -552,19 +545,17 @@ internal partial class Module1
 
     internal static unsafe void ReleaseKm(std.km* a)
     {
-        void* ptr_15 = a->_Sharedcount;
-        if (ptr_15 != (void*)0)
+        if (a->_Sharedcount != null)
         {
-            cmg((uint)ptr_15);
+            cmg((uint)a->_Sharedcount);
         }
     }
 
     internal static unsafe void ReleaseKb(std.kb* a)
     {
-        void* ptr_16 = a->_Sharedcount;
-        if (ptr_16 != (void*)0)
+        if (a->_Sharedcount != null)
         {
-            cmg((uint)ptr_16);
+            cmg((uint)a->_Sharedcount);
         }
     }
 
@@ -743,7 +734,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AreIntsEqual(int* _Left, int* _Right)
     {
-        return (*_Left == *_Right) ? true : false;
+        return *_Left == *_Right;
     }
 
     internal static unsafe uint GetCStringLength(sbyte* _First)
@@ -802,7 +793,7 @@ internal partial class Module1
     {
         // True when the capacity is 8 or more, that is, when the data lives at _Bx._Ptr rather
         // than inline.
-        return (8U <= a->_Myres) ? true : false;
+        return 8U <= a->_Myres;
     }
 
     internal static unsafe std.WideCharAllocator* PassThroughWideAllocator(std.WideCharAllocator* a, std.WideCharAllocator* _Al)
@@ -833,7 +824,7 @@ internal partial class Module1
     internal static unsafe bool IsStringValLarge(std.StringVal* a)
     {
         // True when the capacity is 16 or more, that is, when the data lives at _Bx._Ptr.
-        return (16U <= a->_Myres) ? true : false;
+        return 16U <= a->_Myres;
     }
 
     internal static unsafe sbyte* AllocateArray(std.CharAllocator* a, uint _Count)
@@ -852,7 +843,7 @@ internal partial class Module1
         }
         else
         {
-            result = (void*)0;
+            result = null;
         }
         return (sbyte*)result;
     }
@@ -985,7 +976,7 @@ internal partial class Module1
         }
         else
         {
-            result = (void*)0;
+            result = null;
         }
         return (char*)result;
     }
@@ -1019,10 +1010,9 @@ internal partial class Module1
         boost.CountedHandle* where
     )
     {
-        void* ptr = where->pn.pi_;
-        if (ptr != (void*)0)
+        if (where->pn.pi_ != null)
         {
-            cni((uint)ptr);
+            cni((uint)where->pn.pi_);
         }
     }
 
@@ -1037,19 +1027,17 @@ internal partial class Module1
         boost.le* _Unnamed_0
     )
     {
-        void* ptr = where->pn.pi_;
-        if (ptr != (void*)0)
+        if (where->pn.pi_ != null)
         {
-            cni((uint)ptr);
+            cni((uint)where->pn.pi_);
         }
     }
 
     internal static unsafe void* DeleteSlot(boost.CountedHandle* a, uint _Flags)
     {
-        void* ptr = a->pn.pi_;
-        if (ptr != (void*)0)
+        if (a->pn.pi_ != null)
         {
-            cni((uint)ptr);
+            cni((uint)a->pn.pi_);
         }
         // Bit 0 of _Flags frees the 8-byte handle after its count is released. Without the bit,
         // only the count is dropped.
@@ -1083,7 +1071,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsConnectionBodyPtrEmpty(boost.ConnectionBodyPtr* p, void* _Unnamed_0)
     {
-        return (p->sp == (void*)0) ? true : false;
+        return p->sp == null;
     }
 
     internal static unsafe std.chrono.Ticks* SetChronoValue(
@@ -1120,7 +1108,7 @@ internal partial class Module1
         bool flag = false;
         try
         {
-            if (ptr != (void*)0)
+            if (ptr != null)
             {
                 result = ConstructSignalsService(ptr);
                 // The flag is set only after construction returns. It is also set on the null path
@@ -1129,7 +1117,7 @@ internal partial class Module1
             }
             else
             {
-                result = (SignalsServiceLegacy*)((void*)0);
+                result = null;
                 flag = true;
             }
         }
@@ -1311,7 +1299,7 @@ internal partial class Module1
         {
             return @new(_Bytes);
         }
-        return (void*)0;
+        return null;
     }
 
     internal static uint ScaleCountToBytes(uint _Count)
