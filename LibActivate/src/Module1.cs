@@ -471,8 +471,7 @@ internal partial class Module1
             }
             while (*ptr != 0);
         }
-        int num = (int)(ptr - _Ptr);
-        return cre(a, _Ptr, (uint)num);
+        return cre(a, _Ptr, (uint)(ptr - _Ptr));
     }
 
     internal static unsafe std.BasicString* AssignStringCopy(std.BasicString* a, std.BasicString* _Right)
@@ -667,8 +666,7 @@ internal partial class Module1
             }
             while (*ptr != 0);
         }
-        int num = (int)(ptr - _Ptr);
-        return csq(a, _Ptr, (uint)num);
+        return csq(a, _Ptr, (uint)(ptr - _Ptr));
     }
 
     internal static unsafe void AssignStringFromBasicString(
@@ -749,7 +747,7 @@ internal partial class Module1
             }
             while (*ptr != 0);
         }
-        return (uint)((int)(ptr - _First));
+        return (uint)(ptr - _First);
     }
 
     internal static unsafe void* GetMembersTypePointer(boost.signals2.detail.iu.members_type* a)
@@ -765,8 +763,7 @@ internal partial class Module1
     internal static unsafe uint* MaxUintPointer(uint* _Left, uint* _Right)
     {
         // On equal values, the left pointer is returned.
-        uint* result = (*_Left >= *_Right) ? _Left : _Right;
-        return result;
+        return (*_Left >= *_Right) ? _Left : _Right;
     }
 
     internal static unsafe std.Allocator* CastZeroedContainerToAllocator(std.ZeroedContainer* a)
@@ -1171,8 +1168,7 @@ internal partial class Module1
     internal static unsafe uint* MinUintPointer(uint* _Left, uint* _Right)
     {
         // On equal values, the left pointer is returned.
-        uint* result = (*_Right >= *_Left) ? _Left : _Right;
-        return result;
+        return (*_Right >= *_Left) ? _Left : _Right;
     }
 
     internal static unsafe std.WideString* ReturnWideString(std.WideString* _Val)
