@@ -148,8 +148,7 @@ internal unsafe partial class Module1
 
 	internal static void* PlacementNew(uint size, void* _Where, PlacementNewScopeB.__clr_placement_new_t tag)
 	{
-		void* result = _Where;
-		return result;
+		return _Where;
 	}
 
 	internal static int CopyFile(sbyte* lpExistingFileName, sbyte* lpNewFileName, int bFailIfExists)

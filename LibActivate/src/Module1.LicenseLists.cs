@@ -2,8 +2,7 @@ internal partial class Module1
 {
     internal static unsafe boost.signals2.connection* ForwardConnectionPointer(boost.signals2.connection* _Arg)
     {
-        var result = _Arg;
-        return result;
+        return _Arg;
     }
 
     /// <summary>
@@ -39,14 +38,12 @@ internal partial class Module1
 
     internal static unsafe std.StreamBuffer* ForwardValueHolder(std.StreamBuffer* _Val)
     {
-        var result = _Val;
-        return result;
+        return _Val;
     }
 
     internal static unsafe boost.FallbackTypeHolder* ForwardVariantSlot(boost.FallbackTypeHolder* _Ptr)
     {
-        var result = _Ptr;
-        return result;
+        return _Ptr;
     }
 
     internal static unsafe std.ContainerRef* ZeroPointerVector(std.ContainerRef* self, std._Zero_then_variadic_args_t tag)
@@ -79,20 +76,17 @@ internal partial class Module1
 
     internal static unsafe sbyte* ForwardBytePointer(sbyte* _Ptr)
     {
-        var result = _Ptr;
-        return result;
+        return _Ptr;
     }
 
     internal static unsafe sbyte* ReturnBytePointer(sbyte* _Ptr)
     {
-        var result = _Ptr;
-        return result;
+        return _Ptr;
     }
 
     internal static unsafe sbyte* PassBytePointer(sbyte* _Val)
     {
-        var result = _Val;
-        return result;
+        return _Val;
     }
 
     /// <summary>
@@ -393,8 +387,7 @@ internal partial class Module1
 
     internal static unsafe boost.signals2.detail.connection_body_base** ForwardConnectionBodySlot(boost.signals2.detail.connection_body_base** _Arg)
     {
-        var result = _Arg;
-        return result;
+        return _Arg;
     }
 
     /// <summary>
@@ -491,8 +484,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool AlwaysEqualAllocators(std.CharAllocator* _Lhs, std.CharAllocator* _Rhs)
     {
-        var result = true;
-        return result;
+        return true;
     }
 
     internal static unsafe std.ValueSlot* AssignValueSlot(std.ValueSlot* self, std.ValueSlot* source)
@@ -570,8 +562,7 @@ internal partial class Module1
 
     internal static unsafe std.ValueSlot* ForwardValueSlot(std.ValueSlot* f, boost.signals2.detail.value_tag tag)
     {
-        var result = f;
-        return result;
+        return f;
     }
 
     internal static unsafe void VisitTrackedObject(boost.signals2.detail.tracked_objects_visitor* visitor, std.ValueSlot* t)
@@ -660,8 +651,7 @@ internal partial class Module1
 
     internal static unsafe std.CharAllocator* ForwardCharAllocator(std.CharAllocator* _Arg)
     {
-        var result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static unsafe void VisitTrackedObjectIndexed(boost.signals2.detail.tracked_objects_visitor* visitor, std.ValueSlot* t, int index)
@@ -806,14 +796,12 @@ internal partial class Module1
 
     internal static unsafe std.ReferenceHolder* ForwardReferenceHolder(std.ReferenceHolder* self)
     {
-        var result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe std.ValueSlot* ForwardValueSlotB(std.ValueSlot* o)
     {
-        var result = o;
-        return result;
+        return o;
     }
 
     internal static unsafe void VisitTrackedValueByPointer(boost.signals2.detail.tracked_objects_visitor* self, std.ValueSlot** t, boost.mpl.MplTypeTag* typeTag)
@@ -831,8 +819,7 @@ internal partial class Module1
 
     internal static unsafe std.ValueSlot* ForwardValueSlotC(std.ValueSlot* o)
     {
-        var result = o;
-        return result;
+        return o;
     }
 
     /// <summary>
@@ -854,8 +841,7 @@ internal partial class Module1
 
     internal static unsafe void* PlacementNew(uint size, void* _Where, ak.__clr_placement_new_t tag)
     {
-        var result = _Where;
-        return result;
+        return _Where;
     }
 
     /// <summary>

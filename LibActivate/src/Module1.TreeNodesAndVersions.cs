@@ -151,8 +151,7 @@ internal partial class Module1
     }
     internal static unsafe boost.property_tree.aco* PassThroughTree(boost.property_tree.aco* o)
     {
-        boost.property_tree.aco* result = o;
-        return result;
+        return o;
     }
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsSameNode(boost.iterators.agj* left, boost.iterators.agj* x)
@@ -162,8 +161,7 @@ internal partial class Module1
     }
     internal static unsafe sbyte* PassThroughPointer(sbyte* _Arg)
     {
-        sbyte* result = _Arg;
-        return result;
+        return _Arg;
     }
     internal static unsafe std._Unused_parameter* PassThroughUnused(std._Unused_parameter* unused, std.fs* tag)
     {
@@ -190,8 +188,7 @@ internal partial class Module1
     }
     internal static std.acs CopyPredicate(std.acs _Val)
     {
-        std.acs result = _Val;
-        return result;
+        return _Val;
     }
     internal static unsafe void AdvancePointer(boost.multi_index.detail.afe** _Where, int _Off)
     {
@@ -213,18 +210,15 @@ internal partial class Module1
     }
     internal static unsafe std.BasicString* PassThroughString(std.BasicString* _Arg)
     {
-        std.BasicString* result = _Arg;
-        return result;
+        return _Arg;
     }
     internal static unsafe boost.property_tree.aco* PassThroughRoot(boost.property_tree.aco* _Arg)
     {
-        boost.property_tree.aco* result = _Arg;
-        return result;
+        return _Arg;
     }
     internal static unsafe std.BasicString* PassThroughStringAlt(std.BasicString* _Arg)
     {
-        std.BasicString* result = _Arg;
-        return result;
+        return _Arg;
     }
     internal static unsafe void* ToVoidPointer(boost.property_tree.json_parser.detail.afl.layer* _It)
     {
@@ -284,8 +278,7 @@ internal partial class Module1
     }
     internal static unsafe boost.property_tree.json_parser.detail.afl* PassThroughLayerStack(boost.property_tree.json_parser.detail.afl* o)
     {
-        boost.property_tree.json_parser.detail.afl* result = o;
-        return result;
+        return o;
     }
     internal static unsafe boost.property_tree.json_parser.detail.afl.layer* PopFront(std.ahb* range)
     {
@@ -407,8 +400,7 @@ internal partial class Module1
     }
     internal static unsafe boost.property_tree.json_parser.detail.afl.layer* PassThroughLayer(boost.property_tree.json_parser.detail.afl.layer* _Arg)
     {
-        boost.property_tree.json_parser.detail.afl.layer* result = _Arg;
-        return result;
+        return _Arg;
     }
     internal static unsafe boost.property_tree.json_parser.detail.afl.layer* CopyLayerRange(boost.property_tree.json_parser.detail.afl.layer* _First, boost.property_tree.json_parser.detail.afl.layer* _Last, boost.property_tree.json_parser.detail.afl.layer* _Dest)
     {
@@ -435,13 +427,11 @@ internal partial class Module1
     }
     internal static unsafe boost.multi_index.detail.acp* PassThroughNode(boost.multi_index.detail.acp* _Arg)
     {
-        boost.multi_index.detail.acp* result = _Arg;
-        return result;
+        return _Arg;
     }
     internal static unsafe bool* PassThroughFlag(bool* _Arg)
     {
-        bool* result = _Arg;
-        return result;
+        return _Arg;
     }
     internal static unsafe boost.multi_index.detail.aes* InsertNodeChecked(boost.multi_index.detail.aek* index, std.adq* v, boost.multi_index.detail.aes** x, boost.multi_index.detail.lvalue_tag variant)
     {
@@ -463,13 +453,11 @@ internal partial class Module1
     }
     internal static unsafe boost._mfi.adj* PassThroughAdj(boost._mfi.adj* f, int unused)
     {
-        boost._mfi.adj* result = f;
-        return result;
+        return f;
     }
     internal static unsafe boost._mfi.adk* PassThroughAdk(boost._mfi.adk* f, int unused)
     {
-        boost._mfi.adk* result = f;
-        return result;
+        return f;
     }
     internal static unsafe boost._bi.ahg* WrapByteBuffer(boost._bi.ahg* binding, byte* a1)
     {
@@ -478,8 +466,7 @@ internal partial class Module1
     }
     internal static unsafe boost.vm* PassThroughVm(boost.vm* value)
     {
-        boost.vm* result = value;
-        return result;
+        return value;
     }
     internal static unsafe boost.multi_index.detail.afk* GetNodeFromLink(boost.multi_index.detail.acv* iterator)
     {
@@ -501,8 +488,7 @@ internal partial class Module1
     }
     internal static unsafe boost.multi_index.detail.afe* PassThroughAfe(boost.multi_index.detail.afe* _Arg)
     {
-        boost.multi_index.detail.afe* result = _Arg;
-        return result;
+        return _Arg;
     }
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsLessPointer(std.acs* predicate, boost.multi_index.detail.afe* _Left, boost.multi_index.detail.afe* _Right)
@@ -551,8 +537,7 @@ internal partial class Module1
     }
     internal static unsafe boost.property_tree.json_parser.detail.afl.layer* PassThroughLayerRef(boost.property_tree.json_parser.detail.afl.layer* _Arg)
     {
-        boost.property_tree.json_parser.detail.afl.layer* result = _Arg;
-        return result;
+        return _Arg;
     }
     internal static unsafe boost.multi_index.detail.aes** PassThroughNodeRef(boost.multi_index.detail.aes** _Arg)
     {
@@ -561,8 +546,7 @@ internal partial class Module1
     }
     internal static unsafe bool* PassThroughBoolRef(bool* _Arg)
     {
-        bool* result = _Arg;
-        return result;
+        return _Arg;
     }
     internal static unsafe boost.property_tree.json_parser.detail.agg** CastToGroupRef(boost._bi.list0* list, boost._bi.adi* v)
     {
@@ -576,13 +560,11 @@ internal partial class Module1
     }
     internal static unsafe sbyte* PassThroughCharPointer2(sbyte* _Arg)
     {
-        sbyte* result = _Arg;
-        return result;
+        return _Arg;
     }
     internal static unsafe std.fw* PassThroughFw(std.fw* value, sbyte** first, sbyte** last, boost.property_tree.detail.LocaleHandle* locale)
     {
-        std.fw* result = value;
-        return result;
+        return value;
     }
     internal static unsafe void NoOpCharAllocatorPair(std.CharAllocator* _Left, std.CharAllocator* _Right)
     {
@@ -661,8 +643,7 @@ internal partial class Module1
     }
     internal static unsafe boost.multi_index.detail.afe* PassThroughIndex(boost.multi_index.detail.afe* _Arg)
     {
-        boost.multi_index.detail.afe* result = _Arg;
-        return result;
+        return _Arg;
     }
     internal static unsafe boost.multi_index.detail.afe** PassThroughIndexRef(boost.multi_index.detail.afe** _Arg)
     {
@@ -704,13 +685,11 @@ internal partial class Module1
     }
     internal static unsafe uint* PassThroughUnsignedPtr(uint* _Arg)
     {
-        uint* result = _Arg;
-        return result;
+        return _Arg;
     }
     internal static unsafe byte* PassThroughBytePtr(byte* _Arg)
     {
-        byte* result = _Arg;
-        return result;
+        return _Arg;
     }
     internal static unsafe void ReleaseHeaderPair(boost.multi_index.detail.afh* first, boost.multi_index.detail.afh* second)
     {
@@ -745,8 +724,7 @@ internal partial class Module1
     }
     internal static unsafe void* PlacementNew(uint size, void* _Where, aj.__clr_placement_new_t tag)
     {
-        void* result = _Where;
-        return result;
+        return _Where;
     }
     internal static unsafe tm* ToLocalTime(long* _Time)
     {
@@ -830,8 +808,7 @@ internal partial class Module1
     }
     internal static unsafe void* PlacementNew(uint size, void* _Where, ai.__clr_placement_new_t tag)
     {
-        void* result = _Where;
-        return result;
+        return _Where;
     }
     internal static unsafe std.ios_base* ConfigureStream(std.ios_base* _Iosbase)
     {
