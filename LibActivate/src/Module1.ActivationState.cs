@@ -638,7 +638,7 @@ internal unsafe partial class Module1
 		return vector;
 	}
 
-	internal static char* GetStringData(WideString* buffer)
+	internal static char* GetStringData(StringBuffer* buffer)
 	{
 		char* result = (char*)buffer;
 		// The word at offset 20 holds the capacity in wide characters. At 8 or more, the text is
@@ -652,7 +652,7 @@ internal unsafe partial class Module1
 		return result;
 	}
 
-	internal static char* GetStringDataAt(WideString* buffer, uint _Off)
+	internal static char* GetStringDataAt(StringBuffer* buffer, uint _Off)
 	{
 		char* result = (char*)buffer;
 		if (8u <= (uint)*(int*)((sbyte*)buffer + 20))
@@ -664,7 +664,7 @@ internal unsafe partial class Module1
 		return (char*)((sbyte*)result + (int)(_Off * 2u));
 	}
 
-	internal static WideString* AppendCharacter(WideString* buffer, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	internal static StringBuffer* AppendCharacter(StringBuffer* buffer, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
 		Module1.ebq(buffer, _Ch);
 		return buffer;

@@ -140,7 +140,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsEmptyWideString(std.WideString* buffer)
+    internal unsafe static bool IsEmptyStringBuffer(std.StringBuffer* buffer)
     {
         // A length of zero at offset 16 means empty.
         return *(int*)((byte*)buffer + 16) == 0;
@@ -632,7 +632,7 @@ internal partial class Module1
         return allocator;
     }
 
-    internal unsafe static std.WideString* AssignWideStringAt(std.WideString* buffer, uint _Off, char* _Ptr)
+    internal unsafe static std.StringBuffer* AssignWideStringAt(std.StringBuffer* buffer, uint _Off, char* _Ptr)
     {
         // _Ptr must be null-terminated, scanning two-byte chars up to '\0'.
         char* end = _Ptr;
@@ -640,7 +640,7 @@ internal partial class Module1
         return AssignWideStringAt(buffer, _Off, _Ptr, (uint)(end - _Ptr));
     }
 
-    internal unsafe static std.WideString* AssignWideString(std.WideString* buffer, char* _Ptr)
+    internal unsafe static std.StringBuffer* AssignWideString(std.StringBuffer* buffer, char* _Ptr)
     {
         char* end = _Ptr;
         while (*end != '\0') end++;
@@ -715,7 +715,7 @@ internal partial class Module1
         return *_It;
     }
 
-    internal unsafe static std.WideString* IdentityStringPointer(std.WideString* _Arg)
+    internal unsafe static std.StringBuffer* IdentityStringPointer(std.StringBuffer* _Arg)
     {
         return _Arg;
     }

@@ -687,7 +687,7 @@ internal partial class Module1
         return new string(s);
     }
 
-    internal static unsafe string wGetString(WideString* str)
+    internal static unsafe string wGetString(StringBuffer* str)
     {
         char* s = (char*)str;
 
@@ -723,7 +723,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe char* GetWCStringData(WideString* str)
+    internal static unsafe char* GetWCStringData(StringBuffer* str)
     {
         char* data = (char*)str;
 

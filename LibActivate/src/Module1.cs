@@ -408,7 +408,7 @@ internal partial class Module1
     }
 
     internal static unsafe uint FindCharAt(
-        std.WideString* a,
+        std.StringBuffer* a,
         [MarshalAs(UnmanagedType.U2)] char _Ch,
         uint _Off
     )
@@ -423,7 +423,7 @@ internal partial class Module1
         return cwe(ptr, a->_Mysize, _Off, _Ch);
     }
 
-    internal static unsafe std.WideString* AssignString(std.WideString* a, std.WideString* _Right)
+    internal static unsafe std.StringBuffer* AssignString(std.StringBuffer* a, std.StringBuffer* _Right)
     {
         // Guards self-assignment. Otherwise csc would reset the string before csh copies from that
         // same string.
@@ -571,12 +571,12 @@ internal partial class Module1
         return (std.Allocator*)a;
     }
 
-    internal static unsafe std.WideCharAllocator* CastWideStringToAllocator(std.WideString* a)
+    internal static unsafe std.WideCharAllocator* CastWideStringToAllocator(std.StringBuffer* a)
     {
         return (std.WideCharAllocator*)a;
     }
 
-    internal static unsafe void ResetStringEmpty(std.WideString* a)
+    internal static unsafe void ResetStringEmpty(std.StringBuffer* a)
     {
         a->_Mysize = 0U;
         // Capacity 7 is below the wide-string threshold of 8, so readers take the inline buffer,
@@ -585,14 +585,14 @@ internal partial class Module1
         a->_Bx._Buf[0] = '\0';
     }
 
-    internal static unsafe std.WideCharAllocator* PassThroughWideCharAllocator(std.WideString* a, std.WideCharAllocator* _Right)
+    internal static unsafe std.WideCharAllocator* PassThroughWideCharAllocator(std.StringBuffer* a, std.WideCharAllocator* _Right)
     {
         return _Right;
     }
 
     internal static unsafe void AssignStringWithAllocator(
-        std.WideString* a,
-        std.WideString* _Right,
+        std.StringBuffer* a,
+        std.StringBuffer* _Right,
         std._Equal_allocators _Unnamed_0
     )
     {
@@ -776,12 +776,12 @@ internal partial class Module1
         return (std.WideCharAllocator*)a;
     }
 
-    internal static unsafe std.WideCharAllocator* CastWideStringToAllocatorAlt(std.WideString* a)
+    internal static unsafe std.WideCharAllocator* CastWideStringToAllocatorAlt(std.StringBuffer* a)
     {
         return (std.WideCharAllocator*)a;
     }
 
-    internal static unsafe void NoOpStringAssign(std.WideString* a, std.WideString* _Right)
+    internal static unsafe void NoOpStringAssign(std.StringBuffer* a, std.StringBuffer* _Right)
     {
     }
 
@@ -936,7 +936,7 @@ internal partial class Module1
         return (std.WideCharAllocator*)a;
     }
 
-    internal static unsafe uint GetStringMaxSize(std.WideString* a)
+    internal static unsafe uint GetStringMaxSize(std.StringBuffer* a)
     {
         return 2147483646U;
     }
@@ -1171,7 +1171,7 @@ internal partial class Module1
         return (*_Right >= *_Left) ? _Left : _Right;
     }
 
-    internal static unsafe std.WideString* ReturnWideString(std.WideString* _Val)
+    internal static unsafe std.StringBuffer* ReturnWideString(std.StringBuffer* _Val)
     {
         return _Val;
     }

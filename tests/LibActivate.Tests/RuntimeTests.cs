@@ -64,7 +64,7 @@ namespace LibActivate.Tests
         [InlineData("eight or more wide")]
         public void WideStringIsAssignedFoundAndGrown(string text)
         {
-            std.WideString* w = New<std.WideString>(24);
+            std.StringBuffer* w = New<std.StringBuffer>(24);
             Module1.ResetStringEmpty(w);
             fixed (char* p = text)
                 Module1.AssignWideString(w, p);
@@ -77,7 +77,7 @@ namespace LibActivate.Tests
             Assert.Equal(text + "?", Module1.wGetString(w));
             Assert.NotEqual((IntPtr)w, (IntPtr)Module1.GetWCStringData(w));
             Module1.csc(w);
-            Assert.True(Module1.IsEmptyWideString(w));
+            Assert.True(Module1.IsEmptyStringBuffer(w));
         }
 
         [Fact]

@@ -144,7 +144,7 @@ internal unsafe partial class Module1
         StrTidy(s, 1, 4);
     }
 
-    internal static void csc(std.WideString* s)
+    internal static void csc(std.StringBuffer* s)
     {
         StrTidy(s, 2, 4);
     }
@@ -155,7 +155,7 @@ internal unsafe partial class Module1
         StrReplace(s, 1, 4, 0, StrSize(s, 4), StrData(right, 1, 4), StrSize(right, 4));
     }
 
-    internal static void csh(std.WideString* s, std.WideString* right)
+    internal static void csh(std.StringBuffer* s, std.StringBuffer* right)
     {
         StrReplace(s, 2, 4, 0, StrSize(s, 4), StrData(right, 2, 4), StrSize(right, 4));
     }
@@ -190,7 +190,7 @@ internal unsafe partial class Module1
         return dac(left, right);
     }
 
-    internal static void ebq(std.WideString* s, char ch)
+    internal static void ebq(std.StringBuffer* s, char ch)
     {
         StrReplace(s, 2, 4, StrSize(s, 4), 0, null, 1, ch);
     }
@@ -288,13 +288,13 @@ internal unsafe partial class Module1
         return (std.BasicString*)StrReplace(s, 1, 4, off, nx, p, count);
     }
 
-    internal static std.WideString* AssignWideStringAt(std.WideString* s, uint off, char* p, uint count)
+    internal static std.StringBuffer* AssignWideStringAt(std.StringBuffer* s, uint off, char* p, uint count)
     {
-        return (std.WideString*)StrReplace(s, 2, 4, off, 0, p, count);
+        return (std.StringBuffer*)StrReplace(s, 2, 4, off, 0, p, count);
     }
 
-    internal static std.WideString* AssignWideString(std.WideString* s, char* p, uint count)
+    internal static std.StringBuffer* AssignWideString(std.StringBuffer* s, char* p, uint count)
     {
-        return (std.WideString*)StrReplace(s, 2, 4, 0, StrSize(s, 4), p, count);
+        return (std.StringBuffer*)StrReplace(s, 2, 4, 0, StrSize(s, 4), p, count);
     }
 }

@@ -185,7 +185,7 @@ namespace std
     internal struct rw { }
     internal struct rx { }
     internal struct StreamBuffer { }
-    internal struct WideString
+    internal struct StringBuffer
     {
         internal WideStringVal._Bxty _Bx;
         internal uint _Mysize, _Myres;
