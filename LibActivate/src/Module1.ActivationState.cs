@@ -28,7 +28,7 @@ internal unsafe partial class Module1
 		FallbackTypeHolder.has_fallback_type_ fallback,
 		int step)
 	{
-		drn();
+		VariantForcedReturn();
 	}
 
 	internal static void VisitVariantStorageWide(
@@ -41,7 +41,7 @@ internal unsafe partial class Module1
 		MplVisitorTag* visitorTag,
 		VariantState* state)
 	{
-		drn();
+		VariantForcedReturn();
 	}
 
 	internal static void VisitVariantStorageFallback(
@@ -52,7 +52,7 @@ internal unsafe partial class Module1
 		AlternateFallbackTypeHolder.has_fallback_type_ fallback,
 		int step)
 	{
-		drn();
+		VariantForcedReturn();
 	}
 
 	internal static void VisitVariantStorageFallbackWide(
@@ -65,7 +65,7 @@ internal unsafe partial class Module1
 		MplVisitorTag* visitorTag,
 		VariantState* state)
 	{
-		drn();
+		VariantForcedReturn();
 	}
 
 	internal static void ReleaseCountedRange(CountedHandle* _First, CountedHandle* _Last)
@@ -73,14 +73,14 @@ internal unsafe partial class Module1
 		if (_First != _Last)
 		{
 			// Each element is 8 bytes, and the word at +4 is the counted reference. Empty words
-			// are skipped, so slots that are zero never reach cni. An equal first and last pointer
+			// are skipped, so slots that are zero never reach SpCountedBaseRelease. An equal first and last pointer
 			// means an empty range, and nothing is touched.
 			do
 			{
 				uint counted = (uint)*(int*)((sbyte*)_First + 4);
 				if (counted != 0u)
 				{
-					cni(counted);
+					SpCountedBaseRelease(counted);
 				}
 
 				_First = (CountedHandle*)((sbyte*)_First + 8);
@@ -117,7 +117,7 @@ internal unsafe partial class Module1
 		uint counted = (uint)*(int*)((sbyte*)_Obj + 4);
 		if (counted != 0u)
 		{
-			cni(counted);
+			SpCountedBaseRelease(counted);
 		}
 	}
 
@@ -576,12 +576,12 @@ internal unsafe partial class Module1
 
 	internal static void FreeManagedString(ManagedStringHolder* holder)
 	{
-		Module1.gkk(*(int*)holder);
+		Module1.DeleteMarshalBuffer(*(int*)holder);
 	}
 
 	internal static ManagedStringHolder* AllocateManagedString(ManagedStringHolder* holder, uint _size)
 	{
-		*(int*)holder = (int)(sbyte*)Module1.glh(_size);
+		*(int*)holder = (int)(sbyte*)Module1.NewMarshalBuffer(_size);
 		return holder;
 	}
 
@@ -832,7 +832,7 @@ internal unsafe partial class Module1
 		// A negative discriminator marks content held in backup form and encodes index w as
 		// -(w+1), so -1 maps to 0 and -3 maps to 2. Both forms use the same cleanup routine.
 		int which = *(int*)variant < 0 ? -(*(int*)variant + 1) : *(int*)variant;
-		// Indexes 0 to 2 are the only alternatives handled. Any other index goes to drn.
+		// Indexes 0 to 2 are the only alternatives handled. Any other index goes to VariantForcedReturn.
 		switch (which)
 		{
 		case 0:
@@ -845,7 +845,7 @@ internal unsafe partial class Module1
 			Module1.ega((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0u);
 			break;
 		default:
-			Module1.drn();
+			Module1.VariantForcedReturn();
 			break;
 		}
 	}

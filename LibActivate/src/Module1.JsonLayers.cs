@@ -299,16 +299,16 @@ internal partial class Module1
         // it, _Count * 16 would wrap around to a small size.
         if (_Count > 1152921504606846975ul)
         {
-            flh();
+            ThrowLengthError64();
         }
         // Each layer takes 16 bytes, so 10 layers need 160 bytes and 300 layers need 4800.
         ulong size = _Count * 16ul;
         void* memory;
-        // Requests of 4096 bytes or more go through gjp, and smaller ones through new. A count of
+        // Requests of 4096 bytes or more go through AllocateLargeBlock64, and smaller ones through new. A count of
         // zero allocates nothing and returns null.
         if (size >= 4096ul)
         {
-            memory = gjp(size);
+            memory = AllocateLargeBlock64(size);
         }
         else if (size != 0ul)
         {
@@ -784,23 +784,23 @@ internal partial class Module1
 
     internal static unsafe void DispatchVisitorA(int internalWhich, boost.detail.variant.copy_into* visitor, void* storage, boost.detail.variant.apply_visitor_unrolled* tag, boost.ew.has_fallback_type_ fallback, int step)
     {
-        // All four dispatchers call gvz regardless of which alternative or step they are given.
-        gvz();
+        // All four dispatchers call VariantForcedReturn64 regardless of which alternative or step they are given.
+        VariantForcedReturn64();
     }
 
     internal static unsafe void DispatchVisitorB(int internalWhich, int logicalWhich, boost.detail.variant.copy_into* visitor, void* storage, boost.mpl.eq isLast, boost.ew.has_fallback_type_ fallback, boost.mpl.xv* step, boost.detail.variant.ri* type)
     {
-        gvz();
+        VariantForcedReturn64();
     }
 
     internal static unsafe void DispatchVisitorC(int internalWhich, boost.detail.variant.copy_into* visitor, void* storage, boost.detail.variant.apply_visitor_unrolled* tag, boost.ex.has_fallback_type_ fallback, int step)
     {
-        gvz();
+        VariantForcedReturn64();
     }
 
     internal static unsafe void DispatchVisitorD(int internalWhich, int logicalWhich, boost.detail.variant.copy_into* visitor, void* storage, boost.mpl.eq isLast, boost.ex.has_fallback_type_ fallback, boost.mpl.xv* step, boost.detail.variant.ri* type)
     {
-        gvz();
+        VariantForcedReturn64();
     }
 
     internal static unsafe std.ga* AssignGaComparator(std.ga* a, boost.property_tree.detail.ny* _Val)

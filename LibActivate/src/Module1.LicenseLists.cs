@@ -127,7 +127,7 @@ internal partial class Module1
             which = *((int*)self);
         }
         // Only indices 0, 1 and 2 own a member that needs destroying; every other index, including
-        // the default, goes to drn.
+        // the default, goes to VariantForcedReturn.
         switch (which)
         {
             case 0:
@@ -140,58 +140,58 @@ internal partial class Module1
                 ega((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0);
                 break;
             case 3:
-                drn();
+                VariantForcedReturn();
                 break;
             case 4:
-                drn();
+                VariantForcedReturn();
                 break;
             case 5:
-                drn();
+                VariantForcedReturn();
                 break;
             case 6:
-                drn();
+                VariantForcedReturn();
                 break;
             case 7:
-                drn();
+                VariantForcedReturn();
                 break;
             case 8:
-                drn();
+                VariantForcedReturn();
                 break;
             case 9:
-                drn();
+                VariantForcedReturn();
                 break;
             case 10:
-                drn();
+                VariantForcedReturn();
                 break;
             case 11:
-                drn();
+                VariantForcedReturn();
                 break;
             case 12:
-                drn();
+                VariantForcedReturn();
                 break;
             case 13:
-                drn();
+                VariantForcedReturn();
                 break;
             case 14:
-                drn();
+                VariantForcedReturn();
                 break;
             case 15:
-                drn();
+                VariantForcedReturn();
                 break;
             case 16:
-                drn();
+                VariantForcedReturn();
                 break;
             case 17:
-                drn();
+                VariantForcedReturn();
                 break;
             case 18:
-                drn();
+                VariantForcedReturn();
                 break;
             case 19:
-                drn();
+                VariantForcedReturn();
                 break;
             default:
-                drn();
+                VariantForcedReturn();
                 break;
         }
     }
@@ -242,22 +242,22 @@ internal partial class Module1
         uint size;
         void* memory;
         ProgInfo.ValidProductAndLevel* result;
-        // Counts above 536870911 go to ckx before any size is computed, since 536870911 * 8 is the
+        // Counts above 536870911 go to ThrowBadArrayNewLength before any size is computed, since 536870911 * 8 is the
         // largest product that still fits in a 32-bit uint; one more element would wrap the byte
         // size.
         if (_Count > 536870911)
         {
-            ckx();
+            ThrowBadArrayNewLength();
         }
         // Each element takes 8 bytes, so 3 elements ask for 24 bytes and 512 elements reach the
         // 4096 boundary.
         size = _Count * 8;
-        // Requests of 4096 bytes or more go through dfu and smaller ones through new, so whoever
+        // Requests of 4096 bytes or more go through AllocateLargeBlock and smaller ones through new, so whoever
         // frees this buffer must use the matching path for the same size; a zero count yields null
         // without allocating.
         if (size >= 4096)
         {
-            memory = dfu(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size != 0)
         {
@@ -393,7 +393,7 @@ internal partial class Module1
     /// <summary>
     /// Dispatches on the logical index alone; internal_which and the visitor are not read, so the
     /// caller must already have turned a backup index into a logical one.
-    /// 0 is destroyed with dwz, 1 with dxc, and 2 as a weak pointer; any other index goes to drn.
+    /// 0 is destroyed with dwz, 1 with dxc, and 2 as a weak pointer; any other index goes to VariantForcedReturn.
     /// </summary>
     internal static unsafe void DestroyVariantStorage(int internal_which, int logical_which, boost.detail.variant.destroyer* visitor, void* storage)
     {
@@ -409,58 +409,58 @@ internal partial class Module1
                 ega((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0);
                 break;
             case 3:
-                drn();
+                VariantForcedReturn();
                 break;
             case 4:
-                drn();
+                VariantForcedReturn();
                 break;
             case 5:
-                drn();
+                VariantForcedReturn();
                 break;
             case 6:
-                drn();
+                VariantForcedReturn();
                 break;
             case 7:
-                drn();
+                VariantForcedReturn();
                 break;
             case 8:
-                drn();
+                VariantForcedReturn();
                 break;
             case 9:
-                drn();
+                VariantForcedReturn();
                 break;
             case 10:
-                drn();
+                VariantForcedReturn();
                 break;
             case 11:
-                drn();
+                VariantForcedReturn();
                 break;
             case 12:
-                drn();
+                VariantForcedReturn();
                 break;
             case 13:
-                drn();
+                VariantForcedReturn();
                 break;
             case 14:
-                drn();
+                VariantForcedReturn();
                 break;
             case 15:
-                drn();
+                VariantForcedReturn();
                 break;
             case 16:
-                drn();
+                VariantForcedReturn();
                 break;
             case 17:
-                drn();
+                VariantForcedReturn();
                 break;
             case 18:
-                drn();
+                VariantForcedReturn();
                 break;
             case 19:
-                drn();
+                VariantForcedReturn();
                 break;
             default:
-                drn();
+                VariantForcedReturn();
                 break;
         }
     }
@@ -593,58 +593,58 @@ internal partial class Module1
                 ega((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0);
                 break;
             case 3:
-                drn();
+                VariantForcedReturn();
                 break;
             case 4:
-                drn();
+                VariantForcedReturn();
                 break;
             case 5:
-                drn();
+                VariantForcedReturn();
                 break;
             case 6:
-                drn();
+                VariantForcedReturn();
                 break;
             case 7:
-                drn();
+                VariantForcedReturn();
                 break;
             case 8:
-                drn();
+                VariantForcedReturn();
                 break;
             case 9:
-                drn();
+                VariantForcedReturn();
                 break;
             case 10:
-                drn();
+                VariantForcedReturn();
                 break;
             case 11:
-                drn();
+                VariantForcedReturn();
                 break;
             case 12:
-                drn();
+                VariantForcedReturn();
                 break;
             case 13:
-                drn();
+                VariantForcedReturn();
                 break;
             case 14:
-                drn();
+                VariantForcedReturn();
                 break;
             case 15:
-                drn();
+                VariantForcedReturn();
                 break;
             case 16:
-                drn();
+                VariantForcedReturn();
                 break;
             case 17:
-                drn();
+                VariantForcedReturn();
                 break;
             case 18:
-                drn();
+                VariantForcedReturn();
                 break;
             case 19:
-                drn();
+                VariantForcedReturn();
                 break;
             default:
-                drn();
+                VariantForcedReturn();
                 break;
         }
     }
@@ -681,12 +681,12 @@ internal partial class Module1
 
     internal static unsafe void VisitUnrolledNoOp(int internalWhich, boost.detail.variant.destroyer* visitor, void* storage, boost.detail.variant.apply_visitor_unrolled* unrolled, boost.FallbackTypeHolder.has_fallback_type_ noBackupFlag, int marker)
     {
-        drn();
+        VariantForcedReturn();
     }
 
     internal static unsafe void VisitUnrolledNoOpB(int internalWhich, int logicalWhich, boost.detail.variant.destroyer* visitor, void* storage, boost.mpl.MplTypeTag typeTag, boost.FallbackTypeHolder.has_fallback_type_ noBackupFlag, boost.mpl.MplVisitorTag* visitorTag, boost.detail.variant.VariantState* state)
     {
-        drn();
+        VariantForcedReturn();
     }
 
     internal static unsafe void VisitTrackedValue(boost.signals2.detail.tracked_objects_visitor* self, std.ValueSlot* t)

@@ -45,12 +45,12 @@ internal partial class Module1
 
     internal static unsafe void FreePointer(msclr.interop.details.yi* holder)
     {
-        iqx(*(void**)holder);
+        DeleteMarshalBuffer64(*(void**)holder);
     }
 
     internal static unsafe msclr.interop.details.yi* AllocatePointer(msclr.interop.details.yi* holder, ulong _size)
     {
-        *(sbyte**)holder = (sbyte*)ire(_size);
+        *(sbyte**)holder = (sbyte*)NewMarshalBuffer64(_size);
         return holder;
     }
 
@@ -215,15 +215,15 @@ internal partial class Module1
     internal static unsafe boost.hb* AllocateBuffer(std.lz* allocator, ulong _Count)
     {
         // Counts above this limit would overflow when multiplied by the 16-byte element size, so
-        // flh is called before the multiply.
+        // ThrowLengthError64 is called before the multiply.
         if (_Count > 1152921504606846975ul)
-            flh();
+            ThrowLengthError64();
         ulong size = _Count * 16ul;
         void* memory;
-        // Requests of 4096 bytes or more go through gjp and smaller non-zero ones through new; a
+        // Requests of 4096 bytes or more go through AllocateLargeBlock64 and smaller non-zero ones through new; a
         // zero count returns null without allocating.
         if (size >= 4096ul)
-            memory = gjp(size);
+            memory = AllocateLargeBlock64(size);
         else if (size != 0ul)
             memory = @new(size);
         else
@@ -259,7 +259,7 @@ internal partial class Module1
                 hjt((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0u);
                 break;
             default:
-                gvz();
+                VariantForcedReturn64();
                 break;
         }
     }
@@ -295,12 +295,12 @@ internal partial class Module1
 
     internal static unsafe void InvokeDefaultVisitor(int internal_which, boost.detail.variant.destroyer* visitor, void* storage, boost.detail.variant.apply_visitor_unrolled* t, boost.ew.has_fallback_type_ no_backup_flag, int unused)
     {
-        gvz();
+        VariantForcedReturn64();
     }
 
     internal static unsafe void InvokeDefaultVisitorTyped(int internal_which, int logical_which, boost.detail.variant.destroyer* visitor, void* storage, boost.mpl.eq tag, boost.ew.has_fallback_type_ no_backup_flag, boost.mpl.xv* first, boost.detail.variant.ri* last)
     {
-        gvz();
+        VariantForcedReturn64();
     }
 
     internal static unsafe void MoveRangeTagged(boost.hb* begin, boost.hb* end, boost.hb* @where, std.random_access_iterator_tag tag)
@@ -756,11 +756,11 @@ internal partial class Module1
     internal static unsafe std._Container_proxy* AllocateProxy(std.aaj* allocator, ulong _Count)
     {
         if (_Count > 1152921504606846975ul)
-            flh();
+            ThrowLengthError64();
         ulong size = _Count * 16ul;
         void* memory;
         if (size >= 4096ul)
-            memory = gjp(size);
+            memory = AllocateLargeBlock64(size);
         else if (size != 0ul)
             memory = @new(size);
         else
@@ -774,7 +774,7 @@ internal partial class Module1
         // Bytes are one each, so no overflow check is needed before choosing the allocator; zero
         // bytes yields null.
         if (_Count >= 4096ul)
-            memory = gjp(_Count);
+            memory = AllocateLargeBlock64(_Count);
         else if (_Count != 0ul)
             memory = @new(_Count);
         else
@@ -797,11 +797,11 @@ internal partial class Module1
     {
         // The limit stops the multiply by the 8-byte pointer size from overflowing.
         if (_Count > 2305843009213693951ul)
-            flh();
+            ThrowLengthError64();
         ulong size = _Count * 8ul;
         void* memory;
         if (size >= 4096ul)
-            memory = gjp(size);
+            memory = AllocateLargeBlock64(size);
         else if (size != 0ul)
             memory = @new(size);
         else
@@ -872,7 +872,7 @@ internal partial class Module1
     internal static ulong ComputeByteSize(ulong _Count)
     {
         if (_Count > 2305843009213693951ul)
-            flh();
+            ThrowLengthError64();
         return _Count * 8ul;
     }
 

@@ -395,7 +395,7 @@ internal partial class Module1
     {
         if (*(uint*)((byte*)str + 16) < _Off)
         {
-            cuw();
+            ThrowInvalidNarrowStringPosition();
         }
 
         BasicString* result = elm(str, _Off, _Count);
@@ -529,7 +529,7 @@ internal partial class Module1
     {
         if (_Count > 48806446u)
         {
-            ckx();
+            ThrowBadArrayNewLength();
         }
 
         uint size = _Count * 88u;
@@ -598,7 +598,7 @@ internal partial class Module1
     {
         if (_Count > 48806446u)
         {
-            ckx();
+            ThrowBadArrayNewLength();
         }
 
         return _Count * 88u;

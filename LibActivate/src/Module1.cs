@@ -139,10 +139,10 @@ internal partial class Module1
     internal static unsafe void ReleaseSharedCount(boost.detail.shared_count* a)
     {
         // A null pi_ marks an empty handle, and nothing is released for it. The pointer is passed
-        // to cni as a 32-bit uint.
+        // to SpCountedBaseRelease as a 32-bit uint.
         if (a->pi_ != null)
         {
-            cni((uint)a->pi_);
+            SpCountedBaseRelease((uint)a->pi_);
         }
     }
 
@@ -208,7 +208,7 @@ internal partial class Module1
     {
         if (a->pn.pi_ != null)
         {
-            cni((uint)a->pn.pi_);
+            SpCountedBaseRelease((uint)a->pn.pi_);
         }
     }
 
@@ -216,7 +216,7 @@ internal partial class Module1
     {
         if (a->pn.pi_ != null)
         {
-            cni((uint)a->pn.pi_);
+            SpCountedBaseRelease((uint)a->pn.pi_);
         }
     }
 
@@ -239,7 +239,7 @@ internal partial class Module1
     {
         if (a->pn.pi_ != null)
         {
-            cni((uint)a->pn.pi_);
+            SpCountedBaseRelease((uint)a->pn.pi_);
         }
     }
 
@@ -327,7 +327,7 @@ internal partial class Module1
     {
         if (a->_Sharedcount != null)
         {
-            cmg((uint)a->_Sharedcount);
+            RefCountBaseDecref((uint)a->_Sharedcount);
         }
     }
 
@@ -335,7 +335,7 @@ internal partial class Module1
     {
         if (a->_Sharedcount != null)
         {
-            cmg((uint)a->_Sharedcount);
+            RefCountBaseDecref((uint)a->_Sharedcount);
         }
     }
 
@@ -518,7 +518,7 @@ internal partial class Module1
     {
         if (a->pn.pi_ != null)
         {
-            cni((uint)a->pn.pi_);
+            SpCountedBaseRelease((uint)a->pn.pi_);
         }
     }
 
@@ -546,7 +546,7 @@ internal partial class Module1
     {
         if (a->_Sharedcount != null)
         {
-            cmg((uint)a->_Sharedcount);
+            RefCountBaseDecref((uint)a->_Sharedcount);
         }
     }
 
@@ -554,7 +554,7 @@ internal partial class Module1
     {
         if (a->_Sharedcount != null)
         {
-            cmg((uint)a->_Sharedcount);
+            RefCountBaseDecref((uint)a->_Sharedcount);
         }
     }
 
@@ -832,7 +832,7 @@ internal partial class Module1
         // no upper check.
         if (_Count >= 4096U)
         {
-            result = dfu(_Count);
+            result = AllocateLargeBlock(_Count);
         }
         else if (_Count != 0U)
         {
@@ -923,7 +923,7 @@ internal partial class Module1
                 num = (uint)ptr->pn.pi_;
                 if (num != 0)
                 {
-                    cni(num);
+                    SpCountedBaseRelease(num);
                 }
                 ptr -= 1;
             }
@@ -944,10 +944,10 @@ internal partial class Module1
     internal static unsafe void CheckWideStringValOffset(std.WideStringVal* a, uint _Off)
     {
         // An offset equal to the size is accepted as the end position. Only a larger offset calls
-        // cuu.
+        // ThrowInvalidStringPosition.
         if (a->_Mysize < _Off)
         {
-            cuu();
+            ThrowInvalidStringPosition();
         }
     }
 
@@ -957,15 +957,15 @@ internal partial class Module1
         // example, 2147483648 × 2 wraps to 0 and would request an empty block.
         if (_Count > 2147483647U)
         {
-            ckx();
+            ThrowBadArrayNewLength();
         }
         uint num = _Count * 2U;
         void* result;
-        // Blocks of 4096 bytes or more go through dfu and smaller ones through new. A count of
+        // Blocks of 4096 bytes or more go through AllocateLargeBlock and smaller ones through new. A count of
         // zero allocates nothing and yields null.
         if (num >= 4096U)
         {
-            result = dfu(num);
+            result = AllocateLargeBlock(num);
         }
         else if (num != 0U)
         {
@@ -980,10 +980,10 @@ internal partial class Module1
 
     internal static unsafe void CheckStringValOffset(std.StringVal* a, uint _Off)
     {
-        // An offset equal to the size is allowed. Only a larger offset calls cuw.
+        // An offset equal to the size is allowed. Only a larger offset calls ThrowInvalidNarrowStringPosition.
         if (a->_Mysize < _Off)
         {
-            cuw();
+            ThrowInvalidNarrowStringPosition();
         }
     }
 
@@ -1009,7 +1009,7 @@ internal partial class Module1
     {
         if (where->pn.pi_ != null)
         {
-            cni((uint)where->pn.pi_);
+            SpCountedBaseRelease((uint)where->pn.pi_);
         }
     }
 
@@ -1026,7 +1026,7 @@ internal partial class Module1
     {
         if (where->pn.pi_ != null)
         {
-            cni((uint)where->pn.pi_);
+            SpCountedBaseRelease((uint)where->pn.pi_);
         }
     }
 
@@ -1034,7 +1034,7 @@ internal partial class Module1
     {
         if (a->pn.pi_ != null)
         {
-            cni((uint)a->pn.pi_);
+            SpCountedBaseRelease((uint)a->pn.pi_);
         }
         // Bit 0 of _Flags frees the 8-byte handle after its count is released. Without the bit,
         // only the count is dropped.
@@ -1289,7 +1289,7 @@ internal partial class Module1
     {
         if (_Bytes >= 4096U)
         {
-            return dfu(_Bytes);
+            return AllocateLargeBlock(_Bytes);
         }
         if (_Bytes != 0U)
         {
@@ -1304,7 +1304,7 @@ internal partial class Module1
         // 2147483647 would wrap when doubled.
         if (_Count > 2147483647U)
         {
-            ckx();
+            ThrowBadArrayNewLength();
         }
         return _Count << 1;
     }

@@ -8,7 +8,7 @@ internal unsafe partial class Module1
 
     private static void* AllocateBlock(ulong bytes)
     {
-        return bytes >= 4096 ? gjp(bytes) : bytes != 0 ? @new(bytes) : null;
+        return bytes >= 4096 ? AllocateLargeBlock64(bytes) : bytes != 0 ? @new(bytes) : null;
     }
 
     private static void VectorFree(void* vector, int ps)

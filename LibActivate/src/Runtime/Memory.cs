@@ -119,17 +119,17 @@ internal unsafe partial class Module1
     }
 
     // Blocks of 4096 bytes or more are aligned to 32 bytes, as the big-block path of the allocator does.
-    internal static void* dfu(uint n)
+    internal static void* AllocateLargeBlock(uint n)
     {
         return LowAlloc(n, 32);
     }
 
     internal static void* AllocateAligned(uint n)
     {
-        return dfu(n);
+        return AllocateLargeBlock(n);
     }
 
-    internal static void* gjp(ulong n)
+    internal static void* AllocateLargeBlock64(ulong n)
     {
         return LowAlloc(n, 32);
     }
@@ -155,61 +155,61 @@ internal unsafe partial class Module1
     }
 
     // msclr's marshalling buffer: new char[n] and delete[], the pointer handed over as a 32-bit int.
-    internal static void* glh(uint n)
+    internal static void* NewMarshalBuffer(uint n)
     {
         return @new(n);
     }
 
-    internal static void* ire(ulong n)
+    internal static void* NewMarshalBuffer64(ulong n)
     {
         return @new(n);
     }
 
-    internal static void gkk(int p)
+    internal static void DeleteMarshalBuffer(int p)
     {
         LowFree((void*)(uint)p);
     }
 
-    internal static void iqx(void* p)
+    internal static void DeleteMarshalBuffer64(void* p)
     {
         LowFree(p);
     }
 
     // std::_Throw_bad_array_new_length: an element count whose byte size would not fit.
-    internal static void ckx()
+    internal static void ThrowBadArrayNewLength()
     {
         throw new OutOfMemoryException("bad array new length");
     }
 
     internal static void ThrowLengthError()
     {
-        ckx();
+        ThrowBadArrayNewLength();
     }
 
-    internal static void flh()
+    internal static void ThrowLengthError64()
     {
-        ckx();
+        ThrowBadArrayNewLength();
     }
 
-    internal static void cuu()
+    internal static void ThrowInvalidStringPosition()
     {
         throw new ArgumentOutOfRangeException("_Off", "invalid string position");
     }
 
-    internal static void cuw()
+    internal static void ThrowInvalidNarrowStringPosition()
     {
-        cuu();
+        ThrowInvalidStringPosition();
     }
 
     // boost::detail::variant::forced_return: only an index outside the variant's alternatives gets here.
-    internal static void drn()
+    internal static void VariantForcedReturn()
     {
         throw new InvalidOperationException("variant index out of range");
     }
 
-    internal static void gvz()
+    internal static void VariantForcedReturn64()
     {
-        drn();
+        VariantForcedReturn();
     }
 
     internal static void* memcpy(void* dst, void* src, uint n)
@@ -284,7 +284,7 @@ internal unsafe partial class Module1
     }
 
     // boost::detail::sp_counted_base: vptr, use_count_, weak_count_; dispose is slot 1 and destroy slot 2.
-    internal static void cni(uint pi)
+    internal static void SpCountedBaseRelease(uint pi)
     {
         SharedRelease((void*)pi, 4);
     }
@@ -317,7 +317,7 @@ internal unsafe partial class Module1
     }
 
     // std::_Ref_count_base: vptr, _Uses, _Weaks; _Destroy is slot 0 and _Delete_this slot 1.
-    internal static void cmg(uint rep)
+    internal static void RefCountBaseDecref(uint rep)
     {
         int* counts = (int*)((byte*)rep + 4);
         if (Interlocked.Decrement(ref counts[0]) == 0)
@@ -342,7 +342,7 @@ internal unsafe partial class Module1
     {
         uint rep = ((uint*)p)[1];
         if (rep != 0)
-            cmg(rep);
+            RefCountBaseDecref(rep);
     }
 
     // The decorated name follows the 4-byte undecorated-name pointer; its leading '.' is skipped.

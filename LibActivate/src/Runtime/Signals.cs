@@ -199,7 +199,7 @@ internal unsafe partial class Module1
             else if (which == 2)
                 hjt((boost.signals2.detail.foreign_void_weak_ptr*)(e + 8), 0u);
             else
-                drn();
+                VariantForcedReturn();
         }
         LowFree(first);
         Wr(vector, 0, ps, 0);

@@ -56,7 +56,7 @@ internal unsafe partial class Module1
     {
         ulong size = StrSize(s, ps), cap = StrCapacity(s, ps);
         if (off > size)
-            cuu();
+            ThrowInvalidStringPosition();
         if (removed > size - off)
             removed = size - off;
         ulong max = ps == 4 ? 0x7FFFFFFEUL / (ulong)w : 0x7FFFFFFFFFFFFFFEUL / (ulong)w;
@@ -79,7 +79,7 @@ internal unsafe partial class Module1
                 ulong mask = (ulong)(16 / w - 1);
                 ulong newCap = (newSize | mask) > max ? max : cap > max - cap / 2 ? max : Math.Max(newSize | mask, cap + cap / 2);
                 ulong bytes = (newCap + 1) * (ulong)w;
-                byte* fresh = (byte*)(bytes >= 4096 ? gjp(bytes) : @new(bytes));
+                byte* fresh = (byte*)(bytes >= 4096 ? AllocateLargeBlock64(bytes) : @new(bytes));
                 memmove(fresh, data, off * (ulong)w);
                 memmove(fresh + (off + n) * (ulong)w, data + (off + removed) * (ulong)w, tail);
                 if (cap > mask)
