@@ -353,11 +353,11 @@ internal unsafe partial class Module1
 		}
 		else
 		{
-			// Handles the case where the target and the source are the same object, so eaf never
-			// reads a handle it is about to overwrite. The source is passed to eae after its
+			// Handles the case where the target and the source are the same object, so SwapConnectionHandles never
+			// reads a handle it is about to overwrite. The source is passed to ResetConnectionHandle after its
 			// contents move.
-			Module1.eaf((ConnectionHandle*)target, (ConnectionHandle*)other);
-			Module1.eae((ConnectionHandle*)other);
+			Module1.SwapConnectionHandles((ConnectionHandle*)target, (ConnectionHandle*)other);
+			Module1.ResetConnectionHandle((ConnectionHandle*)other);
 			result = target;
 		}
 
@@ -378,8 +378,8 @@ internal unsafe partial class Module1
 			Module1.coq((boost.signals2.connection*)target);
 			if (other != target)
 			{
-				Module1.eaf((ConnectionHandle*)target, (ConnectionHandle*)other);
-				Module1.eae((ConnectionHandle*)other);
+				Module1.SwapConnectionHandles((ConnectionHandle*)target, (ConnectionHandle*)other);
+				Module1.ResetConnectionHandle((ConnectionHandle*)other);
 			}
 
 			result = target;
@@ -398,12 +398,12 @@ internal unsafe partial class Module1
 
 	internal static void DisposeSlotBase(boost.signals2.slot_base* slot)
 	{
-		Module1.ebn((ListNodeBase*)slot);
+		Module1.DestroySlotBase((ListNodeBase*)slot);
 	}
 
 	internal static void DisposeSlotNode(SlotNode* node)
 	{
-		Module1.ebj((Resettable*)node);
+		Module1.ClearFunction((Resettable*)node);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -587,12 +587,12 @@ internal unsafe partial class Module1
 
 	internal static void DisposeSlotHolder(Resettable* holder)
 	{
-		Module1.ebj(holder);
+		Module1.ClearFunction(holder);
 	}
 
 	internal static void DisposeListNode(ListNodeBase* node)
 	{
-		Module1.ebn(node);
+		Module1.DestroySlotBase(node);
 	}
 
 	internal static uint GetContainerElementCount(ActivatedLicenseSet* set)
@@ -836,13 +836,13 @@ internal unsafe partial class Module1
 		switch (which)
 		{
 		case 0:
-			Module1.dwz((ConnectionHandleFirst*)storage);
+			Module1.DestroyWeakPtrFirst((ConnectionHandleFirst*)storage);
 			break;
 		case 1:
-			Module1.dxc((ConnectionHandleSecond*)storage);
+			Module1.DestroyWeakPtrSecond((ConnectionHandleSecond*)storage);
 			break;
 		case 2:
-			Module1.ega((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0u);
+			Module1.DestroyForeignVoidWeakPtr((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0u);
 			break;
 		default:
 			Module1.VariantForcedReturn();

@@ -131,13 +131,13 @@ internal partial class Module1
         switch (which)
         {
             case 0:
-                dwz((boost.ConnectionHandleFirst*)storage);
+                DestroyWeakPtrFirst((boost.ConnectionHandleFirst*)storage);
                 break;
             case 1:
-                dxc((boost.ConnectionHandleSecond*)storage);
+                DestroyWeakPtrSecond((boost.ConnectionHandleSecond*)storage);
                 break;
             case 2:
-                ega((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0);
+                DestroyForeignVoidWeakPtr((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0);
                 break;
             case 3:
                 VariantForcedReturn();
@@ -393,20 +393,20 @@ internal partial class Module1
     /// <summary>
     /// Dispatches on the logical index alone; internal_which and the visitor are not read, so the
     /// caller must already have turned a backup index into a logical one.
-    /// 0 is destroyed with dwz, 1 with dxc, and 2 as a weak pointer; any other index goes to VariantForcedReturn.
+    /// 0 is destroyed with DestroyWeakPtrFirst, 1 with DestroyWeakPtrSecond, and 2 as a weak pointer; any other index goes to VariantForcedReturn.
     /// </summary>
     internal static unsafe void DestroyVariantStorage(int internal_which, int logical_which, boost.detail.variant.destroyer* visitor, void* storage)
     {
         switch (logical_which)
         {
             case 0:
-                dwz((boost.ConnectionHandleFirst*)storage);
+                DestroyWeakPtrFirst((boost.ConnectionHandleFirst*)storage);
                 break;
             case 1:
-                dxc((boost.ConnectionHandleSecond*)storage);
+                DestroyWeakPtrSecond((boost.ConnectionHandleSecond*)storage);
                 break;
             case 2:
-                ega((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0);
+                DestroyForeignVoidWeakPtr((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0);
                 break;
             case 3:
                 VariantForcedReturn();
@@ -584,13 +584,13 @@ internal partial class Module1
         switch (logical_which)
         {
             case 0:
-                dwz((boost.ConnectionHandleFirst*)storage);
+                DestroyWeakPtrFirst((boost.ConnectionHandleFirst*)storage);
                 break;
             case 1:
-                dxc((boost.ConnectionHandleSecond*)storage);
+                DestroyWeakPtrSecond((boost.ConnectionHandleSecond*)storage);
                 break;
             case 2:
-                ega((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0);
+                DestroyForeignVoidWeakPtr((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0);
                 break;
             case 3:
                 VariantForcedReturn();
@@ -666,17 +666,17 @@ internal partial class Module1
 
     internal static unsafe void DestroyFirstVariantMember(int internal_which, boost.detail.variant.destroyer* visitor, void* storage, boost.ConnectionHandleFirst* t, boost.FallbackTypeHolder.has_fallback_type_ noBackupFlag, int marker)
     {
-        dwz((boost.ConnectionHandleFirst*)storage);
+        DestroyWeakPtrFirst((boost.ConnectionHandleFirst*)storage);
     }
 
     internal static unsafe void DestroySecondVariantMember(int internal_which, boost.detail.variant.destroyer* visitor, void* storage, boost.ConnectionHandleSecond* t, boost.FallbackTypeHolder.has_fallback_type_ noBackupFlag, int marker)
     {
-        dxc((boost.ConnectionHandleSecond*)storage);
+        DestroyWeakPtrSecond((boost.ConnectionHandleSecond*)storage);
     }
 
     internal static unsafe void DestroyForeignMemberBranch(int internal_which, boost.detail.variant.destroyer* visitor, void* storage, boost.signals2.detail.foreign_void_weak_ptr* t, boost.FallbackTypeHolder.has_fallback_type_ noBackupFlag, int marker)
     {
-        ega((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0);
+        DestroyForeignVoidWeakPtr((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0);
     }
 
     internal static unsafe void VisitUnrolledNoOp(int internalWhich, boost.detail.variant.destroyer* visitor, void* storage, boost.detail.variant.apply_visitor_unrolled* unrolled, boost.FallbackTypeHolder.has_fallback_type_ noBackupFlag, int marker)
@@ -695,17 +695,17 @@ internal partial class Module1
 
     internal static unsafe void DestroyFirstMemberBranch(int internalWhich, boost.detail.variant.destroyer* visitor, void* storage, boost.ConnectionHandleFirst* member, boost.mpl.MplTypeTag typeTag)
     {
-        dwz((boost.ConnectionHandleFirst*)storage);
+        DestroyWeakPtrFirst((boost.ConnectionHandleFirst*)storage);
     }
 
     internal static unsafe void DestroySecondMemberBranch(int internalWhich, boost.detail.variant.destroyer* visitor, void* storage, boost.ConnectionHandleSecond* member, boost.mpl.MplTypeTag typeTag)
     {
-        dxc((boost.ConnectionHandleSecond*)storage);
+        DestroyWeakPtrSecond((boost.ConnectionHandleSecond*)storage);
     }
 
     internal static unsafe void DestroyForeignWeakPtrBranch(int internalWhich, boost.detail.variant.destroyer* visitor, void* storage, boost.signals2.detail.foreign_void_weak_ptr* member, boost.mpl.MplTypeTag typeTag)
     {
-        ega((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0);
+        DestroyForeignVoidWeakPtr((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0);
     }
 
     internal static unsafe void VisitTrackedValueIndexed(boost.signals2.detail.tracked_objects_visitor* self, std.ValueSlot* t, boost.mpl.MplIndex* index)
@@ -720,7 +720,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyFirstMember(boost.detail.variant.destroyer* self, boost.ConnectionHandleFirst* operand, int marker)
     {
-        dwz(operand);
+        DestroyWeakPtrFirst(operand);
     }
 
     internal static unsafe boost.ConnectionHandleSecond* StorageAsSecondMember(void* storage)
@@ -731,7 +731,7 @@ internal partial class Module1
 
     internal static unsafe void DestroySecondMember(boost.detail.variant.destroyer* self, boost.ConnectionHandleSecond* operand, int marker)
     {
-        dxc(operand);
+        DestroyWeakPtrSecond(operand);
     }
 
     internal static unsafe boost.signals2.detail.foreign_void_weak_ptr* StorageAsForeignWeakPtr(void* storage)
@@ -742,7 +742,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyForeignWeakPtr(boost.detail.variant.destroyer* self, boost.signals2.detail.foreign_void_weak_ptr* operand, int marker)
     {
-        ega(operand, 0);
+        DestroyForeignVoidWeakPtr(operand, 0);
     }
 
     /// <summary>
@@ -751,7 +751,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteFirstMember(boost.ConnectionHandleFirst* self, uint flags)
     {
-        dwz(self);
+        DestroyWeakPtrFirst(self);
         if ((flags & 1) != 0)
         {
             delete((void*)self, checked((uint)8));
@@ -762,7 +762,7 @@ internal partial class Module1
 
     internal static unsafe void* DeleteSecondMember(boost.ConnectionHandleSecond* self, uint flags)
     {
-        dxc(self);
+        DestroyWeakPtrSecond(self);
         if ((flags & 1) != 0)
         {
             delete((void*)self, checked((uint)8));
@@ -772,22 +772,22 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Passes the stored function object to egh as a value slot.
+    /// Passes the stored function object to DestroySlotFunctor as a value slot.
     /// </summary>
     internal static unsafe void ClearFunctionBuffer(boost.detail.function.function_buffer* function_obj_ptr)
     {
         var slot = (std.ValueSlot*)function_obj_ptr;
-        egh(slot);
+        DestroySlotFunctor(slot);
     }
 
     internal static unsafe void ManageFunctionObject(boost.detail.function.function_buffer* in_buffer, boost.detail.function.function_buffer* out_buffer, boost.detail.function.functor_manager_operation_type op, boost.detail.function.function_obj_tag tag)
     {
-        ege(in_buffer, out_buffer, op);
+        ManageSlotFunctor(in_buffer, out_buffer, op);
     }
 
     internal static unsafe void ManageFunctionObjectTagged(boost.detail.function.function_buffer* in_buffer, boost.detail.function.function_buffer* out_buffer, boost.detail.function.functor_manager_operation_type op, boost.FunctorTag tag)
     {
-        ege(in_buffer, out_buffer, op);
+        ManageSlotFunctor(in_buffer, out_buffer, op);
     }
 
     internal static unsafe void VisitTrackedValueByIndex(boost.signals2.detail.tracked_objects_visitor* self, std.ValueSlot* t, boost.mpl.MplIndex* index)

@@ -12,21 +12,21 @@ internal partial class Module1
             // Order matters: the target's current connection is released, the other's state is
             // copied into the target, and the other is then emptied so the connection is owned
             // only once.
-            hee((boost.signals2.connection*)target);
-            hfh((boost.hg*)target, (boost.hg*)other);
-            hff((boost.hg*)other);
+            DisconnectConnection64((boost.signals2.connection*)target);
+            SwapConnectionHandles64((boost.hg*)target, (boost.hg*)other);
+            ResetConnectionHandle64((boost.hg*)other);
         }
         return target;
     }
 
     internal static unsafe void DisposeSlot(boost.signals2.slot_base* slot)
     {
-        hfz((std.hc*)slot);
+        DestroySlotBase64((std.hc*)slot);
     }
 
     internal static unsafe void ReleaseTrackerBase(boost.yf* tracker)
     {
-        hfs((boost.yk*)tracker);
+        ClearFunction64((boost.yk*)tracker);
     }
 
     internal static unsafe sbyte* TakePointer(msclr.interop.details.yi* holder)
@@ -56,7 +56,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseFunctionBody(boost.yk* function)
     {
-        hfs(function);
+        ClearFunction64(function);
     }
 
     internal static unsafe boost.signals2.detail.connection_body_base* GetConnectionBody(boost.hh* holder)
@@ -66,7 +66,7 @@ internal partial class Module1
 
     internal static unsafe void DestroySlot(std.hc* slot)
     {
-        hfz(slot);
+        DestroySlotBase64(slot);
     }
 
     internal static unsafe void ResetMembers(boost.signals2.detail.jz.members_type* members)
@@ -195,7 +195,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseHolderBuffer(boost.signals2.detail.hf* holder, boost.hb* buffer)
     {
-        hid((boost.signals2.detail.jz*)holder, buffer);
+        FreeAutoBuffer((boost.signals2.detail.jz*)holder, buffer);
     }
 
     internal static unsafe std.lm* PassThroughLm(std.lm* value)
@@ -250,13 +250,13 @@ internal partial class Module1
         switch (logical_which)
         {
             case 0:
-                hdw((boost.ha*)storage);
+                DestroyWeakPtrFirst64((boost.ha*)storage);
                 break;
             case 1:
-                hea((boost.he*)storage);
+                DestroyWeakPtrSecond64((boost.he*)storage);
                 break;
             case 2:
-                hjt((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0u);
+                DestroyForeignVoidWeakPtr64((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0u);
                 break;
             default:
                 VariantForcedReturn64();
@@ -271,7 +271,7 @@ internal partial class Module1
 
     internal static unsafe void MoveRange(boost.hb* begin, boost.hb* end, boost.hb* @where)
     {
-        hjn(begin, end, @where);
+        CopySharedPtrRange(begin, end, @where);
     }
 
     internal static unsafe void VisitTrackedObjectIndexed(boost.signals2.detail.tracked_objects_visitor* visitor, std.ys* t, int index)
@@ -280,17 +280,17 @@ internal partial class Module1
 
     internal static unsafe void DestroyHaVariant(int internal_which, boost.detail.variant.destroyer* visitor, void* storage, boost.ha* t, boost.ew.has_fallback_type_ no_backup_flag, int unused)
     {
-        hdw((boost.ha*)storage);
+        DestroyWeakPtrFirst64((boost.ha*)storage);
     }
 
     internal static unsafe void DestroyHeVariant(int internal_which, boost.detail.variant.destroyer* visitor, void* storage, boost.he* t, boost.ew.has_fallback_type_ no_backup_flag, int unused)
     {
-        hea((boost.he*)storage);
+        DestroyWeakPtrSecond64((boost.he*)storage);
     }
 
     internal static unsafe void DestroyWeakVariant(int internal_which, boost.detail.variant.destroyer* visitor, void* storage, boost.signals2.detail.foreign_void_weak_ptr* t, boost.ew.has_fallback_type_ no_backup_flag, int unused)
     {
-        hjt((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0u);
+        DestroyForeignVoidWeakPtr64((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0u);
     }
 
     internal static unsafe void InvokeDefaultVisitor(int internal_which, boost.detail.variant.destroyer* visitor, void* storage, boost.detail.variant.apply_visitor_unrolled* t, boost.ew.has_fallback_type_ no_backup_flag, int unused)
@@ -305,7 +305,7 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeTagged(boost.hb* begin, boost.hb* end, boost.hb* @where, std.random_access_iterator_tag tag)
     {
-        hjn(begin, end, @where);
+        CopySharedPtrRange(begin, end, @where);
     }
 
     internal static unsafe void VisitTrackedObjectCopy(boost.signals2.detail.tracked_objects_visitor* visitor, std.ys* t)
@@ -314,22 +314,22 @@ internal partial class Module1
 
     internal static unsafe void DestroyHaOperand(int internal_which, boost.detail.variant.destroyer* visitor, void* storage, boost.ha* operand, boost.mpl.eq tag)
     {
-        hdw((boost.ha*)storage);
+        DestroyWeakPtrFirst64((boost.ha*)storage);
     }
 
     internal static unsafe void DestroyHeOperand(int internal_which, boost.detail.variant.destroyer* visitor, void* storage, boost.he* operand, boost.mpl.eq tag)
     {
-        hea((boost.he*)storage);
+        DestroyWeakPtrSecond64((boost.he*)storage);
     }
 
     internal static unsafe void DestroyWeakOperand(int internal_which, boost.detail.variant.destroyer* visitor, void* storage, boost.signals2.detail.foreign_void_weak_ptr* operand, boost.mpl.eq tag)
     {
-        hjt((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0u);
+        DestroyForeignVoidWeakPtr64((boost.signals2.detail.foreign_void_weak_ptr*)storage, 0u);
     }
 
     internal static unsafe void MoveRangeWithTag(boost.hb* begin, boost.hb* end, boost.hb* @where, boost.ly* tag)
     {
-        hjn(begin, end, @where);
+        CopySharedPtrRange(begin, end, @where);
     }
 
     internal static unsafe void VisitTrackedObjectWithTag(boost.signals2.detail.tracked_objects_visitor* visitor, std.ys* t, boost.mpl.el* tag)
@@ -343,7 +343,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyHaOperandDirect(boost.detail.variant.destroyer* visitor, boost.ha* operand, int unused)
     {
-        hdw(operand);
+        DestroyWeakPtrFirst64(operand);
     }
 
     internal static unsafe boost.he* AsHeStorage(void* storage)
@@ -353,7 +353,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyHeOperandDirect(boost.detail.variant.destroyer* visitor, boost.he* operand, int unused)
     {
-        hea(operand);
+        DestroyWeakPtrSecond64(operand);
     }
 
     internal static unsafe boost.signals2.detail.foreign_void_weak_ptr* AsWeakPtrStorage(void* storage)
@@ -363,7 +363,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyWeakOperandDirect(boost.detail.variant.destroyer* visitor, boost.signals2.detail.foreign_void_weak_ptr* operand, int unused)
     {
-        hjt(operand, 0u);
+        DestroyForeignVoidWeakPtr64(operand, 0u);
     }
 
     internal static unsafe boost.hb* DereferenceIterator(boost.hb** _It)
@@ -386,7 +386,7 @@ internal partial class Module1
 
     internal static unsafe void* DeleteHaStorage(boost.ha* storage, uint flags)
     {
-        hdw(storage);
+        DestroyWeakPtrFirst64(storage);
         // The storage is always destroyed; bit 0 of flags decides whether its 16 bytes are also
         // freed, so the returned pointer must not be used once that bit was set.
         if ((flags & 1u) != 0u)
@@ -396,7 +396,7 @@ internal partial class Module1
 
     internal static unsafe void* DeleteHeStorage(boost.he* storage, uint flags)
     {
-        hea(storage);
+        DestroyWeakPtrSecond64(storage);
         if ((flags & 1u) != 0u)
             delete(storage, 16ul);
         return storage;
@@ -404,12 +404,12 @@ internal partial class Module1
 
     internal static unsafe void InvokeFunctionManager(boost.detail.function.function_buffer* in_buffer, boost.detail.function.function_buffer* out_buffer, boost.detail.function.functor_manager_operation_type op, boost.detail.function.function_obj_tag tag)
     {
-        hjx(in_buffer, out_buffer, op);
+        ManageSlotFunctor64(in_buffer, out_buffer, op);
     }
 
     internal static unsafe void InvokeFunctionManager(boost.detail.function.function_buffer* in_buffer, boost.detail.function.function_buffer* out_buffer, boost.detail.function.functor_manager_operation_type op, boost.ns tag)
     {
-        hjx(in_buffer, out_buffer, op);
+        ManageSlotFunctor64(in_buffer, out_buffer, op);
     }
 
     internal static unsafe void VisitTrackedObjectFinal(boost.signals2.detail.tracked_objects_visitor* visitor, std.ys* t, boost.mpl.el* tag)

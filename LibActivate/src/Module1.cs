@@ -232,7 +232,7 @@ internal partial class Module1
     internal static unsafe void DisconnectConnection(boost.signals2.connection* a)
     {
         // Goes through the same base type as AssignConnection.
-        cor((boost.ConnectionHandle*)a);
+        DisconnectHandle((boost.ConnectionHandle*)a);
     }
 
     internal static unsafe void ReleaseConnectionBodyCount(boost.ConnectionBodyPtr* a)
@@ -390,7 +390,7 @@ internal partial class Module1
         boost.exception_detail.refcount_ptr* x
     )
     {
-        cry(a, x->px_);
+        AdoptErrorInfoContainer(a, x->px_);
         return a;
     }
 
@@ -1058,10 +1058,10 @@ internal partial class Module1
     {
         if (a->connected != false)
         {
-            // The flag is cleared before den is called, so a repeated disconnect sees false and
-            // den runs at most once per body.
+            // The flag is cleared before DecrementSlotRefcount is called, so a repeated disconnect sees false and
+            // DecrementSlotRefcount runs at most once per body.
             a->connected = false;
-            den(a, _Lock_arg);
+            DecrementSlotRefcount(a, _Lock_arg);
         }
     }
 

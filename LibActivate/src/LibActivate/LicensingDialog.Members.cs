@@ -33,7 +33,7 @@ namespace LibActivate
             if (licenseSystemChangeConnection != null)
             {
                 Module1.DisconnectConnection((boost.signals2.connection*)licenseSystemChangeConnection);
-                Module1.eae((boost.ConnectionHandle*)licenseSystemChangeConnection);
+                Module1.ResetConnectionHandle((boost.ConnectionHandle*)licenseSystemChangeConnection);
                 Module1.delete(licenseSystemChangeConnection, (uint)sizeof(boost.signals2.scoped_connection));
                 licenseSystemChangeConnection = null;
             }

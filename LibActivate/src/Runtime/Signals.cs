@@ -36,7 +36,7 @@ internal unsafe partial class Module1
             Virtual<Action<IntPtr, IntPtr>>(body, 4, ps)((IntPtr)body, (IntPtr)GarbagePush(lockArg, ps));
     }
 
-    internal static void den(boost.signals2.detail.connection_body_base* body, boost.signals2.detail.hk* lockArg)
+    internal static void DecrementSlotRefcount(boost.signals2.detail.connection_body_base* body, boost.signals2.detail.hk* lockArg)
     {
         DecSlotRefcount(body, lockArg, 4);
     }
@@ -84,7 +84,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cor(boost.ConnectionHandle* handle)
+    internal static void DisconnectHandle(boost.ConnectionHandle* handle)
     {
         Disconnect(handle, 4);
     }
@@ -94,28 +94,28 @@ internal unsafe partial class Module1
         Disconnect(c, 4);
     }
 
-    internal static void hee(boost.signals2.connection* c)
+    internal static void DisconnectConnection64(boost.signals2.connection* c)
     {
         Disconnect(c, 8);
     }
 
-    // The connection's move: the weak handles are swapped, then the source is reset (eae).
-    internal static void eaf(boost.ConnectionHandle* dst, boost.ConnectionHandle* src)
+    // The connection's move: the weak handles are swapped, then the source is reset (ResetConnectionHandle).
+    internal static void SwapConnectionHandles(boost.ConnectionHandle* dst, boost.ConnectionHandle* src)
     {
         SwapBytes(dst, src, 8);
     }
 
-    internal static void hfh(boost.hg* dst, boost.hg* src)
+    internal static void SwapConnectionHandles64(boost.hg* dst, boost.hg* src)
     {
         SwapBytes(dst, src, 16);
     }
 
-    internal static void eae(boost.ConnectionHandle* handle)
+    internal static void ResetConnectionHandle(boost.ConnectionHandle* handle)
     {
         WeakReset(handle, 4);
     }
 
-    internal static void hff(boost.hg* handle)
+    internal static void ResetConnectionHandle64(boost.hg* handle)
     {
         WeakReset(handle, 8);
     }
@@ -129,34 +129,34 @@ internal unsafe partial class Module1
     }
 
     // ~weak_ptr for the first two alternatives of the tracked-object variant.
-    internal static void dwz(boost.ConnectionHandleFirst* weak)
+    internal static void DestroyWeakPtrFirst(boost.ConnectionHandleFirst* weak)
     {
         WeakRelease((void*)*(uint*)((byte*)weak + 4), 4);
     }
 
-    internal static void dxc(boost.ConnectionHandleSecond* weak)
+    internal static void DestroyWeakPtrSecond(boost.ConnectionHandleSecond* weak)
     {
         WeakRelease((void*)*(uint*)((byte*)weak + 4), 4);
     }
 
-    internal static void hdw(boost.ha* weak)
+    internal static void DestroyWeakPtrFirst64(boost.ha* weak)
     {
         WeakRelease(*(void**)((byte*)weak + 8), 8);
     }
 
-    internal static void hea(boost.he* weak)
+    internal static void DestroyWeakPtrSecond64(boost.he* weak)
     {
         WeakRelease(*(void**)((byte*)weak + 8), 8);
     }
 
     // foreign_void_weak_ptr holds a scoped_ptr to its impl, deleted through the impl's virtual destructor (slot 0,
     // flag 1 frees it); flag bit 0 of the call frees the holder itself.
-    internal static void ega(boost.signals2.detail.foreign_void_weak_ptr* weak, uint flags)
+    internal static void DestroyForeignVoidWeakPtr(boost.signals2.detail.foreign_void_weak_ptr* weak, uint flags)
     {
         ForeignWeakDestroy(weak, flags, 4);
     }
 
-    internal static void hjt(boost.signals2.detail.foreign_void_weak_ptr* weak, uint flags)
+    internal static void DestroyForeignVoidWeakPtr64(boost.signals2.detail.foreign_void_weak_ptr* weak, uint flags)
     {
         ForeignWeakDestroy(weak, flags, 8);
     }
@@ -171,12 +171,12 @@ internal unsafe partial class Module1
     }
 
     // slot_base: a vector of tracked-object variants (which, then the alternative at ps), each destroyed.
-    internal static void ebn(std.ListNodeBase* slot)
+    internal static void DestroySlotBase(std.ListNodeBase* slot)
     {
         TrackedVectorDestroy(slot, 4);
     }
 
-    internal static void hfz(std.hc* slot)
+    internal static void DestroySlotBase64(std.hc* slot)
     {
         TrackedVectorDestroy(slot, 8);
     }
@@ -193,11 +193,11 @@ internal unsafe partial class Module1
             }
             int which = *(int*)e < 0 ? -(*(int*)e + 1) : *(int*)e;
             if (which == 0)
-                hdw((boost.ha*)(e + 8));
+                DestroyWeakPtrFirst64((boost.ha*)(e + 8));
             else if (which == 1)
-                hea((boost.he*)(e + 8));
+                DestroyWeakPtrSecond64((boost.he*)(e + 8));
             else if (which == 2)
-                hjt((boost.signals2.detail.foreign_void_weak_ptr*)(e + 8), 0u);
+                DestroyForeignVoidWeakPtr64((boost.signals2.detail.foreign_void_weak_ptr*)(e + 8), 0u);
             else
                 VariantForcedReturn();
         }
@@ -209,12 +209,12 @@ internal unsafe partial class Module1
 
     // boost::function::clear: the vtable word (bit 0: trivially copied, nothing to destroy), then the functor;
     // the vtable's first word is the manager, called (in, out, op) with op 2 to destroy.
-    internal static void ebj(boost.Resettable* function)
+    internal static void ClearFunction(boost.Resettable* function)
     {
         FunctionClear(function, 4);
     }
 
-    internal static void hfs(boost.yk* function)
+    internal static void ClearFunction64(boost.yk* function)
     {
         FunctionClear(function, 8);
     }
@@ -234,7 +234,7 @@ internal unsafe partial class Module1
 
     // The stored slot functor is one pointer-sized word, copied bit-wise (CopyFunctionBuffer); destroying it
     // leaves the buffer empty.
-    internal static void egh(std.ValueSlot* functor)
+    internal static void DestroySlotFunctor(std.ValueSlot* functor)
     {
         *(uint*)functor = 0;
     }
@@ -243,12 +243,12 @@ internal unsafe partial class Module1
 
     // functor_manager for that functor: clone, move, destroy, check_functor_type (out's type_info pointer
     // against this functor's; match gives in as obj_ptr), get_functor_type (type, then two qualifier flags).
-    internal static void ege(boost.detail.function.function_buffer* input, boost.detail.function.function_buffer* output, boost.detail.function.functor_manager_operation_type op)
+    internal static void ManageSlotFunctor(boost.detail.function.function_buffer* input, boost.detail.function.function_buffer* output, boost.detail.function.functor_manager_operation_type op)
     {
         FunctorManage(input, output, op, 4);
     }
 
-    internal static void hjx(boost.detail.function.function_buffer* input, boost.detail.function.function_buffer* output, boost.detail.function.functor_manager_operation_type op)
+    internal static void ManageSlotFunctor64(boost.detail.function.function_buffer* input, boost.detail.function.function_buffer* output, boost.detail.function.functor_manager_operation_type op)
     {
         FunctorManage(input, output, op, 8);
     }
@@ -290,7 +290,7 @@ internal unsafe partial class Module1
 
     // refcount_ptr<error_info_container>::adopt: release the old container, keep and add_ref the new one
     // (the container's vtable: add_ref slot 3, release slot 4).
-    internal static void cry(boost.exception_detail.refcount_ptr* holder, boost.exception_detail.error_info_container* px)
+    internal static void AdoptErrorInfoContainer(boost.exception_detail.refcount_ptr* holder, boost.exception_detail.error_info_container* px)
     {
         if (holder->px_ != null)
             Virtual<Action<IntPtr>>(holder->px_, 4)((IntPtr)holder->px_);
@@ -305,14 +305,14 @@ internal unsafe partial class Module1
     }
 
     // auto_buffer<shared_ptr<void>, store_n_objects<10>>: a buffer other than the inline storage came from the heap.
-    internal static void hid(boost.signals2.detail.jz* holder, boost.hb* buffer)
+    internal static void FreeAutoBuffer(boost.signals2.detail.jz* holder, boost.hb* buffer)
     {
         if ((void*)buffer != holder)
             LowFree(buffer);
     }
 
     // Copies a range of shared_ptr<void> (16 bytes each) into raw storage: each copy is one more use.
-    internal static void hjn(boost.hb* first, boost.hb* last, boost.hb* dest)
+    internal static void CopySharedPtrRange(boost.hb* first, boost.hb* last, boost.hb* dest)
     {
         for (byte* s = (byte*)first, d = (byte*)dest; s < (byte*)last; s += 16, d += 16)
         {
