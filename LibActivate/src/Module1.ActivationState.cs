@@ -442,7 +442,7 @@ internal unsafe partial class Module1
 	internal static void ResetProgramState(ProgramState* state)
 	{
 		Module1.dzt((ProgramState*)((sbyte*)state + 80));
-		Module1.gkn((ReleaseHelper*)((sbyte*)state + 80));
+		Module1.DestroyIos((ReleaseHelper*)((sbyte*)state + 80));
 	}
 
 	internal static ActivationReturnValue ActivateBySelectedPath(ActivateCheck* check)
@@ -512,20 +512,20 @@ internal unsafe partial class Module1
 
 	internal static int UngetCharacter(StreamBuffer* buffer, int _Meta)
 	{
-		sbyte* current = Module1.gky((StreamState*)buffer);
+		sbyte* current = Module1.Gptr((StreamState*)buffer);
 		int result;
 		// A character can be put back only when a current position exists and at least one byte
 		// has been read. The byte must also be EOF (-1), equal to the previous byte, or the flag
 		// bit 2 at offset 60 must be clear.
-		if (current != null && current > Module1.gkz((StreamState*)buffer)
+		if (current != null && current > Module1.Eback((StreamState*)buffer)
 			&& (_Meta == -1 || (sbyte)_Meta == current[-1] || (*(int*)((sbyte*)buffer + 60) & 2) == 0))
 		{
 			// The step back happens first. The byte is then written at the new position, which is
 			// where the old byte was.
-			Module1.gkv((StreamState*)buffer, -1);
+			Module1.Gbump((StreamState*)buffer, -1);
 			if (_Meta != -1)
 			{
-				*Module1.gky((StreamState*)buffer) = (sbyte)_Meta;
+				*Module1.Gptr((StreamState*)buffer) = (sbyte)_Meta;
 			}
 
 			// Putting back EOF returns 0, not -1, so callers can tell this success apart from the

@@ -897,22 +897,22 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Releases the member at offset 112 through ekm, then frees it through gkn; both steps run on
+    /// Releases the member at offset 112 through ekm, then frees it through DestroyIos; both steps run on
     /// the same offset, in that order.
     /// </summary>
     internal static unsafe void ReleaseActivatedLicenses(std.ActivatedLicensesWrapper* self)
     {
         ekm((std.ActivatedLicensesWrapper*)((nint)self + 112));
-        gkn((std.ReleaseHelper*)((nint)self + 112));
+        DestroyIos((std.ReleaseHelper*)((nint)self + 112));
     }
 
     /// <summary>
-    /// Releases the member at offset 104 through eju, then frees it through gkn.
+    /// Releases the member at offset 104 through eju, then frees it through DestroyIos.
     /// </summary>
     internal static unsafe void ReleaseLicenseAccumulator(std.LicenseAccumulator* self)
     {
         eju((std.LicenseAccumulator*)((nint)self + 104));
-        gkn((std.ReleaseHelper*)((nint)self + 104));
+        DestroyIos((std.ReleaseHelper*)((nint)self + 104));
     }
 
     /// <summary>
@@ -1123,12 +1123,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Releases the member at offset 104 through ejf, then frees it through gkn.
+    /// Releases the member at offset 104 through ejf, then frees it through DestroyIos.
     /// </summary>
     internal static unsafe void ReleaseActivationList(std.ActivationList* self)
     {
         ejf((std.ActivationList*)((nint)self + 104));
-        gkn((std.ReleaseHelper*)((nint)self + 104));
+        DestroyIos((std.ReleaseHelper*)((nint)self + 104));
     }
 
     /// <summary>

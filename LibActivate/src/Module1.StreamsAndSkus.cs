@@ -107,7 +107,7 @@ internal partial class Module1
         else
         {
             *(uint*)((byte*)stream + 56) = (uint)codecvt;
-            glx((StreamState*)stream);
+            InitStreambuf((StreamState*)stream);
         }
     }
 
@@ -134,7 +134,7 @@ internal partial class Module1
         }
         else
         {
-            elc(stream, file, ManagedStream._Initfl._Openfl);
+            InitFilebuf(stream, file, ManagedStream._Initfl._Openfl);
             result = (StreamState*)stream;
         }
 
@@ -148,12 +148,12 @@ internal partial class Module1
 
         if (*(int*)((byte*)stream + 56) != 0)
         {
-            written = glm(state, _Ptr, _Count);
+            written = Xsputn(state, _Ptr, _Count);
         }
         else
         {
             long requested = _Count;
-            long available = glq(state);
+            long available = Pnavail(state);
 
             if (0L < _Count && 0L < available)
             {
@@ -162,11 +162,11 @@ internal partial class Module1
                     available = _Count;
                 }
 
-                sbyte* destination = gkx(state);
+                sbyte* destination = Pptr(state);
                 memcpy((void*)destination, (void*)_Ptr, (uint)available);
                 _Ptr = _Ptr + (int)available;
                 _Count = _Count - available;
-                glr(state, (int)available);
+                Pbump(state, (int)available);
             }
 
             int file = *(int*)((byte*)stream + 76);
@@ -187,11 +187,11 @@ internal partial class Module1
         StreamState* state = (StreamState*)stream;
         sbyte* localBuffer = (sbyte*)stream + 60;
 
-        if (gky(state) != null && gkz(state) < gky(state))
+        if (Gptr(state) != null && Eback(state) < Gptr(state))
         {
-            if (_Meta == -1 || (byte)*(gky(state) - 1) == _Meta)
+            if (_Meta == -1 || (byte)*(Gptr(state) - 1) == _Meta)
             {
-                glu(state);
+                Gndec(state);
                 return _Meta != -1 ? _Meta : 0;
             }
         }
@@ -208,7 +208,7 @@ internal partial class Module1
             return _Meta;
         }
 
-        if (gky(state) != localBuffer)
+        if (Gptr(state) != localBuffer)
         {
             *localBuffer = (sbyte)_Meta;
             SetupInternalBuffer(stream);
@@ -293,23 +293,23 @@ internal partial class Module1
         StreamState* state = (StreamState*)stream;
         sbyte* localBuffer = (sbyte*)stream + 60;
 
-        if (gkz(state) != localBuffer)
+        if (Eback(state) != localBuffer)
         {
-            *(uint*)((byte*)stream + 80) = (uint)gkz(state);
-            *(uint*)((byte*)stream + 84) = (uint)gkw(state);
+            *(uint*)((byte*)stream + 80) = (uint)Eback(state);
+            *(uint*)((byte*)stream + 84) = (uint)Egptr(state);
         }
 
-        gku(state, localBuffer, localBuffer, localBuffer + 1);
+        Setg(state, localBuffer, localBuffer, localBuffer + 1);
     }
 
     internal static unsafe void RestoreInternalBuffer(ManagedStream* stream)
     {
         StreamState* state = (StreamState*)stream;
 
-        if (gkz(state) == (sbyte*)stream + 60)
+        if (Eback(state) == (sbyte*)stream + 60)
         {
             sbyte* savedStart = (sbyte*)*(uint*)((byte*)stream + 80);
-            gku(state, savedStart, savedStart, (sbyte*)*(uint*)((byte*)stream + 84));
+            Setg(state, savedStart, savedStart, (sbyte*)*(uint*)((byte*)stream + 84));
         }
     }
 
@@ -322,7 +322,7 @@ internal partial class Module1
         else
         {
             *(uint*)((byte*)stream + 56) = (uint)_Newcvt;
-            glx((StreamState*)stream);
+            InitStreambuf((StreamState*)stream);
         }
     }
 
@@ -335,7 +335,7 @@ internal partial class Module1
         {
             result = stream;
 
-            if (!elb(stream))
+            if (!EndWrite(stream))
             {
                 result = null;
             }
@@ -350,7 +350,7 @@ internal partial class Module1
             result = null;
         }
 
-        elc(stream, 0, ManagedStream._Initfl._Closefl);
+        InitFilebuf(stream, 0, ManagedStream._Initfl._Closefl);
         return result;
     }
 
@@ -413,13 +413,13 @@ internal partial class Module1
 
     internal static unsafe std.ostream* FlushOutput(std.ostream* _Ostr)
     {
-        gjq(_Ostr);
+        FlushOstream(_Ostr);
         return _Ostr;
     }
 
     internal static unsafe LicenseAccumulator* InsertStreamValue(LicenseAccumulator* _Os, ManagedStream** _Val)
     {
-        gjo((std.ostream*)((byte*)_Os + 16), *_Val);
+        OstreamInsertStreambuf((std.ostream*)((byte*)_Os + 16), *_Val);
         return _Os;
     }
 

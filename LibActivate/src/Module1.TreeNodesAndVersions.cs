@@ -774,7 +774,7 @@ internal partial class Module1
         // The nested object begins 96 bytes into the stream. Both calls act on that same address
         // in this order.
         fvi((std.aik*)((nint)stream + 96));
-        gkn((std.ReleaseHelper*)((nint)stream + 96));
+        DestroyIos((std.ReleaseHelper*)((nint)stream + 96));
     }
     internal static unsafe void ResizeString(std.BasicString* str, uint _Newsize, sbyte _Ch)
     {
@@ -812,7 +812,7 @@ internal partial class Module1
     }
     internal static unsafe std.ios_base* ConfigureStream(std.ios_base* _Iosbase)
     {
-        gmz(_Iosbase, 8192, 12288);
+        SetFormatFlags(_Iosbase, 8192, 12288);
         std.ios_base* result = _Iosbase;
         return result;
     }

@@ -1087,7 +1087,7 @@ internal partial class Module1
         {
             ptr = _Str->_Bx._Ptr;
         }
-        return der(_Ostr, ptr, _Str->_Mysize);
+        return OstreamInsertString(_Ostr, ptr, _Str->_Mysize);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1311,7 +1311,7 @@ internal partial class Module1
 
     internal static unsafe void ImbueLocale(boost.algorithm.is_iless* a)
     {
-        cml((std.locale*)a);
+        DestroyLocale((std.locale*)a);
     }
 
     internal static unsafe void DestroyMultiSetBase(std.MultiSetBase* a)

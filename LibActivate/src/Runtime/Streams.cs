@@ -14,58 +14,58 @@ internal unsafe partial class Module1
         return (uint*)*(uint*)((byte*)sb + off);
     }
 
-    internal static sbyte* gkz(StreamState* sb)
+    internal static sbyte* Eback(StreamState* sb)
     {
         return (sbyte*)*SbField(sb, 12);
     }
 
-    internal static sbyte* gky(StreamState* sb)
+    internal static sbyte* Gptr(StreamState* sb)
     {
         return (sbyte*)*SbField(sb, 28);
     }
 
-    internal static sbyte* gkw(StreamState* sb)
+    internal static sbyte* Egptr(StreamState* sb)
     {
-        return gky(sb) + *(int*)SbField(sb, 44);
+        return Gptr(sb) + *(int*)SbField(sb, 44);
     }
 
-    internal static sbyte* gkx(StreamState* sb)
+    internal static sbyte* Pptr(StreamState* sb)
     {
         return (sbyte*)*SbField(sb, 32);
     }
 
-    internal static void gku(StreamState* sb, sbyte* first, sbyte* next, sbyte* last)
+    internal static void Setg(StreamState* sb, sbyte* first, sbyte* next, sbyte* last)
     {
         *SbField(sb, 12) = (uint)first;
         *SbField(sb, 28) = (uint)next;
         *(int*)SbField(sb, 44) = (int)(last - next);
     }
 
-    internal static void gkv(StreamState* sb, int n)
+    internal static void Gbump(StreamState* sb, int n)
     {
         *(int*)SbField(sb, 44) -= n;
         *SbField(sb, 28) += (uint)n;
     }
 
-    internal static void glr(StreamState* sb, int n)
+    internal static void Pbump(StreamState* sb, int n)
     {
         *(int*)SbField(sb, 48) -= n;
         *SbField(sb, 32) += (uint)n;
     }
 
-    internal static void glu(StreamState* sb)
+    internal static void Gndec(StreamState* sb)
     {
         *(int*)SbField(sb, 44) += 1;
         *SbField(sb, 28) -= 1;
     }
 
-    internal static long glq(StreamState* sb)
+    internal static long Pnavail(StreamState* sb)
     {
         return *SbField(sb, 32) != 0 ? *(int*)SbField(sb, 48) : 0;
     }
 
     // _Init: the indirect pointers aim at the buffer's own fields, both areas empty.
-    internal static void glx(StreamState* sb)
+    internal static void InitStreambuf(StreamState* sb)
     {
         uint* w = (uint*)sb;
         w[1] = w[2] = w[5] = w[6] = w[9] = w[10] = 0;
@@ -84,30 +84,30 @@ internal unsafe partial class Module1
 
     private static int Sputc(void* sb, sbyte c)
     {
-        if (glq((StreamState*)sb) > 0)
+        if (Pnavail((StreamState*)sb) > 0)
         {
-            *gkx((StreamState*)sb) = c;
-            glr((StreamState*)sb, 1);
+            *Pptr((StreamState*)sb) = c;
+            Pbump((StreamState*)sb, 1);
             return (byte)c;
         }
         return Overflow(sb, (byte)c);
     }
 
     // basic_streambuf::xsputn: fill the put area, overflow one character at a time when it is full.
-    internal static long glm(StreamState* sb, sbyte* p, long count)
+    internal static long Xsputn(StreamState* sb, sbyte* p, long count)
     {
         long start = count;
         while (count > 0)
         {
-            long room = glq(sb);
+            long room = Pnavail(sb);
             if (room > 0)
             {
                 if (count < room)
                     room = count;
-                memcpy(gkx(sb), p, (uint)room);
+                memcpy(Pptr(sb), p, (uint)room);
                 p += room;
                 count -= room;
-                glr(sb, (int)room);
+                Pbump(sb, (int)room);
             }
             else if (Overflow(sb, (byte)*p) == -1)
             {
@@ -143,7 +143,7 @@ internal unsafe partial class Module1
         if (*(int*)(ios + 8) != 0)
             return false;
         if (*(uint*)(ios + 60) != 0)
-            gjq((std.ostream*)*(uint*)(ios + 60));
+            FlushOstream((std.ostream*)*(uint*)(ios + 60));
         return *(int*)(ios + 8) == 0;
     }
 
@@ -151,10 +151,10 @@ internal unsafe partial class Module1
     private static void SentryEnd(std.ostream* os, byte* ios)
     {
         if ((*(int*)(ios + 16) & 2) != 0)
-            gjq(os);
+            FlushOstream(os);
     }
 
-    internal static void gjq(std.ostream* os)
+    internal static void FlushOstream(std.ostream* os)
     {
         byte* ios = IosOf(os);
         void* sb = (void*)*(uint*)(ios + 56);
@@ -163,7 +163,7 @@ internal unsafe partial class Module1
     }
 
     // operator<<(ostream&, string): padded to width with the fill character, left or right by adjustfield.
-    internal static std.ostream* der(std.ostream* os, sbyte* p, uint n)
+    internal static std.ostream* OstreamInsertString(std.ostream* os, sbyte* p, uint n)
     {
         byte* ios = IosOf(os);
         void* sb = (void*)*(uint*)(ios + 56);
@@ -215,7 +215,7 @@ internal unsafe partial class Module1
     }
 
     // operator<<(ostream&, streambuf*): copies characters until the source ends or the stream refuses one.
-    internal static void gjo(std.ostream* os, ManagedStream* source)
+    internal static void OstreamInsertStreambuf(std.ostream* os, ManagedStream* source)
     {
         byte* ios = IosOf(os);
         bool copied = false;
@@ -231,26 +231,26 @@ internal unsafe partial class Module1
         SentryEnd(os, ios);
     }
 
-    internal static void gmz(std.ios_base* ios, int flags, int mask)
+    internal static void SetFormatFlags(std.ios_base* ios, int flags, int mask)
     {
         int* fmtfl = (int*)((byte*)ios + 16);
         *fmtfl = (*fmtfl & ~mask) | (flags & mask);
     }
 
     // basic_filebuf::_Init: no C-stream buffer is shared, so characters go through the virtual calls.
-    internal static void elc(ManagedStream* fb, int file, ManagedStream._Initfl which)
+    internal static void InitFilebuf(ManagedStream* fb, int file, ManagedStream._Initfl which)
     {
         byte* b = (byte*)fb;
         b[72] = (byte)(which == ManagedStream._Initfl._Openfl ? 1 : 0);
         b[61] = 0;
-        glx((StreamState*)fb);
+        InitStreambuf((StreamState*)fb);
         *(int*)(b + 76) = file;
         *(ulong*)(b + 64) = 0;
         *(uint*)(b + 56) = 0;
     }
 
     // _Endwrite: flush, then write the converter's unshift sequence (codecvt slot 6: do_unshift).
-    internal static bool elb(ManagedStream* fb)
+    internal static bool EndWrite(ManagedStream* fb)
     {
         byte* b = (byte*)fb;
         void* cvt = (void*)*(uint*)(b + 56);
@@ -356,7 +356,7 @@ internal unsafe partial class Module1
     }
 
     // ~locale: drop a reference to the _Locimp, deleting it (deleting destructor, slot 0) with the last one.
-    internal static void cml(std.locale* loc)
+    internal static void DestroyLocale(std.locale* loc)
     {
         void* imp = (void*)*(uint*)loc;
         if (imp != null && System.Threading.Interlocked.Decrement(ref *(int*)((byte*)imp + 4)) == 0)
@@ -369,7 +369,7 @@ internal unsafe partial class Module1
         std.locale* loc = (std.locale*)*(uint*)(sb + 52);
         if (loc != null)
         {
-            cml(loc);
+            DestroyLocale(loc);
             LowFree(loc);
         }
     }
@@ -378,8 +378,8 @@ internal unsafe partial class Module1
     // opened (CloseFile), then the base.
     private static void FilebufDestroy(byte* fb)
     {
-        if (*(uint*)(fb + 76) != 0 && gkz((StreamState*)fb) == (sbyte*)fb + 60)
-            gku((StreamState*)fb, (sbyte*)*(uint*)(fb + 80), (sbyte*)*(uint*)(fb + 80), (sbyte*)*(uint*)(fb + 84));
+        if (*(uint*)(fb + 76) != 0 && Eback((StreamState*)fb) == (sbyte*)fb + 60)
+            Setg((StreamState*)fb, (sbyte*)*(uint*)(fb + 80), (sbyte*)*(uint*)(fb + 80), (sbyte*)*(uint*)(fb + 84));
         if (fb[72] != 0)
             CloseFile((ManagedStream*)fb);
         StreambufDestroy(fb);
@@ -390,10 +390,10 @@ internal unsafe partial class Module1
     {
         if ((*(int*)(sb + 60) & 1) != 0)
         {
-            sbyte* start = gkz((StreamState*)sb);
+            sbyte* start = Eback((StreamState*)sb);
             LowFree(start != null ? start : (sbyte*)*SbField(sb, 16));
         }
-        gku((StreamState*)sb, null, null, null);
+        Setg((StreamState*)sb, null, null, null);
         *SbField(sb, 16) = *SbField(sb, 32) = 0;
         *(int*)SbField(sb, 48) = 0;
         *(uint*)(sb + 56) = 0;
@@ -434,7 +434,7 @@ internal unsafe partial class Module1
 
     // ~basic_ios (ios_base): erase_event (0) to each registered callback (_Next, _Index, _Pfn), free the
     // callback and word lists, delete the locale.
-    internal static void gkn(std.ReleaseHelper* ios)
+    internal static void DestroyIos(std.ReleaseHelper* ios)
     {
         byte* b = (byte*)ios;
         for (uint* call = (uint*)*(uint*)(b + 44); call != null; call = (uint*)call[0])
@@ -452,7 +452,7 @@ internal unsafe partial class Module1
         std.locale* loc = (std.locale*)*(uint*)(b + 48);
         if (loc != null)
         {
-            cml(loc);
+            DestroyLocale(loc);
             LowFree(loc);
         }
     }
