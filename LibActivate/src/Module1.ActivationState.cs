@@ -666,7 +666,7 @@ internal unsafe partial class Module1
 
 	internal static StringBuffer* AppendCharacter(StringBuffer* buffer, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
-		Module1.ebq(buffer, _Ch);
+		Module1.PushBackWideChar(buffer, _Ch);
 		return buffer;
 	}
 
@@ -690,7 +690,7 @@ internal unsafe partial class Module1
 			ptr2 = (sbyte*)*(int*)str;
 		}
 
-		return Module1.ecw(ptr2, size, _Off, _Ptr, num);
+		return Module1.FindChars(ptr2, size, _Off, _Ptr, num);
 	}
 
 	internal static sbyte* GetStringDataAtOffset(BasicString* str, uint _Off)
@@ -742,7 +742,7 @@ internal unsafe partial class Module1
 		}
 
 		sbyte* _Ptr = ptr;
-		return Module1.cre(str, _Ptr, size);
+		return Module1.AppendChars(str, _Ptr, size);
 	}
 
 	internal static BasicString* AssignCString(BasicString* str, sbyte* _Ptr)
@@ -754,7 +754,7 @@ internal unsafe partial class Module1
 		}
 
 		uint num = (uint)(int)(ptr - _Ptr);
-		return Module1.cre(str, _Ptr, num);
+		return Module1.AppendChars(str, _Ptr, num);
 	}
 
 	internal static BasicString* AssignStringFrom(BasicString* str, BasicString* _Right)

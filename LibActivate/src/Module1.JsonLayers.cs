@@ -42,7 +42,7 @@ internal partial class Module1
     internal static unsafe boost.nm* InitOptionalEmpty(boost.nm* a, std.gy* val)
     {
         *(sbyte*)a = 0;
-        gqu((boost.optional_detail.nn*)a, val);
+        ConstructOptionalString64((boost.optional_detail.nn*)a, val);
         return a;
     }
 
@@ -82,7 +82,7 @@ internal partial class Module1
     internal static unsafe boost.optional_detail.nn* InitOptionalValue(boost.optional_detail.nn* a, boost.optional_detail.init_value_tag __unnamed000, std.gy* val)
     {
         *(sbyte*)a = 0;
-        gqu(a, val);
+        ConstructOptionalString64(a, val);
         return a;
     }
 
@@ -134,7 +134,7 @@ internal partial class Module1
 
     internal static unsafe void ClearValueState(std.gy* a)
     {
-        fxf(a, 0ul);
+        EraseFrom64(a, 0ul);
     }
 
     internal static unsafe std.gy* AsPropertyTreeStorage(boost.property_tree.dq* a)
@@ -159,7 +159,7 @@ internal partial class Module1
 
     internal static unsafe void SwapOptionalStates(std.gy* left, std.gy* right)
     {
-        // Ends in gzi, the same call used by SwapValueHandles and SwapValuePair.
+        // Ends in SwapString64, the same call used by SwapValueHandles and SwapValuePair.
         SwapOptionalHandles(left, right);
     }
 
@@ -400,7 +400,7 @@ internal partial class Module1
 
     internal static unsafe void SwapOptionalHandles(std.gy* left, std.gy* right)
     {
-        gzi(left, right);
+        SwapString64(left, right);
     }
 
     internal static unsafe boost.multi_index.detail.pf* FindInsertParent(boost.multi_index.detail.pf* top, boost.multi_index.detail.pf* y, boost.multi_index.po* key, std.gy* x, boost.property_tree.detail.ny* comp)
@@ -543,7 +543,7 @@ internal partial class Module1
 
     internal static unsafe void SwapValueHandles(std.gy* _Left, std.gy* _Right)
     {
-        gzi(_Left, _Right);
+        SwapString64(_Left, _Right);
     }
 
     internal static unsafe sbyte ConvertCharByLocale(sbyte _Ch, std.locale* _Loc)
@@ -613,7 +613,7 @@ internal partial class Module1
 
     internal static unsafe void SwapValuePair(std.gy* a, std.gy* _Right)
     {
-        gzi(a, _Right);
+        SwapString64(a, _Right);
     }
 
     /// <summary>

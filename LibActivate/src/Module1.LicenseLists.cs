@@ -278,7 +278,7 @@ internal partial class Module1
 
     /// <summary>
     /// Scans for the terminating null to get the length, so _Ptr must be null-terminated; an empty
-    /// string passes a length of 0 to edt.
+    /// string passes a length of 0 to InsertChars.
     /// </summary>
     internal static unsafe std.BasicString* AssignCString(std.BasicString* self, uint _Off, sbyte* _Ptr)
     {
@@ -289,7 +289,7 @@ internal partial class Module1
         }
         std.BasicString* result;
         var length = (uint)(int)((nint)end - (nint)_Ptr);
-        result = edt(self, _Off, _Ptr, length);
+        result = InsertChars(self, _Off, _Ptr, length);
         return result;
     }
 
@@ -319,7 +319,7 @@ internal partial class Module1
             data = *(sbyte**)_Right;
         }
         text = data;
-        result = edt(self, _Off, text, length);
+        result = InsertChars(self, _Off, text, length);
         return result;
     }
 

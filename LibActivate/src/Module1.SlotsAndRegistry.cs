@@ -677,7 +677,7 @@ internal partial class Module1
 
     internal static unsafe std.gy* AssignStringValue(std.gy* target, std.gy* _Right)
     {
-        return fts(target, _Right);
+        return AssignString64(target, _Right);
     }
 
     internal static unsafe byte* GetBufferPointer(std.aab* buffer)

@@ -398,7 +398,7 @@ internal partial class Module1
             ThrowInvalidNarrowStringPosition();
         }
 
-        BasicString* result = elm(str, _Off, _Count);
+        BasicString* result = EraseChars(str, _Off, _Count);
         return result;
     }
 

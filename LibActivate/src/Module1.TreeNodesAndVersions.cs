@@ -140,7 +140,7 @@ internal partial class Module1
     }
     internal static unsafe void SwapStrings(std.BasicString* left, std.BasicString* right)
     {
-        fsg(left, right);
+        SwapString(left, right);
     }
     internal static unsafe boost.multi_index.detail.afk* FindLowerBound(boost.multi_index.detail.afk* top, boost.multi_index.detail.afk* y, boost.multi_index.afq* key, std.BasicString* x, boost.property_tree.detail.LocaleHandle* comp)
     {
@@ -343,7 +343,7 @@ internal partial class Module1
         {
             target = (std.BasicString*)*(int*)((nint)top + 4);
         }
-        eli(target, ch);
+        PushBackChar(target, ch);
     }
     internal static unsafe void ClearStack(boost.property_tree.json_parser.detail.afl* stack)
     {
@@ -361,7 +361,7 @@ internal partial class Module1
     }
     internal static unsafe void SwapStringsSafe(std.BasicString* _Left, std.BasicString* _Right)
     {
-        fsg(_Left, _Right);
+        SwapString(_Left, _Right);
     }
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsSameIterator(boost.multi_index.detail.acv* x, boost.multi_index.detail.acv* y)
@@ -475,7 +475,7 @@ internal partial class Module1
     }
     internal static unsafe void SwapStringsAlt(std.BasicString* left, std.BasicString* _Right)
     {
-        fsg(left, _Right);
+        SwapString(left, _Right);
     }
     internal static unsafe void SwapLargeSmallStrings(std.BasicString* str, std.StringVal* _Starts_large, std.StringVal* _Starts_small)
     {
@@ -779,15 +779,15 @@ internal partial class Module1
     internal static unsafe void ResizeString(std.BasicString* str, uint _Newsize, sbyte _Ch)
     {
         // The current length is read from offset 16. A new size not larger than it shrinks the
-        // string through ewi; a larger one appends (_Newsize - size) copies of _Ch through cre.
+        // string through SetStringSize; a larger one appends (_Newsize - size) copies of _Ch through AppendChars.
         uint size = (uint)(*(int*)((nint)str + 16));
         if (_Newsize <= size)
         {
-            ewi(str, _Newsize);
+            SetStringSize(str, _Newsize);
         }
         else
         {
-            cre(str, _Newsize - size, _Ch);
+            AppendChars(str, _Newsize - size, _Ch);
         }
     }
     internal static unsafe void CopyAndFill(std.bj.__l2.fd* allocator, sbyte* _New_ptr, sbyte* _Old_ptr, uint _Old_size, uint _Count, sbyte _Ch)

@@ -420,17 +420,17 @@ internal partial class Module1
         {
             ptr = a->_Bx._Ptr;
         }
-        return cwe(ptr, a->_Mysize, _Off, _Ch);
+        return FindWideChar(ptr, a->_Mysize, _Off, _Ch);
     }
 
     internal static unsafe std.StringBuffer* AssignString(std.StringBuffer* a, std.StringBuffer* _Right)
     {
-        // Guards self-assignment. Otherwise csc would reset the string before csh copies from that
+        // Guards self-assignment. Otherwise DestroyWideString would reset the string before CopyWideString copies from that
         // same string.
         if (a != _Right)
         {
-            csc(a);
-            csh(a, _Right);
+            DestroyWideString(a);
+            CopyWideString(a, _Right);
         }
         return a;
     }
@@ -471,7 +471,7 @@ internal partial class Module1
             }
             while (*ptr != 0);
         }
-        return cre(a, _Ptr, (uint)(ptr - _Ptr));
+        return AppendChars(a, _Ptr, (uint)(ptr - _Ptr));
     }
 
     internal static unsafe std.BasicString* AssignStringCopy(std.BasicString* a, std.BasicString* _Right)
@@ -494,10 +494,10 @@ internal partial class Module1
     {
         if (a != _Right)
         {
-            // Guards self-assignment. Otherwise csm would reset the string before csv reads from
+            // Guards self-assignment. Otherwise DestroyString would reset the string before CopyString reads from
             // it.
-            csm(a);
-            csv(a, _Right);
+            DestroyString(a);
+            CopyString(a, _Right);
         }
         return a;
     }
@@ -598,8 +598,8 @@ internal partial class Module1
     {
         // Unlike AssignString, there is no self-assignment check here, so a and _Right must
         // differ.
-        csc(a);
-        csh(a, _Right);
+        DestroyWideString(a);
+        CopyWideString(a, _Right);
     }
 
     internal static unsafe void DestroyWideStringValBxty(std.WideStringVal._Bxty* a)
@@ -690,8 +690,8 @@ internal partial class Module1
     )
     {
         // No self-assignment check, so a and _Right must be distinct strings.
-        csm(a);
-        csv(a, _Right);
+        DestroyString(a);
+        CopyString(a, _Right);
     }
 
     internal static unsafe void DestroyStringValBxty(std.StringVal._Bxty* a)

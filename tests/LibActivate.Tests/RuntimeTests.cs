@@ -54,8 +54,8 @@ namespace LibActivate.Tests
             Module1.ResizeString(s, 20, (sbyte)'x');
             Assert.Equal((text.Substring(2) + new string('x', 20)).Substring(0, 20), Module1.GetString(s));
             Assert.NotEqual((IntPtr)s, (IntPtr)Module1.GetStringData(s));
-            Module1.csm(s);
-            Module1.csm(copy);
+            Module1.DestroyString(s);
+            Module1.DestroyString(copy);
             Assert.True(Module1.IsStringEmpty(s));
         }
 
@@ -76,7 +76,7 @@ namespace LibActivate.Tests
             Module1.AppendCharacter(w, '?');
             Assert.Equal(text + "?", Module1.wGetString(w));
             Assert.NotEqual((IntPtr)w, (IntPtr)Module1.GetWCStringData(w));
-            Module1.csc(w);
+            Module1.DestroyWideString(w);
             Assert.True(Module1.IsEmptyStringBuffer(w));
         }
 
@@ -134,7 +134,7 @@ namespace LibActivate.Tests
                 Assert.Equal(order[i] % 2 == 1, Module1.IsLicenseActivated(element));
             }
 
-            Module1.csm(Module1.GetLicenseName(license));
+            Module1.DestroyString(Module1.GetLicenseName(license));
             Module1.ClearContainer(set);
             Assert.Equal(0u, words[0] | words[1] | words[2]);
         }

@@ -162,7 +162,7 @@ internal unsafe partial class Module1
     // UTF8String keeps its text in a std::string at 0.
     internal static void gle(UTF8StringBase* text)
     {
-        csm((std.BasicString*)text);
+        DestroyString((std.BasicString*)text);
     }
 
     // std::_Tree: head node and size; nodes are left, parent, right, colour and is-nil bytes, then the

@@ -124,12 +124,12 @@ internal unsafe partial class Module1
     }
 
     // append(p, n) and append(n, ch): resize grows through the second.
-    internal static std.BasicString* cre(std.BasicString* s, sbyte* p, uint n)
+    internal static std.BasicString* AppendChars(std.BasicString* s, sbyte* p, uint n)
     {
         return (std.BasicString*)StrReplace(s, 1, 4, StrSize(s, 4), 0, p, n);
     }
 
-    internal static std.BasicString* cre(std.BasicString* s, uint n, sbyte ch)
+    internal static std.BasicString* AppendChars(std.BasicString* s, uint n, sbyte ch)
     {
         return (std.BasicString*)StrReplace(s, 1, 4, StrSize(s, 4), 0, null, n, (byte)ch);
     }
@@ -139,28 +139,28 @@ internal unsafe partial class Module1
         return (std.BasicString*)StrReplace(s, 1, 4, 0, StrSize(s, 4), p, n);
     }
 
-    internal static void csm(std.BasicString* s)
+    internal static void DestroyString(std.BasicString* s)
     {
         StrTidy(s, 1, 4);
     }
 
-    internal static void csc(std.StringBuffer* s)
+    internal static void DestroyWideString(std.StringBuffer* s)
     {
         StrTidy(s, 2, 4);
     }
 
     // Copies _Right's contents into a string that was just tidied.
-    internal static void csv(std.BasicString* s, std.BasicString* right)
+    internal static void CopyString(std.BasicString* s, std.BasicString* right)
     {
         StrReplace(s, 1, 4, 0, StrSize(s, 4), StrData(right, 1, 4), StrSize(right, 4));
     }
 
-    internal static void csh(std.StringBuffer* s, std.StringBuffer* right)
+    internal static void CopyWideString(std.StringBuffer* s, std.StringBuffer* right)
     {
         StrReplace(s, 2, 4, 0, StrSize(s, 4), StrData(right, 2, 4), StrSize(right, 4));
     }
 
-    internal static uint cwe(char* p, uint size, uint off, char ch)
+    internal static uint FindWideChar(char* p, uint size, uint off, char ch)
     {
         for (uint i = off; i < size; i++)
         {
@@ -190,18 +190,18 @@ internal unsafe partial class Module1
         return dac(left, right);
     }
 
-    internal static void ebq(std.StringBuffer* s, char ch)
+    internal static void PushBackWideChar(std.StringBuffer* s, char ch)
     {
         StrReplace(s, 2, 4, StrSize(s, 4), 0, null, 1, ch);
     }
 
-    internal static void eli(std.BasicString* s, sbyte ch)
+    internal static void PushBackChar(std.BasicString* s, sbyte ch)
     {
         StrReplace(s, 1, 4, StrSize(s, 4), 0, null, 1, (byte)ch);
     }
 
     // find(p, off, n) over [hay, hay + size): an empty needle is found at off; uint.MaxValue is npos.
-    internal static uint ecw(sbyte* hay, uint size, uint off, sbyte* p, uint n)
+    internal static uint FindChars(sbyte* hay, uint size, uint off, sbyte* p, uint n)
     {
         if (n > size || off > size - n)
             return uint.MaxValue;
@@ -216,28 +216,28 @@ internal unsafe partial class Module1
         return uint.MaxValue;
     }
 
-    internal static std.BasicString* edt(std.BasicString* s, uint off, sbyte* p, uint n)
+    internal static std.BasicString* InsertChars(std.BasicString* s, uint off, sbyte* p, uint n)
     {
         return (std.BasicString*)StrReplace(s, 1, 4, off, 0, p, n);
     }
 
     // erase(off, n) once the caller has checked off.
-    internal static std.BasicString* elm(std.BasicString* s, uint off, uint n)
+    internal static std.BasicString* EraseChars(std.BasicString* s, uint off, uint n)
     {
         return (std.BasicString*)StrReplace(s, 1, 4, off, n, null, 0);
     }
 
-    internal static void ewi(std.BasicString* s, uint newSize)
+    internal static void SetStringSize(std.BasicString* s, uint newSize)
     {
         StrSetSize(s, 1, 4, newSize);
     }
 
-    internal static void fsg(std.BasicString* left, std.BasicString* right)
+    internal static void SwapString(std.BasicString* left, std.BasicString* right)
     {
         SwapBytes(left, right, 24);
     }
 
-    internal static void gzi(std.gy* left, std.gy* right)
+    internal static void SwapString64(std.gy* left, std.gy* right)
     {
         SwapBytes(left, right, 32);
     }
@@ -252,14 +252,14 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static std.gy* fts(std.gy* s, std.gy* right)
+    internal static std.gy* AssignString64(std.gy* s, std.gy* right)
     {
         if (s != right)
             StrReplace(s, 1, 8, 0, StrSize(s, 8), StrData(right, 1, 8), StrSize(right, 8));
         return s;
     }
 
-    internal static void fxf(std.gy* s, ulong off)
+    internal static void EraseFrom64(std.gy* s, ulong off)
     {
         StrReplace(s, 1, 8, off, ulong.MaxValue, null, 0);
     }
@@ -275,11 +275,11 @@ internal unsafe partial class Module1
     }
 
     // boost::optional<std::string>(val): the initialized flag at 0, the string at 8.
-    internal static void gqu(boost.optional_detail.nn* o, std.gy* val)
+    internal static void ConstructOptionalString64(boost.optional_detail.nn* o, std.gy* val)
     {
         std.gy* s = (std.gy*)((byte*)o + 8);
         StrInit(s, 1, 8);
-        fts(s, val);
+        AssignString64(s, val);
         *(byte*)o = 1;
     }
 
