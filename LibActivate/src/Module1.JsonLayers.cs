@@ -548,7 +548,7 @@ internal partial class Module1
 
     internal static unsafe sbyte ConvertCharByLocale(sbyte _Ch, std.locale* _Loc)
     {
-        return ioz(fyf(_Loc), _Ch);
+        return CtypeToLower64(UseCtypeFacet64(_Loc), _Ch);
     }
 
     internal static unsafe boost.property_tree.json_parser.detail.pg.layer* IdentityLayer(boost.property_tree.json_parser.detail.pg.layer* _Arg)

@@ -98,9 +98,9 @@ internal partial class Module1
 
     internal static unsafe void ImbueLocale(ManagedStream* stream, std.locale* _Loc)
     {
-        CodecvtFacet* codecvt = ely(_Loc);
+        CodecvtFacet* codecvt = UseCodecvtFacet(_Loc);
 
-        if (glj((std.codecvt_base*)codecvt))
+        if (AlwaysNoconv((std.codecvt_base*)codecvt))
         {
             *(uint*)((byte*)stream + 56) = 0;
         }
@@ -315,7 +315,7 @@ internal partial class Module1
 
     internal static unsafe void SetCodecvt(ManagedStream* stream, CodecvtFacet* _Newcvt)
     {
-        if (glj((std.codecvt_base*)_Newcvt))
+        if (AlwaysNoconv((std.codecvt_base*)_Newcvt))
         {
             *(uint*)((byte*)stream + 56) = 0;
         }

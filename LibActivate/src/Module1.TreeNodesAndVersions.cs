@@ -385,7 +385,7 @@ internal partial class Module1
     }
     internal static unsafe sbyte ToLowerChar(sbyte _Ch, std.locale* _Loc)
     {
-        sbyte result = gmj(ewq(_Loc), _Ch);
+        sbyte result = CtypeToLower(UseCtypeFacet(_Loc), _Ch);
         return result;
     }
     internal static unsafe void InsertionSortPointers(boost.multi_index.detail.afe* _First, boost.multi_index.detail.afe* _Last, std.acs _Pred)

@@ -325,32 +325,32 @@ internal unsafe partial class Module1
         return facet;
     }
 
-    internal static void* ewq(std.locale* loc)
+    internal static void* UseCtypeFacet(std.locale* loc)
     {
         return UseFacet(loc, ref ctypeId, 0, 4);
     }
 
-    internal static void* fyf(std.locale* loc)
+    internal static void* UseCtypeFacet64(std.locale* loc)
     {
         return UseFacet(loc, ref ctypeId, 0, 8);
     }
 
-    internal static CodecvtFacet* ely(std.locale* loc)
+    internal static CodecvtFacet* UseCodecvtFacet(std.locale* loc)
     {
         return (CodecvtFacet*)UseFacet(loc, ref codecvtId, 1, 4);
     }
 
-    internal static bool glj(std.codecvt_base* cvt)
+    internal static bool AlwaysNoconv(std.codecvt_base* cvt)
     {
         return Virtual<Func<IntPtr, bool>>(cvt, 1)((IntPtr)cvt);
     }
 
-    internal static sbyte gmj(void* ctype, sbyte c)
+    internal static sbyte CtypeToLower(void* ctype, sbyte c)
     {
         return Virtual<Func<IntPtr, sbyte, sbyte>>(ctype, 2)((IntPtr)ctype, c);
     }
 
-    internal static sbyte ioz(void* ctype, sbyte c)
+    internal static sbyte CtypeToLower64(void* ctype, sbyte c)
     {
         return Virtual<Func<IntPtr, sbyte, sbyte>>(ctype, 2, 8)((IntPtr)ctype, c);
     }
